@@ -1,0 +1,9 @@
+namespace Reestr
+{
+    /// <summary>
+    /// Holds no members; it declares no values or behaviour.
+    /// </summary>
+    class GlobalEnums
+    {
+    }
+}
