@@ -8,7 +8,6 @@ using EasyDigitalPhotoEditor;
 using Reestr;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
-using sysfr;
 
 namespace EasyDigitalPhotoEditor
 {

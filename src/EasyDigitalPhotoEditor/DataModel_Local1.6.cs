@@ -6,17 +6,8 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Finisar.SQLite;
 
-using sysframe.ImageProcess;
-using DifferentPhotoEditors;
-using PhotoThumbnailAndMetadataExtractor;
 using Reestr;
-using sysframe.Archieves;
 
-using NikonD70Noritsu;
-using AppStartFromFullScreen;
-using MyFileSystemTreeEngine;
-using ProgramaticallyCaptureWebcam;
-using RecyclerProject;
 
 namespace EasyDigitalPhotoEditor
 {

@@ -4,14 +4,11 @@ using System.Windows.Forms;
 using System.Threading;
 using Finisar.SQLite;
 using Reestr;
-using Define;
 
 namespace EasyDigitalPhotoEditor
 {
-    public class DataModel_Local1
+    public partial class DataModel_Local1
     {
-        public SQLiteConnection connection_Local;
-
         /// <summary>
         /// Returns one "Name = Value" string per stored row for the given file id, in the order the
         /// reader yields them; an id with no rows gives an empty list.

@@ -4,14 +4,9 @@ using Finisar.SQLite;
 using System.Data;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using EasyDigitalPhotoEditor.Properties;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
-using EasyDigitalPhotoEditor.Helpers;
 using System.Collections;
-using ExtractEXIF;
-using Finisar.SQLite.Functions;
-using ShadowLabel;
 
 namespace EasyDigitalPhotoEditor
 {

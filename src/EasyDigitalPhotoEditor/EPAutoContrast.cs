@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using SliderControl;
 using System.Xml;
 
 namespace EasyDigitalPhotoEditor

@@ -12,7 +12,7 @@ namespace EasyDigitalPhotoEditor
     /// <summary>
     /// класс параметров изменения насыщенности
     /// </summary>
-    public class EPSaturation : EditingParameterSet.BaseEditingParameterSet
+    public class EPSaturation : BaseEditingParameterSet
     {
         /// <summary>
         /// параметр насыщенности изменения палитры
@@ -109,7 +109,7 @@ namespace EasyDigitalPhotoEditor
         /// <summary>
         /// класс параметров операции Софт-фокус
         /// </summary>
-        public class EPSoftFocuse : EditingParameterSet.BaseEditingParameterSet
+        public class EPSoftFocuse : BaseEditingParameterSet
         {
             /// <summary>
             /// размер области фокуса

@@ -1,6 +1,5 @@
 namespace EasyDigitalPhotoEditor
 {
-    using ColorSlider;
     using System.Globalization;
     using System.Windows.Forms;
     using System.Xml;

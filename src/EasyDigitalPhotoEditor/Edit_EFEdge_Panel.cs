@@ -592,7 +592,7 @@ namespace EasyDigitalPhotoEditor
             if (this.colorSlider_Zoom.Tag.Equals("BUSY")) return;
             // The slider value indexes ZoomValuesArray. With Maximum 60, the array needs at least
             // 61 entries.
-            SetZoomFactor(Reestr.MainForm.Instance.ZoomValuesArray[this.colorSlider_Zoom.Value]);
+            SetZoomFactor((double)Reestr.MainForm.Instance.ZoomValuesArray[this.colorSlider_Zoom.Value]);
             this.colorSlider_Zoom.Update();
             ZoomImageToZoomFactor();
         }
@@ -791,8 +791,8 @@ namespace EasyDigitalPhotoEditor
 
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Edit_EFEdge_Panel));
             this.colorSlider_Zoom = new MB.Controls.ColorSlider();
-            this.myButtonPicture1 = new Reestr.ButtonPicture();
-            this.myButtonPicture2 = new Reestr.ButtonPicture();
+            this.myButtonPicture1 = new ButtonPicture();
+            this.myButtonPicture2 = new ButtonPicture();
             this.label_Zoom = new System.Windows.Forms.Label();
             this.label_ZoomValue = new System.Windows.Forms.Label();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
@@ -819,9 +819,9 @@ namespace EasyDigitalPhotoEditor
             this.pictureBox_waiter = new System.Windows.Forms.PictureBox();
             this.tableLayoutPanel6 = new System.Windows.Forms.TableLayoutPanel();
             this.tableLayoutPanel5_mini_zooms = new System.Windows.Forms.TableLayoutPanel();
-            this.myShadowActiveLabel_asis = new Reestr.MyShadowActiveLabel();
-            this.myShadowActiveLabel_fill = new Reestr.MyShadowActiveLabel();
-            this.myShadowActiveLabel_fit = new Reestr.MyShadowActiveLabel();
+            this.myShadowActiveLabel_asis = new MyShadowActiveLabel();
+            this.myShadowActiveLabel_fill = new MyShadowActiveLabel();
+            this.myShadowActiveLabel_fit = new MyShadowActiveLabel();
             this.label9 = new System.Windows.Forms.Label();
             this.timer2 = new System.Windows.Forms.Timer(this.components);
             tableLayoutPanel_zoomslider = new System.Windows.Forms.TableLayoutPanel();

@@ -3,12 +3,10 @@ using System.Windows.Forms;
 
 using System.Drawing;
 using MB.Controls;
-using EasyDigitalPhotoEditor.Base;
 using EasyDigitalPhotoEditor.EffectFactories;
 using System.Drawing.Imaging;
 using System.Collections;
 using Reestr;
-using ShadowLabel;
 
 
 

@@ -1,13 +1,5 @@
 using System.Windows.Forms;
 using System.Drawing.Imaging;
-using ExternFilters;
-using ExternFilters.Common;
-using AdvancedFilters.Common;
-using fastblurlib;
-using AdvancedFilters;
-using sysframe;
-using EXIFextractor;
-using EasyDigitalPhotoEditor.Common;
 
 namespace EasyDigitalPhotoEditor
 {

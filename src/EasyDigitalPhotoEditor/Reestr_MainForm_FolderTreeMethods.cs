@@ -7,7 +7,8 @@ namespace EasyDigitalPhotoEditor
 	public enum FolderNodeTypes
 	{
 		ROOTGROUPFOLDERNODE = 0,
-		FOLDERNODE = 1
+		FOLDERNODE = 1,
+		GROUPNODE = 2
 	}
 
 
@@ -21,7 +22,8 @@ namespace EasyDigitalPhotoEditor
 		DATEFILTERALBUM_DAY = 4,
 
 		ALLALBUM = 5,
-		ALBUMNODE = 6
+		ALBUMNODE = 6,
+		GROUPNODE = 7
 	}
 
 
@@ -30,6 +32,7 @@ namespace EasyDigitalPhotoEditor
 		ROOTGROUPKEYWORNODE = 0,
 		ALLKEYWORD = 1,
 		KEYWORDNODE = 2,
+		GROUPNODE = 3,
 	}
 
 
@@ -42,6 +45,7 @@ namespace EasyDigitalPhotoEditor
 		/// Numerically MOVING_TO_NEXT | MOVING_TO_PREV, 1 | 2 = 3.
 		/// </summary>
 		BOTH = 3,
+		JUST_CURRENT_GOTO = 4,
 	}
 
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Resources;
-using SpecialEffects;
 
 namespace EasyDigitalPhotoEditor
 {

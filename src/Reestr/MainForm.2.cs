@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using System.IO;
-using sysframe;
 using EasyDigitalPhotoEditor;
 using Reestr.SubSystemForms;
 using WeifenLuo.WinFormsUI.Docking;

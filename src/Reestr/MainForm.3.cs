@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Threading;
 using EasyDigitalPhotoEditor;
-using PublicProject;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace Reestr

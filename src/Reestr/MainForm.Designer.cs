@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Resources;
 using System.ComponentModel;
 using System.Drawing;
-using ShadowLabel;
 
  
  			 
@@ -153,7 +152,6 @@ using System.Drawing.Printing;
 			this.dockPanel.ShowDocumentIcon = true;
 			this.dockPanel.TabStop = true;
 			this.dockPanel.AutoSizeChanged += new System.EventHandler(this.dockPanel_AutoSizeChanged);
-			this.dockPanel.TabsPositionsChanged += new System.EventHandler(this.dockPanel_TabsPositionsChanged);
 			this.dockPanel.ImeModeChanged += new System.EventHandler(this.dockPanel_ImeModeChanged);
 			this.dockPanel.LocationChanged += new System.EventHandler(this.dockPanel_LocationChanged);
 			this.dockPanel.MarginChanged += new System.EventHandler(this.dockPanel_MarginChanged);

@@ -8,10 +8,7 @@ using System.IO;
 using System.Threading;
 using System.Web;
 using System.Windows.Forms;
-using Evlalin.DiskTools;
 using Reestr;
-using Reestr.Properties;
-using SystemFrame;
 #endregion
 
 namespace Reestr
@@ -456,12 +453,12 @@ namespace Reestr
                 // A single press against the previous direction resets movement to UNKNOWN; a
                 // press in the same direction or from UNKNOWN sets MOVING_TO_NEXT. Moving back
                 // works the same way with the directions swapped.
-                if (allFilesListFrame.movement == Reestr.EasyDigitalPhotoEditor.MAINMOVEMENT.MOVING_TO_PREV)
-                    allFilesListFrame.movement = Reestr.EasyDigitalPhotoEditor.MAINMOVEMENT.UNKNOWN;
-                else if (allFilesListFrame.movement == Reestr.EasyDigitalPhotoEditor.MAINMOVEMENT.MOVING_TO_NEXT)
-                    allFilesListFrame.movement = Reestr.EasyDigitalPhotoEditor.MAINMOVEMENT.MOVING_TO_NEXT;
-                else if (allFilesListFrame.movement == Reestr.EasyDigitalPhotoEditor.MAINMOVEMENT.UNKNOWN)
-                    allFilesListFrame.movement = Reestr.EasyDigitalPhotoEditor.MAINMOVEMENT.MOVING_TO_NEXT;
+                if (allFilesListFrame.movement == EasyDigitalPhotoEditor.MAINMOVEMENT.MOVING_TO_PREV)
+                    allFilesListFrame.movement = EasyDigitalPhotoEditor.MAINMOVEMENT.UNKNOWN;
+                else if (allFilesListFrame.movement == EasyDigitalPhotoEditor.MAINMOVEMENT.MOVING_TO_NEXT)
+                    allFilesListFrame.movement = EasyDigitalPhotoEditor.MAINMOVEMENT.MOVING_TO_NEXT;
+                else if (allFilesListFrame.movement == EasyDigitalPhotoEditor.MAINMOVEMENT.UNKNOWN)
+                    allFilesListFrame.movement = EasyDigitalPhotoEditor.MAINMOVEMENT.MOVING_TO_NEXT;
 
 
                 WaitingForRefresh = true;
@@ -516,12 +513,12 @@ namespace Reestr
         {
             if (allFilesListFrame != null)
             {
-                if (allFilesListFrame.movement == Reestr.EasyDigitalPhotoEditor.MAINMOVEMENT.MOVING_TO_PREV)
-                    allFilesListFrame.movement = Reestr.EasyDigitalPhotoEditor.MAINMOVEMENT.MOVING_TO_PREV;
-                else if (allFilesListFrame.movement == Reestr.EasyDigitalPhotoEditor.MAINMOVEMENT.MOVING_TO_NEXT)
-                    allFilesListFrame.movement = Reestr.EasyDigitalPhotoEditor.MAINMOVEMENT.UNKNOWN;
-                else if (allFilesListFrame.movement == Reestr.EasyDigitalPhotoEditor.MAINMOVEMENT.UNKNOWN)
-                    allFilesListFrame.movement = Reestr.EasyDigitalPhotoEditor.MAINMOVEMENT.MOVING_TO_PREV;
+                if (allFilesListFrame.movement == EasyDigitalPhotoEditor.MAINMOVEMENT.MOVING_TO_PREV)
+                    allFilesListFrame.movement = EasyDigitalPhotoEditor.MAINMOVEMENT.MOVING_TO_PREV;
+                else if (allFilesListFrame.movement == EasyDigitalPhotoEditor.MAINMOVEMENT.MOVING_TO_NEXT)
+                    allFilesListFrame.movement = EasyDigitalPhotoEditor.MAINMOVEMENT.UNKNOWN;
+                else if (allFilesListFrame.movement == EasyDigitalPhotoEditor.MAINMOVEMENT.UNKNOWN)
+                    allFilesListFrame.movement = EasyDigitalPhotoEditor.MAINMOVEMENT.MOVING_TO_PREV;
 
                 WaitingForRefresh = true;
                 if (allFilesListFrame.IsCanMovePrev())

@@ -7,16 +7,11 @@ using System.Windows.Forms;
 using System.IO;
 using System.Threading;
 using System.Runtime.InteropServices;
-using ThreadTask;
 using System.Collections.Generic;
 using WeifenLuo.WinFormsUI.Docking;
-using EasyDigitalPhotoEditor.Classes;
 using Reestr.SubSystemForms;
 using EasyDigitalPhotoEditor;
-using EasyDigitalPhotoEditor.Windows;
 using EasyDigitalPhotoEditor.EditWindows;
-using Reestr.Classes.FilesAndFolders;
-using EasyDigitalPhotoEditor.FilesAndFolders;
 using System.Security.Cryptography;
 using Microsoft.Win32;
 #endregion USING DECLARATIONS

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Xml.XPath;
-using ColorSlider;
 
 namespace Reestr
 {
@@ -126,7 +125,7 @@ namespace Reestr
     {
         VIEW = 0,
         ORGANIZE = 1,
-        EDITOR = 2,
+        EDIT = 2,
         SLIDESHOW = 3,
         /// <summary>
         /// The values are not contiguous, 10 and 99 follow 3.

@@ -7,7 +7,7 @@ using Reestr.SubSystemForms;
 
 namespace Reestr.SubSystemForms
 {
-    public partial class ImagesListForm : EasyDigitalPhotoEditor.FormWindow
+    public partial class ImagesListForm : FormWindow
     {
         public EasyDigitalPhotoEditor.ShablonOfthabnails[] itemThumbNailItem;
         public int currentpositionOfScroll;

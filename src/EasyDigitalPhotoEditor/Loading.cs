@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace EasyDigitalPhotoEditor
+{
+    /// <summary>
+    /// The small "please wait" window that MainForm keeps in loadingDlg; nothing opens it yet.
+    /// </summary>
+    public class Loading : Form
+    {
+    }
+}
