@@ -164,7 +164,6 @@ namespace EasyDigitalPhotoEditor
 
     public partial class DataModel_Local1
     {
-        public string connectionString_Local;
         public int ReadCountOfRowsForTransaction(string table, string column, System.Data.DbType type, object value) { throw new NotImplementedException(); }
         public int ReadCountOfRows(string table, string column, System.Data.DbType type, object value) { throw new NotImplementedException(); }
         public void AddImageObjectForTransaction(OriginalFilesObject ofo) { throw new NotImplementedException(); }
@@ -184,7 +183,6 @@ namespace EasyDigitalPhotoEditor
         public void RemoveAlbumAttachingFromPhotos(ArrayList vios, int idAlbum) { throw new NotImplementedException(); }
         public void RemoveKeywordAttachingFromPhotos(ArrayList vios, int idKeyword) { throw new NotImplementedException(); }
         public FolderNode ReadFolderNode(int idFolder) { throw new NotImplementedException(); }
-        public int GetFolderNodeIdByGuid(Guid guid) { throw new NotImplementedException(); }
         public DbQueryResult AddNewGroupFolderNode(ref FolderNode node, int idParent) { throw new NotImplementedException(); }
     }
 }
@@ -198,7 +196,6 @@ namespace Reestr
         public FolderNode local_fn;
         public FolderNode local_fn1;
         public object allSuportedExtensions;
-        public string GetCurrentMyPicturesFolder() { throw new NotImplementedException(); }
         public string GetMD5FromStream(Stream s) { throw new NotImplementedException(); }
         public string GetMD5FromFileName(string fileName) { throw new NotImplementedException(); }
         public ArrayList GetAllFilesFromFolder(string folder, object extensions, bool recursive) { throw new NotImplementedException(); }

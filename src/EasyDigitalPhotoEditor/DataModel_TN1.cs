@@ -65,6 +65,7 @@ namespace EasyDigitalPhotoEditor
 			connectionString_TN  = String.Format("Data Source={0}; Version=3", MainForm.Instance.GetCurrentMyPicturesFolder() + @"\Catalog1\catalog1_thumbnails.db");
 			connection_TN = new SQLiteConnection(this.connectionString_TN);
 			open();
+			DataModel_Local1.CreateSchemaIfNew(connection_TN, "thumbnails");
 		}
 
 		public void open()
