@@ -155,62 +155,6 @@ namespace Reestr
     }
 }
 
-// ---------------------------------------------------------------- issue 4: catalogue, adding folders, background workers
-namespace EasyDigitalPhotoEditor
-{
-    public class IndexingImagesDialogWaiter : Form { public int int_currentvalue; public int int_maxValue; public void init() { throw new NotImplementedException(); } }
-
-    public class WaiterAddNewFolder : Form { }
-
-    public partial class DataModel_Local1
-    {
-        public int ReadCountOfRowsForTransaction(string table, string column, System.Data.DbType type, object value) { throw new NotImplementedException(); }
-        public int ReadCountOfRows(string table, string column, System.Data.DbType type, object value) { throw new NotImplementedException(); }
-        public void AddImageObjectForTransaction(OriginalFilesObject ofo) { throw new NotImplementedException(); }
-        public void AddImageObject_(OriginalFilesObject ofo) { throw new NotImplementedException(); }
-        public void UpdateImageObjectForTransactionSetInitToOneByFullName(OriginalFilesObject ofo) { throw new NotImplementedException(); }
-        public void UpdateImageObjectSetInitToOneByFullName(OriginalFilesObject ofo) { throw new NotImplementedException(); }
-        public int GetCOUNTOfALLImages() { throw new NotImplementedException(); }
-        public ArrayList GetYearsIfImages() { throw new NotImplementedException(); }
-        public int GetCOUNTYearsIfImages(int year) { throw new NotImplementedException(); }
-        public ArrayList GetMonthsOfTheYearOfImages(int year) { throw new NotImplementedException(); }
-        public string GetMonths(int month) { throw new NotImplementedException(); }
-        public int GetCOUNTMonthsIfImages(int year, int month) { throw new NotImplementedException(); }
-        public ArrayList GetDaysOfMonthsOfTheYearOfImages(int year, int month) { throw new NotImplementedException(); }
-        public int GetCOUNTDaysIfImages(int year, int month, int day) { throw new NotImplementedException(); }
-        public ArrayList ReadRootKeywordNodes_ArrayList(int id) { throw new NotImplementedException(); }
-        public void DeleteAllPhotosFromDataBase(ArrayList vios) { throw new NotImplementedException(); }
-        public void RemoveAlbumAttachingFromPhotos(ArrayList vios, int idAlbum) { throw new NotImplementedException(); }
-        public void RemoveKeywordAttachingFromPhotos(ArrayList vios, int idKeyword) { throw new NotImplementedException(); }
-        public FolderNode ReadFolderNode(int idFolder) { throw new NotImplementedException(); }
-        public DbQueryResult AddNewGroupFolderNode(ref FolderNode node, int idParent) { throw new NotImplementedException(); }
-    }
-}
-
-namespace Reestr
-{
-    public partial class MainForm
-    {
-        public string strForWaiterCurrentFolderNameToAdd;
-        public string strForWaiterCurrentFileNameToAdd;
-        public FolderNode local_fn;
-        public FolderNode local_fn1;
-        public object allSuportedExtensions;
-        public string GetMD5FromStream(Stream s) { throw new NotImplementedException(); }
-        public string GetMD5FromFileName(string fileName) { throw new NotImplementedException(); }
-        public ArrayList GetAllFilesFromFolder(string folder, object extensions, bool recursive) { throw new NotImplementedException(); }
-        public void AddDirectoryToDb_New(string dir) { throw new NotImplementedException(); }
-        public void Add_Folder_Main() { throw new NotImplementedException(); }
-        public Image GetImageThumbNailByTNId(int idtn) { throw new NotImplementedException(); }
-        public Image GetCurrentRezizedImageThumbNailById(VirtualImagesObject vio) { throw new NotImplementedException(); }
-        public bool IsCashOfCurrentImageExist(VirtualImagesObject vio) { throw new NotImplementedException(); }
-        public Image GetCashFromTempFolder(VirtualImagesObject vio) { throw new NotImplementedException(); }
-        public void CreateAndSaveExifFromImageToDB(VirtualImagesObject vio) { throw new NotImplementedException(); }
-        public void CreateAndSaveThumbNailANDCashFromImageToDB(VirtualImagesObject vio) { throw new NotImplementedException(); }
-        public void RefreshThumbnailsById_new(VirtualImagesObject vio) { throw new NotImplementedException(); }
-    }
-}
-
 // ---------------------------------------------------------------- issue 5: tools on the photo in view
 namespace EasyDigitalPhotoEditor.Windows
 {

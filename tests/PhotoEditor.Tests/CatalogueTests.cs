@@ -1,4 +1,7 @@
 using System;
+using System.Collections;
+using System.Data;
+using System.Drawing;
 using System.IO;
 using EasyDigitalPhotoEditor;
 using Reestr;
@@ -27,6 +30,96 @@ namespace PhotoEditor.Tests
 
             Assert.Equal(root, form.dm_local.GetFolderNodeIdByGuid(RootFolder));
             Assert.Equal(new byte[] { 1, 2, 3 }, form.dm_tn.GetThumbNailById(idtn));
+        }
+
+        /// <summary>Catalogues the folder as the program does: from the start (a photo given) or by File > Add folder.</summary>
+        static void Catalogue(MainForm form, string folder, bool fromStart)
+        {
+            if (fromStart)
+            {
+                form.strCurrentDirectory = folder;
+                form.SaveDirectoryWithImagesToDB(form.GetMD5FromFileName(Path.Combine(folder, "a.jpg")), folder, form.dm_local.GetFolderNodeIdByGuid(RootFolder), false);
+            }
+            else
+            {
+                form.AddDirectoryToDb_New(folder);
+                while (form.stackForNewAddedFiles.Count > 0)
+                {
+                    form.methodNewAddedFilesFactory(form.stackForNewAddedFiles.Pop());
+                }
+            }
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void AddingAFolderCataloguesEachImageOnceAndSkipsOtherFiles(bool fromStart)
+        {
+            MainForm form = TestCatalogue.Open();
+            string folder = TestCatalogue.NewFolder("photos");
+            TestCatalogue.WriteImage(folder, "a.jpg", 40, 30, Color.Red);
+            TestCatalogue.WriteImage(folder, "b.PNG", 30, 40, Color.Green);
+            File.WriteAllText(Path.Combine(folder, "notes.txt"), "not a photo");
+
+            Catalogue(form, folder, fromStart);
+            Catalogue(form, folder, fromStart);
+
+            Assert.Equal(2, form.dm_local.ReadCountOfRows("OriginalFiles", "FullPath", DbType.String, folder));
+            Assert.Equal(2, form.dm_local.ReadCountOfRows("VirtualImages", "FullPath", DbType.String, folder));
+            Assert.Equal(0, form.dm_local.ReadCountOfRows("OriginalFiles", "FullName", DbType.String, Path.Combine(folder, "notes.txt")));
+            Assert.Equal(1, form.dm_local.ReadCountOfRows("Folders", "FullPath", DbType.String, folder));
+            VirtualImagesObject vio = form.dm_local.GetVirtualImageByMD5(form.GetMD5FromFileName(Path.Combine(folder, "b.PNG")));
+            Assert.Equal("b", vio.Name);
+            Assert.True(vio.Idoi > 0);
+            Assert.Equal(2, new System.Collections.Generic.HashSet<object>(form.stackForThumbNails.ToArray()).Count);
+            if (!fromStart) Assert.Equal("photos", form.strForWaiterCurrentFolderNameToAdd);
+        }
+
+        [Fact]
+        public void DeletingAPhotoFromTheCatalogueRemovesItsRowsAndKeepsTheOthers()
+        {
+            MainForm form = TestCatalogue.Open();
+            string folder = TestCatalogue.NewFolder("two");
+            string a = TestCatalogue.WriteJpegWithExif(folder, "a.jpg", "2019:05:17 10:20:30");
+            TestCatalogue.WriteImage(folder, "b.jpg", 20, 20, Color.Blue);
+            Catalogue(form, folder, false);
+            VirtualImagesObject vio = form.dm_local.GetVirtualImageByMD5(form.GetMD5FromFileName(a));
+            form.CreateAndSaveExifFromImageToDB(vio);
+
+            form.dm_local.DeleteAllPhotosFromDataBase(new ArrayList { vio });
+
+            Assert.Equal(1, form.dm_local.ReadCountOfRows("VirtualImages", "FullPath", DbType.String, folder));
+            Assert.Equal(1, form.dm_local.ReadCountOfRows("OriginalFiles", "FullPath", DbType.String, folder));
+            Assert.Equal(0, form.dm_local.ReadCountOfRows("ExifMetadata", "IdOriginalFiles", DbType.Int32, vio.Idoi));
+            Assert.True(File.Exists(a));
+        }
+
+        [Fact]
+        public void ThumbnailWorkerStoresExifRowsAndCaptureTimeThatTheDateTreeCounts()
+        {
+            MainForm form = TestCatalogue.Open();
+            string folder = TestCatalogue.NewFolder("dated");
+            TestCatalogue.WriteJpegWithExif(folder, "a.jpg", "2019:05:17 10:20:30");
+            File.SetLastWriteTime(TestCatalogue.WriteImage(folder, "b.png", 20, 20, Color.Blue), new DateTime(2015, 3, 4, 12, 0, 0));
+            Catalogue(form, folder, false);
+
+            while (form.stackForThumbNails.Count > 0)
+            {
+                form.methodThumbnailFactory(form.stackForThumbNails.Pop());
+            }
+
+            VirtualImagesObject a = form.dm_local.GetVirtualImageByMD5(form.GetMD5FromFileName(Path.Combine(folder, "a.jpg")));
+            Assert.Equal(new DateTime(2019, 5, 17, 10, 20, 30), a.CaptureTime);
+            Assert.Equal("f/2.8 ~ 1/200 s", form.dm_local.GetStringWithMetadataByIdOriginalFiles(a.Idoi));
+            Assert.Equal(new ArrayList { 2015, 2019 }, form.dm_local.GetYearsIfImages());
+            Assert.Equal(2, form.dm_local.GetCOUNTOfALLImages());
+            Assert.Equal(1, form.dm_local.GetCOUNTYearsIfImages(2019));
+            Assert.Equal(new ArrayList { 5 }, form.dm_local.GetMonthsOfTheYearOfImages(2019));
+            Assert.Equal("May", form.dm_local.GetMonths(5));
+            Assert.Equal(1, form.dm_local.GetCOUNTMonthsIfImages(2015, 3));
+            Assert.Equal(new ArrayList { 4 }, form.dm_local.GetDaysOfMonthsOfTheYearOfImages(2015, 3));
+            Assert.Equal(1, form.dm_local.GetCOUNTDaysIfImages(2019, 5, 17));
+            Assert.Equal(0, form.dm_local.GetCOUNTDaysIfImages(2019, 5, 18));
         }
     }
 }

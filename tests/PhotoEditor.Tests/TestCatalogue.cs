@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.Serialization;
+using System.Text;
 using EasyDigitalPhotoEditor;
 using Reestr;
 using Xunit;
@@ -25,6 +26,7 @@ namespace PhotoEditor.Tests
 
         public static MainForm Open()
         {
+            string previous = Pictures;
             Pictures = Path.Combine(Path.Combine(Path.GetTempPath(), "pe-test-" + Guid.NewGuid().ToString("N")), "Pictures");
             Directory.CreateDirectory(Pictures);
             // GetFolderPath(MyPictures) reads this under Mono, so HOME itself need not change.
@@ -39,6 +41,10 @@ namespace PhotoEditor.Tests
             }
             if (form.dm_local != null) form.dm_local.connection_Local.Close();
             if (form.dm_tn != null) form.dm_tn.connection_TN.Close();
+            if (previous != null)
+            {
+                try { Directory.Delete(Path.GetDirectoryName(previous), true); } catch (IOException) { }
+            }
             form.localLockerForArrayList = new object();
             form.filtercomplex = new FilterComplex();
             form.arrayCurrentListOfVirtualImages = new ArrayList();
@@ -69,6 +75,39 @@ namespace PhotoEditor.Tests
                 string ext = Path.GetExtension(name).ToLowerInvariant();
                 bmp.Save(path, ext == ".png" ? ImageFormat.Png : ext == ".bmp" ? ImageFormat.Bmp : ext == ".gif" ? ImageFormat.Gif : ImageFormat.Jpeg);
             }
+            return path;
+        }
+
+        /// <summary>
+        /// Writes a small JPEG carrying EXIF data: F-Number 2.8, Exposure Time 1/200 and the date
+        /// taken, given as "yyyy:MM:dd HH:mm:ss" (System.Drawing cannot write EXIF, so the segment is
+        /// built here).
+        /// </summary>
+        public static string WriteJpegWithExif(string folder, string name, string dateTaken)
+        {
+            byte[] jpeg = File.ReadAllBytes(WriteImage(folder, name, 40, 30, Color.SteelBlue));
+            byte[] date = Encoding.ASCII.GetBytes(dateTaken + "\0");
+            MemoryStream tiff = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(tiff);
+            // Header, IFD0 at 8 with one entry (the Exif IFD at 26), the Exif IFD with three entries, then their values at 68.
+            w.Write(new byte[] { 0x49, 0x49, 0x2A, 0 }); w.Write(8u);
+            w.Write((ushort)1); w.Write((ushort)0x8769); w.Write((ushort)4); w.Write(1u); w.Write(26u); w.Write(0u);
+            w.Write((ushort)3);
+            w.Write((ushort)0x829A); w.Write((ushort)5); w.Write(1u); w.Write(68u);
+            w.Write((ushort)0x829D); w.Write((ushort)5); w.Write(1u); w.Write(76u);
+            w.Write((ushort)0x9003); w.Write((ushort)2); w.Write((uint)date.Length); w.Write(84u);
+            w.Write(0u);
+            w.Write(1u); w.Write(200u); w.Write(28u); w.Write(10u); w.Write(date);
+            byte[] exif = tiff.ToArray();
+            int length = 2 + 6 + exif.Length;
+            MemoryStream file = new MemoryStream();
+            file.Write(jpeg, 0, 2);
+            file.Write(new byte[] { 0xFF, 0xE1, (byte)(length >> 8), (byte)length }, 0, 4);
+            file.Write(Encoding.ASCII.GetBytes("Exif\0\0"), 0, 6);
+            file.Write(exif, 0, exif.Length);
+            file.Write(jpeg, 2, jpeg.Length - 2);
+            string path = Path.Combine(folder, name);
+            File.WriteAllBytes(path, file.ToArray());
             return path;
         }
     }
