@@ -316,11 +316,6 @@ namespace EasyDigitalPhotoEditor.EditWindows
     public class EffectsEditWindow : Reestr.SubSystemForms.FormWindow { }
 }
 
-namespace EasyDigitalPhotoEditor.EffectFactories
-{
-    public class SoftLightFactory { public float int_radius; public int int_brightness; public int int_intensyty; public Bitmap CreateImageAfterSoftLightFilter1(Bitmap src) { throw new NotImplementedException(); } }
-}
-
 namespace Reestr
 {
     public partial class MainForm

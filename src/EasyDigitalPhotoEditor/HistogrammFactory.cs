@@ -119,16 +119,16 @@ namespace EasyDigitalPhotoEditor
             
             if (log == true)
             {            
-                // Log10 of a zero count is negative infinity, so the starting y for an empty level
-                // 0 is not a usable coordinate.
-                prex=(height - (long)(Math.Log10(Red[0])*ym));
-                prer = (height - (long)(Math.Log10(Red[0])*ym));
-                prer1=(height - (long)(Math.Log10(Green[0])*ym));
-               prer2=(height - (long)(Math.Log10(Green[0])*ym));
-                prer3=(height - (long)(Math.Log10(Blue[0])*ym));
-                prey = (height - (long)(Math.Log10(Blue[0])*ym));
-                prey1 = (height - (long)(Math.Log10(Grey[0])*ym));
-                prey2 = (height - (long)(Math.Log10(Grey[0])*ym));
+                // Log10 of a zero count is negative infinity, so, as in the loop, an empty level 0
+                // starts at the bottom edge.
+                prex = Red[0] != 0 ? (height - (long)(Math.Log10(Red[0])*ym)) : height;
+                prer = Red[0] != 0 ? (height - (long)(Math.Log10(Red[0])*ym)) : height;
+                prer1 = Green[0] != 0 ? (height - (long)(Math.Log10(Green[0])*ym)) : height;
+               prer2 = Green[0] != 0 ? (height - (long)(Math.Log10(Green[0])*ym)) : height;
+                prer3 = Blue[0] != 0 ? (height - (long)(Math.Log10(Blue[0])*ym)) : height;
+                prey = Blue[0] != 0 ? (height - (long)(Math.Log10(Blue[0])*ym)) : height;
+                prey1 = Grey[0] != 0 ? (height - (long)(Math.Log10(Grey[0])*ym)) : height;
+                prey2 = Grey[0] != 0 ? (height - (long)(Math.Log10(Grey[0])*ym)) : height;
 
              }
              else
@@ -265,9 +265,9 @@ namespace EasyDigitalPhotoEditor
                 Red[(int)((byte)src[2])]++;
                 Green[(int)((byte)src[1])]++;
                 Blue[(int)((byte)src[0])]++;
-                // Weighted grey level with weights summing to 1000, so the result stays in 0..255,
-                // e.g. pure white gives 255*1000/1000 = 255.
-                Grey[(int)(byte)((src[0] * 117 + src[1] * 601 + src[2] * 306) / 1000)]++;
+                // Weighted grey level with weights summing to 1024, so the result stays in 0..255,
+                // e.g. pure white gives 255*1024/1024 = 255.
+                Grey[(int)(byte)((src[0] * 117 + src[1] * 601 + src[2] * 306) / 1024)]++;
             }
             // Skips the padding at the end of each row, since Stride can exceed width*3.
             src = src + stopOffset;
