@@ -32,7 +32,7 @@ namespace EasyDigitalPhotoEditor
         /// </summary>
         public static string GetLanguagesFolder()
         {
-            return Path.Combine(Path.GetDirectoryName(typeof(MultiLanguage).Assembly.Location), "Languages");
+            return Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Languages");
         }
 
         /// <summary>

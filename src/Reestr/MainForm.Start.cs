@@ -67,7 +67,6 @@ namespace Reestr
             tempDljaSlejenijazaobnuleniem = "";
             ML = new MultiLanguage(Path.Combine(MultiLanguage.GetLanguagesFolder(), "English.xml"));
             filtercomplex = new FilterComplex();
-            allSuportedExtensions = new ArrayList(new string[] { ".jpg", ".jpeg", ".jpe", ".bmp", ".png", ".gif", ".tif", ".tiff" });
 
             ulSetToolStripStatusLabelDelegate = new SetUlToolStripStatusLabelDelegate(SetToolStripStatusLabel_ul);
             ulSetToolStripStatusLabelImageDelegate = new SetUlToolStripStatusLabelImageDelegate(SetToolStripStatusLabelImage_ul);
