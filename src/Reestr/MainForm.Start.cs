@@ -214,7 +214,7 @@ namespace Reestr
         /// <summary>
         /// Creates the dock window of the subsystem when it does not exist yet and shows it in
         /// dockPanel: the main photo view as the document, the images list at the bottom, folders
-        /// and albums and the navigator at the left.
+        /// and albums at the left with the navigator below it.
         /// </summary>
         public void ShowForm(SubSystems subsystem)
         {
@@ -246,7 +246,15 @@ namespace Reestr
                     {
                         navigatortool_form = new NavigatorToolWindow();
                     }
-                    navigatortool_form.Show(dockPanel, DockState.DockLeft);
+                    // Below folders and albums when that window is docked, else at the left.
+                    if (form_foldersandalbums != null && form_foldersandalbums.Pane != null && form_foldersandalbums.DockState == DockState.DockLeft)
+                    {
+                        navigatortool_form.Show(form_foldersandalbums.Pane, DockAlignment.Bottom, 0.4);
+                    }
+                    else
+                    {
+                        navigatortool_form.Show(dockPanel, DockState.DockLeft);
+                    }
                     break;
             }
         }
