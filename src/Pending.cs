@@ -9,40 +9,6 @@ using System.IO;
 using System.Windows.Forms;
 using EasyDigitalPhotoEditor;
 
-// ---------------------------------------------------------------- issue 5: tools on the photo in view
-namespace EasyDigitalPhotoEditor.Windows
-{
-    public class FullScreenForm : Form { }
-}
-
-namespace Reestr.SubSystemForms
-{
-    public class NavigatorBoard : UserControl
-    {
-        public double ZoomFactor { get; set; } public bool ZoomOnMouseWheel { get; set; } public int currentVioId; public bool bool_Mustredraw;
-        public void CloneTheImageForNavigator(Image img) { throw new NotImplementedException(); }
-        public void CreateEskiz2(VirtualImagesObject vio) { throw new NotImplementedException(); }
-    }
-}
-
-namespace Reestr
-{
-    public partial class MainForm
-    {
-        public string GenerateSubMetadataStringByVIO(VirtualImagesObject vio) { throw new NotImplementedException(); }
-        public string GreateToolTipStringByVIO(VirtualImagesObject vio) { throw new NotImplementedException(); }
-        public EditingHistoryObject PrepareObjectForEditHistory_Rotate(int idVirtualImage) { throw new NotImplementedException(); }
-        public void RunFullScreen() { throw new NotImplementedException(); }
-        public void RunNotesWritingShow() { throw new NotImplementedException(); }
-        public void RelocateCurrentFile() { throw new NotImplementedException(); }
-        public void CopyFullPathOfOriginalToClipboard() { throw new NotImplementedException(); }
-        public void ShowCurrentProperties() { throw new NotImplementedException(); }
-        public void SetCurrentRating(int rating) { throw new NotImplementedException(); }
-        public void SetCurrentColor(int color) { throw new NotImplementedException(); }
-        private void navigatorToolStripMenuItem_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-    }
-}
-
 // ---------------------------------------------------------------- issue 6: organise, strip, filters, removing photos
 namespace EasyDigitalPhotoEditor
 {

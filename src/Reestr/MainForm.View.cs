@@ -265,6 +265,15 @@ namespace Reestr
                     SetCurrentZoomType(ENUM_ZOOM_MODES.ZOOM_MODES_AS_IS);
                     RefreshCurrentImage2();
                     break;
+                case "NOTE":
+                    RunNotesWritingShow();
+                    break;
+                case "FULLSCREEN":
+                    RunFullScreen();
+                    break;
+                case "PROPERTIES":
+                    ShowCurrentProperties();
+                    break;
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using EasyDigitalPhotoEditor;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace Reestr.SubSystemForms
@@ -47,6 +48,7 @@ namespace Reestr.SubSystemForms
             this.myImageControl1.ZoomOnMouseWheel = false;
             this.myImageControl1.DrawingBoard1.Paint += new PaintEventHandler(this.DrawingBoard1_Paint);
             this.myImageControl1.DrawingBoard1.MouseWheel += new MouseEventHandler(this.DrawingBoard1_MouseWheel);
+            if (MainForm.Instance != null) this.myImageControl1.DrawingBoard1.ContextMenuStrip = MainForm.Instance.CreateMainViewContextMenu();
             // 
             // MainPhotoViewWindow
             // 
@@ -66,6 +68,9 @@ namespace Reestr.SubSystemForms
 
         public void UpdateCurrentRating()
         {
+            // Called whenever the view shows another photo: its metadata line comes with it.
+            VirtualImagesObject vio = MainForm.Instance.currentImageObject;
+            strMetadata = vio == null ? "" : vio.str_submetadataString;
             myImageControl1.DrawingBoard1.InvalidateSafe();
         }
 
