@@ -194,12 +194,15 @@ namespace Reestr
         }
 
         /// <summary>
-        /// Shows the refreshed picture of the current photo on the window's thread: when a frame
+        /// Keeps the frames loading what the current photo still lacks and preloading its
+        /// neighbour (Run_2), and shows the refreshed picture on the window's thread: when a frame
         /// reported a better stage (boolIsNeedToRefresh), and while a move waits for its photo
         /// (WaitingForRefresh).
         /// </summary>
         private void timer_MainRefresher_Tick(object sender, EventArgs e)
         {
+            if (allFilesListFrame == null) return;
+            allFilesListFrame.Run_2();
             if (boolIsNeedToRefresh || WaitingForRefresh)
             {
                 boolIsNeedToRefresh = false;
