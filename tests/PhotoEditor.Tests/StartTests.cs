@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using Reestr;
@@ -71,6 +73,36 @@ namespace PhotoEditor.Tests
                 program.Run(() => english.PerformClick());
                 Assert.NotSame(before, program.Form.ML);
                 Assert.Equal("ON", program.Form.GS(""));
+            }
+        }
+
+        private static void WritePhoto(string path, int width, int height, Color color)
+        {
+            using (Bitmap photo = new Bitmap(width, height))
+            {
+                using (Graphics g = Graphics.FromImage(photo)) g.Clear(color);
+                photo.Save(path, ImageFormat.Jpeg);
+            }
+        }
+
+        [Fact(Skip = "The first-photo chain also needs ShowThubnailsOfSelectedAlbumNode2 (organiser issue) and GenerateSubMetadataStringByVIO (view-tools issue), still placeholders")]
+        public void StartWithAPhotoShowsItFittedAndNextShowsTheNextPhoto()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "pe-start-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string first = Path.Combine(folder, "a.jpg");
+            WritePhoto(first, 400, 200, Color.Red);
+            WritePhoto(Path.Combine(folder, "b.jpg"), 200, 400, Color.Blue);
+
+            using (ProgramWindow program = ProgramWindow.Start(first))
+            {
+                DrawingBoard board = program.Form.main_photo_privew.myImageControl1.DrawingBoard1;
+                // The photo shows at once; its folder is catalogued before the next one can be shown.
+                program.WaitFor(() => board.SrcRect == new Rectangle(0, 0, 400, 200) && !program.Form.boolIsThisFirstImageLoading);
+                Assert.Equal(program.Get(() => Math.Min(board.Width / 400.0, board.Height / 200.0)), board.ZoomFactor, 6);
+
+                program.Run(() => program.Item<ToolStripButton>("NEXT").PerformClick());
+                program.WaitFor(() => board.SrcRect == new Rectangle(0, 0, 200, 400));
             }
         }
     }
