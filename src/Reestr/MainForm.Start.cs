@@ -85,15 +85,7 @@ namespace Reestr
             boolIsProgramCanRun = createdNew;
 
             dm_local = new DataModel_Local1();
-            // TEMPORARY until the catalogue issue lands: DataModel_TN1() reads the pictures folder
-            // through a placeholder, so the empty start goes on without the thumbnail database.
-            try
-            {
-                dm_tn = new DataModel_TN1();
-            }
-            catch (NotImplementedException)
-            {
-            }
+            dm_tn = new DataModel_TN1();
         }
 
         protected override void Dispose(bool disposing)
