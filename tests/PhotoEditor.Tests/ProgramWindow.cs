@@ -19,6 +19,7 @@ namespace PhotoEditor.Tests
         public MainForm Form;
         private readonly Thread thread;
         private Exception failure;
+        private readonly string root;
 
         public ProgramWindow() : this(new string[0]) { }
 
@@ -32,7 +33,8 @@ namespace PhotoEditor.Tests
 
         private ProgramWindow(string[] args)
         {
-            Environment.SetEnvironmentVariable("XDG_PICTURES_DIR", Path.Combine(Path.Combine(Path.GetTempPath(), "pe-test-" + Guid.NewGuid().ToString("N")), "Pictures"));
+            root = Path.Combine(Path.GetTempPath(), "pe-test-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_PICTURES_DIR", Path.Combine(root, "Pictures"));
             MainForm.Instance = null;
             thread = new Thread(delegate ()
             {
@@ -129,6 +131,7 @@ namespace PhotoEditor.Tests
                 thread.Join(10000);
             }
             MainForm.Instance = null;
+            try { Directory.Delete(root, true); } catch (IOException) { }
         }
     }
 }
