@@ -85,15 +85,7 @@ namespace Reestr
             boolIsProgramCanRun = createdNew;
 
             dm_local = new DataModel_Local1();
-            // TEMPORARY until the catalogue issue lands: DataModel_TN1() reads the pictures folder
-            // through a placeholder, so the empty start goes on without the thumbnail database.
-            try
-            {
-                dm_tn = new DataModel_TN1();
-            }
-            catch (NotImplementedException)
-            {
-            }
+            dm_tn = new DataModel_TN1();
         }
 
         protected override void Dispose(bool disposing)
@@ -194,12 +186,15 @@ namespace Reestr
         }
 
         /// <summary>
-        /// Shows the refreshed picture of the current photo on the window's thread: when a frame
+        /// Keeps the frames loading what the current photo still lacks and preloading its
+        /// neighbour (Run_2), and shows the refreshed picture on the window's thread: when a frame
         /// reported a better stage (boolIsNeedToRefresh), and while a move waits for its photo
         /// (WaitingForRefresh).
         /// </summary>
         private void timer_MainRefresher_Tick(object sender, EventArgs e)
         {
+            if (allFilesListFrame == null) return;
+            allFilesListFrame.Run_2();
             if (boolIsNeedToRefresh || WaitingForRefresh)
             {
                 boolIsNeedToRefresh = false;
