@@ -18,12 +18,34 @@ namespace Reestr
             Extender.DockWindowFactory = defaults.DockWindowFactory;
             Extender.DockPaneCaptionFactory = defaults.DockPaneCaptionFactory;
             Extender.DockPaneStripFactory = defaults.DockPaneStripFactory;
-            Extender.AutoHideStripFactory = defaults.AutoHideStripFactory;
+            Extender.AutoHideStripFactory = new AutoHideStripHiddenFactory(defaults.AutoHideStripFactory);
             Extender.AutoHideWindowFactory = defaults.AutoHideWindowFactory;
             Extender.PaneIndicatorFactory = defaults.PaneIndicatorFactory;
             Extender.PanelIndicatorFactory = defaults.PanelIndicatorFactory;
             Extender.DockOutlineFactory = defaults.DockOutlineFactory;
             Extender.DockIndicatorFactory = defaults.DockIndicatorFactory;
+        }
+
+        /// <summary>
+        /// The auto-hide strip covers the whole panel and shows only its edges through its Region,
+        /// which does not clip a child window under Mono, so the strip hid the docked windows
+        /// (navigator, folders and albums). No window here auto-hides: the strip stays hidden.
+        /// </summary>
+        private class AutoHideStripHiddenFactory : DockPanelExtender.IAutoHideStripFactory
+        {
+            private readonly DockPanelExtender.IAutoHideStripFactory defaults;
+
+            public AutoHideStripHiddenFactory(DockPanelExtender.IAutoHideStripFactory defaults)
+            {
+                this.defaults = defaults;
+            }
+
+            public AutoHideStripBase CreateAutoHideStrip(DockPanel panel)
+            {
+                AutoHideStripBase strip = defaults.CreateAutoHideStrip(panel);
+                strip.Visible = false;
+                return strip;
+            }
         }
     }
 }

@@ -363,7 +363,7 @@ namespace Reestr
 
             fsf = new FullScreenForm();
             fsf.Bounds = bounds;
-            fsf.KeyDown += new KeyEventHandler(FullScreen_KeyDown);
+            fsf.KeyUp += new KeyEventHandler(FullScreen_KeyUp);
             fsf.FormClosed += new FormClosedEventHandler(FullScreen_FormClosed);
             main_photo_privew.myImageControl1.DrawingBoard1.ViewChanged += new EventHandler(FullScreen_MainViewChanged);
             fsf.Image = main_photo_privew.myImageControl1.Image;
@@ -380,7 +380,11 @@ namespace Reestr
             }
         }
 
-        private void FullScreen_KeyDown(object sender, KeyEventArgs e)
+        /// <summary>
+        /// On key up, as MainForm_KeyUp: the arrow keys never reach KeyDown, the form takes them
+        /// for moving the focus.
+        /// </summary>
+        private void FullScreen_KeyUp(object sender, KeyEventArgs e)
         {
             switch (e.KeyCode)
             {
