@@ -281,15 +281,7 @@ namespace Reestr
 		/// </summary>
 		public void CreateAndSaveThumbNailANDCashFromImageToDB(VirtualImagesObject vio)
 		{
-			Image img = null;
-			try
-			{
-				img = GetImageFromFileName(vio.FullName, vio.Ext);
-			}
-			catch (Exception)
-			{
-				img = null;
-			}
+			Image img = GetImageFromFileName(vio.FullName, vio.Ext);
 			if (img == null)
 			{
 				return;

@@ -265,6 +265,9 @@ namespace Reestr
                     SetCurrentZoomType(ENUM_ZOOM_MODES.ZOOM_MODES_AS_IS);
                     RefreshCurrentImage2();
                     break;
+                case "ADDFOLDER":
+                    Add_Folder_Main();
+                    break;
             }
         }
 

@@ -121,5 +121,49 @@ namespace PhotoEditor.Tests
             Assert.Equal(1, form.dm_local.GetCOUNTDaysIfImages(2019, 5, 17));
             Assert.Equal(0, form.dm_local.GetCOUNTDaysIfImages(2019, 5, 18));
         }
+
+        [Fact]
+        public void ThumbnailWorkerStoresTheThumbnailAndTheCachedPreviewOfThePhoto()
+        {
+            MainForm form = TestCatalogue.Open();
+            string folder = TestCatalogue.NewFolder("big");
+            string path = TestCatalogue.WriteImage(folder, "wide.jpg", 400, 300, Color.Orange);
+            Catalogue(form, folder, false);
+            VirtualImagesObject listed = form.dm_local.GetVirtualImageByMD5(form.GetMD5FromFileName(path));
+            form.arrayCurrentListOfVirtualImages.Add(listed);
+
+            form.methodThumbnailFactory(form.stackForThumbNails.Pop());
+
+            VirtualImagesObject vio = form.dm_local.GetVirtualImageByMD5(listed.MD5_OfRootImage);
+            Assert.True(vio.Idtn > 0);
+            Assert.Equal(vio.Idtn, listed.Idtn);
+            Assert.Equal(new Size(400, 300), new Size(vio.Width, vio.Height));
+            using (Image thumbnail = form.GetCurrentRezizedImageThumbNailById(vio))
+                Assert.Equal(new Size(200, 150), thumbnail.Size);
+            Assert.True(form.IsCashOfCurrentImageExist(vio));
+            using (Image preview = form.GetCashFromTempFolder(vio))
+                Assert.Equal(new Size(400, 300), preview.Size);
+        }
+
+        [Fact]
+        public void StartingTheProgramWithAFolderCataloguesItsPhotosWithThumbnailsInTheBackground()
+        {
+            string folder = Path.Combine(Path.Combine(Path.GetTempPath(), "pe-test-" + Guid.NewGuid().ToString("N")), "start");
+            Directory.CreateDirectory(folder);
+            string a = TestCatalogue.WriteImage(folder, "a.jpg", 300, 200, Color.Red);
+            string b = TestCatalogue.WriteImage(folder, "b.gif", 20, 30, Color.Green);
+            File.WriteAllText(Path.Combine(folder, "c.txt"), "not a photo");
+
+            using (ProgramWindow program = ProgramWindow.Start(folder))
+            {
+                MainForm form = program.Form;
+                string md5a = form.GetMD5FromFileName(a), md5b = form.GetMD5FromFileName(b);
+                program.WaitFor(() => form.dm_local.GetVirtualImageByMD5(md5a).Idtn > 0 && form.dm_local.GetVirtualImageByMD5(md5b).Idtn > 0);
+
+                Assert.Equal(2, form.dm_local.ReadCountOfRows("OriginalFiles", "FullPath", DbType.String, folder));
+                Assert.Equal(2, form.dm_local.GetCOUNTOfALLImages());
+                Assert.NotNull(form.dm_tn.GetThumbNailById(form.dm_local.GetVirtualImageByMD5(md5a).Idtn));
+            }
+        }
     }
 }
