@@ -164,6 +164,7 @@ namespace PhotoEditor.Tests
                 Assert.Equal(2, form.dm_local.GetCOUNTOfALLImages());
                 Assert.NotNull(form.dm_tn.GetThumbNailById(form.dm_local.GetVirtualImageByMD5(md5a).Idtn));
             }
+            Directory.Delete(Path.GetDirectoryName(folder), true);
         }
     }
 }
