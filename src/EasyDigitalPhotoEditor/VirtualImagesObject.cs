@@ -159,9 +159,8 @@ namespace EasyDigitalPhotoEditor
             // 0 it queries id 0.
             arrayOfEditingHistory = Reestr.MainForm.Instance.dm_local.GetArrayEditingHistoryByVirtualId(this.IdVirtualImages);
 
-            // Passes the virtual image id to a lookup named for original files, so the result
-            // depends on those ids lining up.
-            str_metadataString = Reestr.MainForm.Instance.dm_local.GetStringWithMetadataByIdOriginalFiles(IdVirtualImages);
+            // The EXIF rows belong to the original file, whose id this object keeps in Idoi.
+            str_metadataString = Reestr.MainForm.Instance.dm_local.GetStringWithMetadataByIdOriginalFiles(Idoi);
             // Built last because it receives this object and may read the fields loaded just
             // above.
             str_submetadataString = Reestr.MainForm.Instance.GenerateSubMetadataStringByVIO(this);

@@ -17,8 +17,7 @@ namespace Reestr
 
         /// <summary>
         /// The photo in the file, decoded with System.Drawing, or null when it cannot be read or
-        /// decoded. The file is read into memory, so it stays free, and the photo keeps its EXIF
-        /// property items.
+        /// decoded. The file is read into memory, so it stays free.
         /// </summary>
         public Image GetImageFromFileName(string fileName, string ext)
         {
