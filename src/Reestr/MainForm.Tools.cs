@@ -187,12 +187,12 @@ namespace Reestr
 
         /// <summary>
         /// The metadata line the main view shows under the photo: camera, exposure (aperture, ISO,
-        /// focal length, shutter speed) and date taken, from the EXIF rows of the photo's original;
-        /// "" when it has none.
+        /// focal length, shutter speed: vio.str_metadataString, read just before) and date taken,
+        /// from the EXIF rows of the photo's original; "" when it has none.
         /// </summary>
         public string GenerateSubMetadataStringByVIO(VirtualImagesObject vio)
         {
-            return string.Join("   |   ", (string[])GetMetadataParts(vio).ToArray(typeof(string)));
+            return string.Join("   |   ", (string[])GetMetadataParts(vio, vio.str_metadataString).ToArray(typeof(string)));
         }
 
         /// <summary>
@@ -207,7 +207,7 @@ namespace Reestr
             {
                 lines.Add(vio.Width + " x " + vio.Height);
             }
-            lines.AddRange(GetMetadataParts(vio));
+            lines.AddRange(GetMetadataParts(vio, dm_local.GetStringWithMetadataByIdOriginalFiles(vio.Idoi)));
             if (!string.IsNullOrEmpty(vio.Note))
             {
                 lines.Add("Note: " + vio.Note);
@@ -215,7 +215,7 @@ namespace Reestr
             return string.Join(Environment.NewLine, (string[])lines.ToArray(typeof(string)));
         }
 
-        private ArrayList GetMetadataParts(VirtualImagesObject vio)
+        private ArrayList GetMetadataParts(VirtualImagesObject vio, string exposure)
         {
             Hashtable exif = new Hashtable();
             foreach (string row in dm_local.GetArrayListWithExifForProperties(vio.Idoi))
@@ -229,7 +229,7 @@ namespace Reestr
             else if (!string.IsNullOrEmpty(make) && !camera.StartsWith(make, StringComparison.OrdinalIgnoreCase)) camera = make + " " + camera;
 
             ArrayList parts = new ArrayList();
-            foreach (string part in new string[] { camera, dm_local.GetStringWithMetadataByIdOriginalFiles(vio.Idoi), (string)exif["Date Taken"] })
+            foreach (string part in new string[] { camera, exposure, (string)exif["Date Taken"] })
             {
                 if (!string.IsNullOrEmpty(part)) parts.Add(part);
             }

@@ -116,12 +116,14 @@ namespace PhotoEditor.Tests
             string photo;
             MainForm form = OpenWithCurrentPhoto(out photo);
             form.CreateAndSaveExifFromImageToDB(form.currentImageObject);
+            form.currentImageObject.GetCurrentArrayOfEditingHistory();
 
             ArrayList rows = form.GetPropertiesOfVIO(form.currentImageObject);
             Assert.Contains("File = " + photo, rows.Cast<string>());
             Assert.Contains("F-Number = f/2.8", rows.Cast<string>());
             Assert.Contains("Exposure Time = 1/200 s", rows.Cast<string>());
-            Assert.Equal("f/2.8 ~ 1/200 s   |   2019:05:17 10:20:30", form.GenerateSubMetadataStringByVIO(form.currentImageObject));
+            form.CurrentRetingsAndOthersToCorrentView(form.currentImageObject);
+            Assert.Equal("f/2.8 ~ 1/200 s   |   2019:05:17 10:20:30", form.main_photo_privew.strMetadata);
             Assert.Equal(photo + "\nf/2.8 ~ 1/200 s\n2019:05:17 10:20:30", form.GreateToolTipStringByVIO(form.currentImageObject).Replace("\r", ""));
         }
 
