@@ -103,32 +103,6 @@ namespace Reestr
     }
 }
 
-// ---------------------------------------------------------------- issue 7: editing part 1
-namespace EasyDigitalPhotoEditor.EditWindows
-{
-    public class BasicEditWindow : Reestr.SubSystemForms.FormWindow { }
-    public class ColorAdjustmentsEditWindow : Reestr.SubSystemForms.FormWindow { }
-    public class EffectsEditWindow : Reestr.SubSystemForms.FormWindow { }
-}
-
-namespace Reestr
-{
-    public partial class MainForm
-    {
-        public string strWaitingStatusMessage;
-        public Image GetEdgeImageFromEnotherImage(Image img, int radius) { throw new NotImplementedException(); }
-        public void SetReserverdForVIO1(VirtualImagesObject vio, int value) { throw new NotImplementedException(); }
-        public void SetReserverdForVIO2_withsizes(VirtualImagesObject vio, int value, int width, int height) { throw new NotImplementedException(); }
-        public void SaveOrUpdateThumbNailToToDBHistoryEdition(Image img, VirtualImagesObject vio) { throw new NotImplementedException(); }
-        public bool IsCashOfCurrentImageExistHistoryEdition(EditingHistoryObject eho) { throw new NotImplementedException(); }
-        public Image GetCashFromTempFolderEditingHistory(EditingHistoryObject eho) { throw new NotImplementedException(); }
-        public Image GetLastImageAfterAllEditingHistory(VirtualImagesObject vio) { throw new NotImplementedException(); }
-        public void ApplyForCURRENTFunctionReset() { throw new NotImplementedException(); }
-        private void MainMenuEditClick(object sender, EventArgs e) { throw new NotImplementedException(); }
-        private void timer_VIORENDER_Tick(object sender, EventArgs e) { throw new NotImplementedException(); }
-    }
-}
-
 // ---------------------------------------------------------------- issue 9: slide show and export
 namespace EasyDigitalPhotoEditor
 {

@@ -195,9 +195,9 @@ namespace EasyDigitalPhotoEditor
 			else if (typeLastEditedControl == 1)
 			{
 				string strAmount = textBox_radius.Text;
-				// An emptied box counts as radius 1. int.Parse throws on text that is not a whole
-				// number.
-				if (strAmount == "") strAmount = "1"; 
+				// An emptied box counts as radius 2, the slider's minimum. int.Parse throws on text
+				// that is not a whole number.
+				if (strAmount == "") strAmount = "2"; 
 				this.int_radius1 = int.Parse(strAmount);
 				int iv = int_radius1;
 				colorSlider_Radius.Value = iv;

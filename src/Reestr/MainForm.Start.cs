@@ -122,11 +122,15 @@ namespace Reestr
             }
             ShowForm(SubSystems.FOLDERSANDALBUMS);
             ShowForm(SubSystems.NAVIGATOR);
+            ShowForm(SubSystems.EDITWINDOW_BASIC);
+            ShowForm(SubSystems.EDITWINDOW_COLORADJ);
+            ShowForm(SubSystems.EDITWINDOW_EFFECTS);
 
             currentActivePanelType = ENUM_PROGRAM_Active_Panels.MainView;
             currentActivePanelWindow = ENUM_PROGRAM_Active_Windows.MAINVIEW;
             SetProgramMode(ENUM_PROGRAM_MODES.VIEW);
             main_photo_privew.Activate();
+            timer_VIORENDER.Enabled = true;
 
             // A folder named on the command line is added to the catalogue; anything else is
             // opened as the first photo, which reports a path that does not exist.
@@ -157,7 +161,7 @@ namespace Reestr
             timer_MainRefresher.Enabled = false;
             timer_VIORENDER.Enabled = false;
 
-            ArrayList workers = new ArrayList(new Thread[] { LoadingFirstImage, thread2, thread22, thread3, thread4, thread5 });
+            ArrayList workers = new ArrayList(new Thread[] { LoadingFirstImage, thread2, thread22, thread3, thread4, thread5, threadVIORender });
             if (allFilesListFrame != null)
             {
                 workers.AddRange(new Thread[] {
@@ -256,12 +260,43 @@ namespace Reestr
                         navigatortool_form.Show(dockPanel, DockState.DockLeft);
                     }
                     break;
+                case SubSystems.EDITWINDOW_BASIC:
+                    if (editWindow_Basic == null || editWindow_Basic.IsDisposed)
+                    {
+                        editWindow_Basic = new EasyDigitalPhotoEditor.EditWindows.BasicEditWindow(new EventHandler(MainMenuClick));
+                    }
+                    ShowEditWindow(editWindow_Basic);
+                    break;
+                case SubSystems.EDITWINDOW_COLORADJ:
+                    if (editWindow_ColorAdjustments == null || editWindow_ColorAdjustments.IsDisposed)
+                    {
+                        editWindow_ColorAdjustments = new EasyDigitalPhotoEditor.EditWindows.ColorAdjustmentsEditWindow();
+                    }
+                    ShowEditWindow(editWindow_ColorAdjustments);
+                    break;
+                case SubSystems.EDITWINDOW_EFFECTS:
+                    if (editWindow_Effects == null || editWindow_Effects.IsDisposed)
+                    {
+                        editWindow_Effects = new EasyDigitalPhotoEditor.EditWindows.EffectsEditWindow();
+                    }
+                    ShowEditWindow(editWindow_Effects);
+                    break;
             }
         }
 
         /// <summary>
+        /// The three edit windows share one pane at the right of the main view, half the width
+        /// (their panels show the photo before and after the edit).
+        /// </summary>
+        private void ShowEditWindow(DockContent window)
+        {
+            dockPanel.DockRightPortion = 0.5;
+            window.Show(dockPanel, DockState.DockRight);
+        }
+
+        /// <summary>
         /// Switches the program to the mode: the layout of its windows and the highlighted mode
-        /// button.
+        /// button; in Edit mode the window of the last edit panel comes to the front.
         /// </summary>
         public void SetProgramMode(ENUM_PROGRAM_MODES mode)
         {
@@ -269,6 +304,10 @@ namespace Reestr
             CurrentConfiguration = mode.ToString();
             ReconfigLayaut();
             FillColorOfButtonsMainMenu();
+            if (mode == ENUM_PROGRAM_MODES.EDIT)
+            {
+                ShowEditWindowOfCurrentPanel();
+            }
         }
 
         /// <summary>
