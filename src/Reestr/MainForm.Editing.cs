@@ -163,7 +163,7 @@ namespace Reestr
         public bool IsCurrentPhotoReadyForEditing()
         {
             return (allFilesListFrame != null) && (currentImageObject != null) && (allFilesListFrame.imageFrameCurrent != null) &&
-                   (allFilesListFrame.imageFrameCurrent.imgStatus == ENUM_IMAGE_STATUS.ORIGINAL) && (allFilesListFrame.GetCurrentImage_new() != null);
+                   (allFilesListFrame.imageFrameCurrent.imgStatus == ENUM_IMAGE_STATUS.ORIGINAL) && (allFilesListFrame.imageFrameCurrent.imgOriginal != null);
         }
 
         #endregion Edit menu and edit windows

@@ -280,13 +280,19 @@ namespace Reestr
         }
 
         /// <summary>
-        /// The three edit windows share one pane at the right of the main view, half the width
-        /// (their panels show the photo before and after the edit).
+        /// The three edit windows share one pane in the document area at the right of the main
+        /// view, two thirds of its width (their panels show the photo before and after the edit). Under
+        /// Mono the empty auto-hide strip covers the panel's side dock areas, so they are not used.
         /// </summary>
         private void ShowEditWindow(DockContent window)
         {
-            dockPanel.DockRightPortion = 0.5;
-            window.Show(dockPanel, DockState.DockRight);
+            DockContent shown = null;
+            foreach (DockContent edit in new DockContent[] { editWindow_Basic, editWindow_ColorAdjustments, editWindow_Effects })
+            {
+                if (edit != null && edit != window && edit.Pane != null) shown = edit;
+            }
+            if (shown != null) window.Show(shown.Pane, null);
+            else window.Show(main_photo_privew.Pane, DockAlignment.Right, 0.65);
         }
 
         /// <summary>

@@ -15,6 +15,10 @@ namespace EasyDigitalPhotoEditor.EditWindows
     public class EditWindow : FormWindow
     {
         public Panel panelHost;
+        /// <summary>
+        /// The window's title above the panel (the dock panes draw no captions or tabs).
+        /// </summary>
+        public Label labelTitle;
         public UserControl currentPanel;
         public ENUM_PROGRAM_Active_Panels currentPanelType = ENUM_PROGRAM_Active_Panels.NONE;
         /// <summary>
@@ -36,12 +40,23 @@ namespace EasyDigitalPhotoEditor.EditWindows
         {
             strWindowTitle = title;
             this.panelHost = new Panel();
+            this.labelTitle = new Label();
             this.SuspendLayout();
             // 
             // panelHost
             // 
             this.panelHost.Dock = DockStyle.Fill;
             this.panelHost.Name = "panelHost";
+            // 
+            // labelTitle
+            // 
+            this.labelTitle.Dock = DockStyle.Top;
+            this.labelTitle.Font = new Font(this.Font, FontStyle.Bold);
+            this.labelTitle.Name = "labelTitle";
+            this.labelTitle.Padding = new Padding(6, 0, 0, 0);
+            this.labelTitle.Size = new Size(700, 24);
+            this.labelTitle.Text = title;
+            this.labelTitle.TextAlign = ContentAlignment.MiddleLeft;
             // 
             // EditWindow
             // 
@@ -50,6 +65,7 @@ namespace EasyDigitalPhotoEditor.EditWindows
             this.ClientSize = new Size(700, 600);
             this.CloseButtonVisible = false;
             this.Controls.Add(this.panelHost);
+            this.Controls.Add(this.labelTitle);
             this.DockAreas = DockAreas.DockRight | DockAreas.DockLeft | DockAreas.Document | DockAreas.Float;
             this.HideOnClose = true;
             this.TabText = title;
@@ -65,7 +81,7 @@ namespace EasyDigitalPhotoEditor.EditWindows
         public void ShowPanel(ENUM_PROGRAM_Active_Panels type)
         {
             currentPanelType = type;
-            Text = TabText = (strPanelTitle != null && MainForm.Instance.GetEditWindowOfPanel(type) == this) ? strPanelTitle : strWindowTitle;
+            Text = TabText = labelTitle.Text = (strPanelTitle != null && MainForm.Instance.GetEditWindowOfPanel(type) == this) ? strPanelTitle : strWindowTitle;
 
             UserControl panel = null;
             bool ready = MainForm.Instance.IsCurrentPhotoReadyForEditing();
