@@ -128,24 +128,3 @@ namespace Reestr
         private void timer_VIORENDER_Tick(object sender, EventArgs e) { throw new NotImplementedException(); }
     }
 }
-
-// ---------------------------------------------------------------- issue 9: slide show and export
-namespace EasyDigitalPhotoEditor
-{
-    public class LabelWithBar : UserControl { }
-}
-
-namespace Reestr.SubSystemForms
-{
-    public class SlideShow : FormWindow { }
-    public class ExportForm : FormWindow { public LabelWithBar labelWithBar1; }
-}
-
-namespace Reestr
-{
-    public partial class MainForm
-    {
-        public void RunSlideShow() { throw new NotImplementedException(); }
-        public void SetLabelWithBarText(LabelWithBar label, string text, int value, int maxValue) { throw new NotImplementedException(); }
-    }
-}

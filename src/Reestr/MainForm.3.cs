@@ -256,6 +256,18 @@ namespace Reestr
 				thread5.Priority = ThreadPriority.Lowest;
 				thread5.Start(stackForVIOWithIDSWichMustRender.Pop());
 			}
+
+			// Export writes one photo per thread, like import, and rests during a slide show.
+			if ((stackForVIOWichMustExport.Count > 0) && (!Instance.boolIsSlideShowMode) && (boolVIOExportFactoryRunning == false))
+			{
+				int_forstatus_N_stackForVIOWichMustExport = 1;
+
+				boolVIOExportFactoryRunning = true;
+				threadExport = new Thread(new ParameterizedThreadStart(methodVIOExportFactory));
+				threadExport.IsBackground = true;
+				threadExport.Priority = ThreadPriority.Lowest;
+				threadExport.Start(stackForVIOWichMustExport.Pop());
+			}
 		
 			if ((Instance.navigatortool_form != null) &&
 				(!Instance.boolIsSlideShowMode) &&

@@ -114,6 +114,8 @@ namespace Reestr
             }
             ShowForm(SubSystems.FOLDERSANDALBUMS);
             ShowForm(SubSystems.NAVIGATOR);
+            ShowForm(SubSystems.SLIDESHOW);
+            ShowForm(SubSystems.EXPORT);
 
             currentActivePanelType = ENUM_PROGRAM_Active_Panels.MainView;
             currentActivePanelWindow = ENUM_PROGRAM_Active_Windows.MAINVIEW;
@@ -251,6 +253,20 @@ namespace Reestr
                         navigatortool_form.Show(dockPanel, DockState.DockLeft);
                     }
                     break;
+                case SubSystems.SLIDESHOW:
+                    if (form_slideshow == null || form_slideshow.IsDisposed)
+                    {
+                        form_slideshow = new SlideShow();
+                    }
+                    form_slideshow.Show(dockPanel, DockState.Document);
+                    break;
+                case SubSystems.EXPORT:
+                    if (form_export == null || form_export.IsDisposed)
+                    {
+                        form_export = new ExportForm();
+                    }
+                    form_export.Show(dockPanel, DockState.Document);
+                    break;
             }
         }
 
@@ -269,7 +285,8 @@ namespace Reestr
         /// <summary>
         /// Shows the windows of currentProgramMode and hides those of the other modes. The main
         /// view and the images list belong to Viewer, Organize and Edit; folders and albums to
-        /// Organize; the edit windows to Edit; the slide-show and export windows to their modes.
+        /// Organize; the edit windows to Edit; the slide-show and export windows to their modes,
+        /// with the images list to pick the photos from.
         /// </summary>
         public void ReconfigLayaut()
         {
@@ -277,7 +294,7 @@ namespace Reestr
                            currentProgramMode == ENUM_PROGRAM_MODES.ORGANIZE ||
                            currentProgramMode == ENUM_PROGRAM_MODES.EDIT;
             ShowOrHide(main_photo_privew, viewing);
-            ShowOrHide(form_ImagesList, viewing);
+            ShowOrHide(form_ImagesList, viewing || currentProgramMode == ENUM_PROGRAM_MODES.SLIDESHOW || currentProgramMode == ENUM_PROGRAM_MODES.EXPORT);
             ShowOrHide(form_foldersandalbums, currentProgramMode == ENUM_PROGRAM_MODES.ORGANIZE);
             ShowOrHide(editWindow_Basic, currentProgramMode == ENUM_PROGRAM_MODES.EDIT);
             ShowOrHide(editWindow_ColorAdjustments, currentProgramMode == ENUM_PROGRAM_MODES.EDIT);

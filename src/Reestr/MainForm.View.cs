@@ -241,6 +241,9 @@ namespace Reestr
         {
             switch (((ToolStripItem)sender).Tag.ToString())
             {
+                case "RUNSLIDESHOW":
+                    RunSlideShow();
+                    break;
                 case "PREV":
                     ListToToPrevImage();
                     break;
