@@ -240,6 +240,9 @@ namespace Reestr
         {
             switch (((ToolStripItem)sender).Tag.ToString())
             {
+                case "RUNSLIDESHOW":
+                    RunSlideShow();
+                    break;
                 case "PREV":
                     ListToToPrevImage();
                     break;
