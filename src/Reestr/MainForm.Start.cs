@@ -297,8 +297,7 @@ namespace Reestr
 
         /// <summary>
         /// The three edit windows share one pane in the document area at the right of the main
-        /// view, two thirds of its width (their panels show the photo before and after the edit). Under
-        /// Mono the empty auto-hide strip covers the panel's side dock areas, so they are not used.
+        /// view, two thirds of its width (their panels show the photo before and after the edit).
         /// </summary>
         private void ShowEditWindow(DockContent window)
         {

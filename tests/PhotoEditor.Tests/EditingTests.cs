@@ -51,6 +51,76 @@ namespace PhotoEditor.Tests
             Assert.Equal(Color.Red.ToArgb(), img.GetPixel(redX, redY).ToArgb());
             Assert.Equal(new Size(3, 2), form.GetLastImageAfterAllEditingHistory(new VirtualImagesObject { FullName = path, Ext = ".png" }).Size);
         }
+
+        // The basic window's undo items: the last step of the selected photos, all steps of the
+        // current photo (UNDO Tag), all steps of the selected photos; the photo waits for its render.
+        [Theory]
+        [InlineData("menuItem_UndoLastStep", 2)]
+        [InlineData("menuItem_UndoAll", 0)]
+        [InlineData("menuItem_UndoAllSelected", 0)]
+        public void UndoRemovesTheLastStepOrAllAndRendersAgain(string item, int remaining)
+        {
+            MainForm form = TestCatalogue.Open();
+            form.stackForVIOWichMustRender = new Stack();
+            string folder = TestCatalogue.NewFolder("undo");
+            string path = TestCatalogue.WriteImage(folder, "a.jpg", 40, 30, Color.Red);
+            form.AddDirectoryToDb_New(folder);
+            form.methodNewAddedFilesFactory(form.stackForNewAddedFiles.Pop());
+            VirtualImagesObject vio = form.dm_local.GetVirtualImageByMD5(form.GetMD5FromFileName(path));
+            ArrayList steps = new ArrayList { Rotate(ENUM_ROTATE.RIGHT, 1, 1), Rotate(ENUM_ROTATE.MIRROR_X, 2, 1), Rotate(ENUM_ROTATE.LEFT, 3, 1) };
+            foreach (EditingHistoryObject step in steps) step.IdVirtualPhoto = vio.IdVirtualImages;
+            form.dm_local.AddEditingHistoryFromArrayList(steps);
+            form.allFilesListFrame = new AllFilesListFrame();
+            form.allFilesListFrame.imageFrameCurrent.imageobject = vio;
+            form.form_ImagesList = (Reestr.SubSystemForms.ImagesListForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Reestr.SubSystemForms.ImagesListForm));
+            form.form_ImagesList.itemThumbNailItem = new[] { new ShablonOfthabnails { virtualimageobject = vio, bool_selected = true } };
+            BasicEditWindow window = new BasicEditWindow((EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "MainMenuClick"));
+
+            window.menuStrip_Actions.Items[item].PerformClick();
+
+            ArrayList left = form.dm_local.GetArrayEditingHistoryByVirtualId(vio.IdVirtualImages);
+            Assert.Equal(remaining, left.Count);
+            for (int i = 0; i < remaining; i++)
+                Assert.Equal(((EditingHistoryObject)steps[i]).IdEditingHistory_Global, ((EditingHistoryObject)left[i]).IdEditingHistory_Global);
+            Assert.Equal(1, form.dm_local.GetVirtualImageById(vio.IdVirtualImages).Reserved1);
+            Assert.Equal(vio.IdVirtualImages, form.stackForVIOWichMustRender.Pop());
+        }
+
+        // A photo waiting for its render: the render worker, started by its timer, replays the
+        // history, stores the edited thumbnail, the preview of the last step and the new size,
+        // and clears the marker.
+        [Fact]
+        public void RenderWorkerMakesTheEditedThumbnailAndPreview()
+        {
+            string folder = Path.Combine(Path.Combine(Path.GetTempPath(), "pe-test-" + Guid.NewGuid().ToString("N")), "render");
+            Directory.CreateDirectory(folder);
+            string path = TestCatalogue.WriteImage(folder, "a.jpg", 40, 30, Color.Red);
+            using (ProgramWindow program = ProgramWindow.Start(folder))
+            {
+                MainForm form = program.Form;
+                string md5 = form.GetMD5FromFileName(path);
+                program.WaitFor(() => form.dm_local.GetVirtualImageByMD5(md5).Idtn > 0);
+                VirtualImagesObject vio = form.dm_local.GetVirtualImageByMD5(md5);
+                EditingHistoryObject step = Rotate(ENUM_ROTATE.RIGHT, 1, 1);
+                step.IdVirtualPhoto = vio.IdVirtualImages;
+                program.Run(() =>
+                {
+                    form.dm_local.AddEditingHistoryFromArrayList(new ArrayList { step });
+                    form.SetReserverdForVIO1(vio, 1);
+                    form.AddVIOWichMustRenderToStack(vio.IdVirtualImages);
+                });
+
+                program.WaitFor(() => form.dm_local.GetVirtualImageById(vio.IdVirtualImages).Reserved1 == 0);
+
+                VirtualImagesObject rendered = form.dm_local.GetVirtualImageById(vio.IdVirtualImages);
+                Assert.Equal(new Size(30, 40), new Size(rendered.Width, rendered.Height));
+                using (Image thumbnail = form.GetCurrentRezizedImageThumbNailById(rendered))
+                    Assert.Equal(new Size(30, 40), thumbnail.Size);
+                using (Image preview = form.GetCashFromTempFolderEditingHistory(step))
+                    Assert.Equal(new Size(30, 40), preview.Size);
+            }
+            Directory.Delete(Path.GetDirectoryName(folder), true);
+        }
     }
 
     [Collection("Catalogue")]
