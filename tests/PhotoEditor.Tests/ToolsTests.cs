@@ -127,7 +127,7 @@ namespace PhotoEditor.Tests
             Assert.Equal(photo + "\nf/2.8 ~ 1/200 s\n2019:05:17 10:20:30", form.GreateToolTipStringByVIO(form.currentImageObject).Replace("\r", ""));
         }
 
-        [Fact(Skip = "until the editing issue writes SetReserverdForVIO1 (a placeholder in Pending.cs), which the rotate path calls")]
+        [Fact]
         public void RotateAddsOneHistoryRowWithTheRotateXml()
         {
             string photo;
