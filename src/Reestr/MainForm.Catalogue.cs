@@ -408,6 +408,11 @@ namespace Reestr
 			}
 			Monitor.Exit(localLockerForArrayList);
 			CopyThumbnailFields(vio, currentImageObject);
+			// Until now the navigator had no thumbnail of the current photo to show.
+			if ((navigatortool_form != null) && (currentImageObject != null) && (currentImageObject.IdVirtualImages_Global == vio.IdVirtualImages_Global))
+			{
+				navigatortool_form.navigatorBoard1.bool_Mustredraw = true;
+			}
 
 			if ((form_ImagesList != null) && form_ImagesList.IsHandleCreated)
 			{
