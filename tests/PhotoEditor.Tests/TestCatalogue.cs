@@ -9,6 +9,10 @@ using EasyDigitalPhotoEditor;
 using Reestr;
 using Xunit;
 
+// The program's workers and windows run on threads of their own; the test classes run one after another so that
+// none of them runs beside another class's program threads.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PhotoEditor.Tests
 {
     /// <summary>Tests that share MainForm.Instance or the catalogue databases run one at a time in this collection.</summary>
