@@ -19,7 +19,7 @@ namespace MB.Controls
         public ColorSlider()
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw |
-                     ControlStyles.UserPaint | ControlStyles.Selectable, true);
+                     ControlStyles.UserPaint | ControlStyles.Selectable | ControlStyles.SupportsTransparentBackColor, true);
             Size = new Size(200, 30);
             SmallChange = 1;
             LargeChange = 5;
