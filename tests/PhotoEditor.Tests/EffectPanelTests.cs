@@ -66,8 +66,7 @@ namespace PhotoEditor.Tests
             Set(panel, key, value);
             Assert.True(panel.button_Apply.Enabled);
 
-            vio.AddEditingHistoryElementToVirtualImage(panel.PrepareObjectForEditHistory(vio.IdVirtualImages));
-            MainForm.Instance.dm_local.AddEditingHistoryFromArrayList(vio.arrayOfEditingHistory);
+            panel.button_Apply.PerformClick();
 
             ArrayList history = MainForm.Instance.dm_local.GetArrayEditingHistoryByVirtualId(vio.IdVirtualImages);
             EditingHistoryObject eho = (EditingHistoryObject)Assert.Single(history);
@@ -78,6 +77,7 @@ namespace PhotoEditor.Tests
             doc.LoadXml(eho.EditingParamsSet);
             Assert.Equal(name, ((XmlElement)doc.SelectSingleNode("/root/EditingSet")).GetAttribute("paramName"));
             Assert.Equal(expected, ((XmlElement)doc.SelectSingleNode("/root/EditingSet/" + element)).GetAttribute(attribute));
+            Assert.Equal(vio.IdVirtualImages, MainForm.Instance.stackForVIOWichMustRender.Peek());
         }
 
         [Theory]

@@ -125,8 +125,17 @@ namespace EasyDigitalPhotoEditor.EditWindows
             this.PerformLayout();
         }
 
-        // The panels of crop, straighten and resize (Edit_BA_*) come in GetPanel and InitPanel,
-        // one case each as in EffectsEditWindow.
+        protected override UserControl GetPanel(ENUM_PROGRAM_Active_Panels type)
+        {
+            switch (type)
+            {
+                case ENUM_PROGRAM_Active_Panels.Edit_BA_Crop:
+                case ENUM_PROGRAM_Active_Panels.Edit_BA_Straighten:
+                case ENUM_PROGRAM_Active_Panels.Edit_BA_Resize:
+                    return GetParametersPanel(type);
+            }
+            return null;
+        }
 
         /// <summary>
         /// The selected photos and the current one when the strip is there, else the current one.

@@ -17,7 +17,16 @@ namespace EasyDigitalPhotoEditor.EditWindows
 
         protected override UserControl GetPanel(ENUM_PROGRAM_Active_Panels type)
         {
-            // The EditCA* panels come here, one case each as in EffectsEditWindow.
+            switch (type)
+            {
+                case ENUM_PROGRAM_Active_Panels.EditCABrightnessAndContrast:
+                case ENUM_PROGRAM_Active_Panels.EditCALevels:
+                case ENUM_PROGRAM_Active_Panels.EditCASaturation:
+                case ENUM_PROGRAM_Active_Panels.EditCAColorize:
+                case ENUM_PROGRAM_Active_Panels.EditCAColorBalance:
+                case ENUM_PROGRAM_Active_Panels.EditCAColorStretch:
+                    return GetParametersPanel(type);
+            }
             return null;
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Reestr;
@@ -120,10 +121,27 @@ namespace EasyDigitalPhotoEditor.EditWindows
         }
 
         /// <summary>
+        /// The Edit_EffectParameters_Panel of each effect type shown in this window, made the first time.
+        /// </summary>
+        public Dictionary<ENUM_PROGRAM_Active_Panels, Edit_EffectParameters_Panel> parametersPanels = new Dictionary<ENUM_PROGRAM_Active_Panels, Edit_EffectParameters_Panel>();
+
+        protected Edit_EffectParameters_Panel GetParametersPanel(ENUM_PROGRAM_Active_Panels type)
+        {
+            if (!parametersPanels.ContainsKey(type)) parametersPanels[type] = new Edit_EffectParameters_Panel(type);
+            return parametersPanels[type];
+        }
+
+        /// <summary>
         /// Initialises the panel (one of those GetPanel makes) for the current photo.
         /// </summary>
         protected virtual void InitPanel(UserControl panel)
         {
+            Edit_EffectParameters_Panel parametersPanel = panel as Edit_EffectParameters_Panel;
+            if (parametersPanel != null)
+            {
+                parametersPanel.initImage1();
+                parametersPanel.initImage();
+            }
         }
     }
 }

@@ -35,8 +35,13 @@ namespace EasyDigitalPhotoEditor.EditWindows
                         softLightPanel.tableLayoutPanel1.Dock = DockStyle.Fill;
                     }
                     return softLightPanel;
-                // The panels of unsharp mask, add noise, jitter, Gaussian blur, sepia and soft
-                // focus come here.
+                case ENUM_PROGRAM_Active_Panels.Edit_EFUnSharpMask_Panel:
+                case ENUM_PROGRAM_Active_Panels.Edit_EFNoise_Panel:
+                case ENUM_PROGRAM_Active_Panels.Edit_EFJitter_Panel:
+                case ENUM_PROGRAM_Active_Panels.Edit_EFGaussianBlur_Panel:
+                case ENUM_PROGRAM_Active_Panels.Edit_EFSepia_Panel:
+                case ENUM_PROGRAM_Active_Panels.Edit_EFSoftFocuse_Panel:
+                    return GetParametersPanel(type);
             }
             return null;
         }
@@ -53,6 +58,7 @@ namespace EasyDigitalPhotoEditor.EditWindows
                 softLightPanel.initImage1();
                 softLightPanel.initImage();
             }
+            else base.InitPanel(panel);
         }
     }
 }
