@@ -110,18 +110,16 @@ namespace Reestr
         private void MainForm_Load(object sender, EventArgs e)
         {
             ShowForm(SubSystems.MAINPHOTOVIEW);
-            // TEMPORARY until the organiser issue lands: the images list cannot be built while its
-            // ButtonPicture is a placeholder.
-            try
-            {
-                ShowForm(SubSystems.IMAGESLIST);
-            }
-            catch (Exception)
-            {
-                form_ImagesList = null;
-            }
+            ShowForm(SubSystems.IMAGESLIST);
             ShowForm(SubSystems.FOLDERSANDALBUMS);
             ShowForm(SubSystems.NAVIGATOR);
+            // Under Mono the auto-hide strip, laid over the whole panel, covers the docked tool
+            // windows (its region is not honoured); no window here docks as auto-hide, so it goes
+            // behind them.
+            foreach (Control control in dockPanel.Controls)
+            {
+                if (control is AutoHideStripBase) control.SendToBack();
+            }
 
             currentActivePanelType = ENUM_PROGRAM_Active_Panels.MainView;
             currentActivePanelWindow = ENUM_PROGRAM_Active_Windows.MAINVIEW;
@@ -257,6 +255,7 @@ namespace Reestr
                     }
                     break;
             }
+            MapPanesAgain();
         }
 
         /// <summary>
@@ -289,6 +288,24 @@ namespace Reestr
             ShowOrHide(editWindow_Effects, currentProgramMode == ENUM_PROGRAM_MODES.EDIT);
             ShowOrHide(form_slideshow, currentProgramMode == ENUM_PROGRAM_MODES.SLIDESHOW);
             ShowOrHide(form_export, currentProgramMode == ENUM_PROGRAM_MODES.EXPORT);
+            MapPanesAgain();
+        }
+
+        /// <summary>
+        /// Under Mono a pane shown again keeps unmapped the X window it lost while it was hidden
+        /// (laid out at no size), so its window stays blank; hiding and showing each visible pane
+        /// maps them.
+        /// </summary>
+        private void MapPanesAgain()
+        {
+            foreach (DockPane pane in dockPanel.Panes)
+            {
+                if (pane.Visible)
+                {
+                    pane.Visible = false;
+                    pane.Visible = true;
+                }
+            }
         }
 
         private void ShowOrHide(DockContent window, bool show)

@@ -241,6 +241,9 @@ namespace Reestr
         {
             switch (((ToolStripItem)sender).Tag.ToString())
             {
+                case "DELETE":
+                    RemoveSelectedImages(false);
+                    break;
                 case "PREV":
                     ListToToPrevImage();
                     break;

@@ -381,6 +381,7 @@ namespace Reestr.SubSystemForms
         public ImagesListForm()
         {
             ctrls_old = new Control[0];
+            ulSetPBDelegate = new SetUlPBDelegate(UpdatePictureBox_ul);
             InitializeComponent();
             label_Zoom.Text = MainForm.Instance.GS("dlg_Filtersis");
             myShadowActiveLabel_on.Text = MainForm.Instance.GS("");
@@ -523,6 +524,8 @@ namespace Reestr.SubSystemForms
 
             LoadParameters();
             AddIventsToAllControls(this);
+            // Ctrl+A reaches ImagesListForm_KeyDown from the tile that has the focus.
+            this.KeyPreview = true;
 
 
         }
@@ -867,6 +870,11 @@ namespace Reestr.SubSystemForms
             {
                 tn.Update();
             }
+        }
+
+        private void UpdatePictureBox_ul(System.Windows.Forms.PictureBox tn)
+        {
+            tn.Update();
         }
 
         private void starPictureBox_MouseLeave(object sender, EventArgs e)
