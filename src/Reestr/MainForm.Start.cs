@@ -85,15 +85,7 @@ namespace Reestr
             boolIsProgramCanRun = createdNew;
 
             dm_local = new DataModel_Local1();
-            // TEMPORARY until the catalogue issue lands: DataModel_TN1() reads the pictures folder
-            // through a placeholder, so the empty start goes on without the thumbnail database.
-            try
-            {
-                dm_tn = new DataModel_TN1();
-            }
-            catch (NotImplementedException)
-            {
-            }
+            dm_tn = new DataModel_TN1();
         }
 
         protected override void Dispose(bool disposing)
@@ -113,6 +105,11 @@ namespace Reestr
             ShowForm(SubSystems.IMAGESLIST);
             ShowForm(SubSystems.FOLDERSANDALBUMS);
             ShowForm(SubSystems.NAVIGATOR);
+            ShowForm(SubSystems.EDITWINDOW_BASIC);
+            ShowForm(SubSystems.EDITWINDOW_COLORADJ);
+            ShowForm(SubSystems.EDITWINDOW_EFFECTS);
+            ShowForm(SubSystems.SLIDESHOW);
+            ShowForm(SubSystems.EXPORT);
             // Under Mono the auto-hide strip, laid over the whole panel, covers the docked tool
             // windows (its region is not honoured); no window here docks as auto-hide, so it goes
             // behind them.
@@ -125,6 +122,7 @@ namespace Reestr
             currentActivePanelWindow = ENUM_PROGRAM_Active_Windows.MAINVIEW;
             SetProgramMode(ENUM_PROGRAM_MODES.VIEW);
             main_photo_privew.Activate();
+            timer_VIORENDER.Enabled = true;
 
             // A folder named on the command line is added to the catalogue; anything else is
             // opened as the first photo, which reports a path that does not exist.
@@ -155,7 +153,7 @@ namespace Reestr
             timer_MainRefresher.Enabled = false;
             timer_VIORENDER.Enabled = false;
 
-            ArrayList workers = new ArrayList(new Thread[] { LoadingFirstImage, thread2, thread22, thread3, thread4, thread5 });
+            ArrayList workers = new ArrayList(new Thread[] { LoadingFirstImage, thread2, thread22, thread3, thread4, thread5, threadVIORender });
             if (allFilesListFrame != null)
             {
                 workers.AddRange(new Thread[] {
@@ -192,12 +190,15 @@ namespace Reestr
         }
 
         /// <summary>
-        /// Shows the refreshed picture of the current photo on the window's thread: when a frame
+        /// Keeps the frames loading what the current photo still lacks and preloading its
+        /// neighbour (Run_2), and shows the refreshed picture on the window's thread: when a frame
         /// reported a better stage (boolIsNeedToRefresh), and while a move waits for its photo
         /// (WaitingForRefresh).
         /// </summary>
         private void timer_MainRefresher_Tick(object sender, EventArgs e)
         {
+            if (allFilesListFrame == null) return;
+            allFilesListFrame.Run_2();
             if (boolIsNeedToRefresh || WaitingForRefresh)
             {
                 boolIsNeedToRefresh = false;
@@ -254,13 +255,64 @@ namespace Reestr
                         navigatortool_form.Show(dockPanel, DockState.DockLeft);
                     }
                     break;
+                case SubSystems.EDITWINDOW_BASIC:
+                    if (editWindow_Basic == null || editWindow_Basic.IsDisposed)
+                    {
+                        editWindow_Basic = new EasyDigitalPhotoEditor.EditWindows.BasicEditWindow(new EventHandler(MainMenuClick));
+                    }
+                    ShowEditWindow(editWindow_Basic);
+                    break;
+                case SubSystems.EDITWINDOW_COLORADJ:
+                    if (editWindow_ColorAdjustments == null || editWindow_ColorAdjustments.IsDisposed)
+                    {
+                        editWindow_ColorAdjustments = new EasyDigitalPhotoEditor.EditWindows.ColorAdjustmentsEditWindow();
+                    }
+                    ShowEditWindow(editWindow_ColorAdjustments);
+                    break;
+                case SubSystems.EDITWINDOW_EFFECTS:
+                    if (editWindow_Effects == null || editWindow_Effects.IsDisposed)
+                    {
+                        editWindow_Effects = new EasyDigitalPhotoEditor.EditWindows.EffectsEditWindow();
+                    }
+                    ShowEditWindow(editWindow_Effects);
+                    break;
+                case SubSystems.SLIDESHOW:
+                    if (form_slideshow == null || form_slideshow.IsDisposed)
+                    {
+                        form_slideshow = new SlideShow();
+                    }
+                    form_slideshow.Show(dockPanel, DockState.Document);
+                    break;
+                case SubSystems.EXPORT:
+                    if (form_export == null || form_export.IsDisposed)
+                    {
+                        form_export = new ExportForm();
+                    }
+                    form_export.Show(dockPanel, DockState.Document);
+                    break;
             }
             MapPanesAgain();
         }
 
         /// <summary>
+        /// The three edit windows share one pane in the document area at the right of the main
+        /// view, two thirds of its width (their panels show the photo before and after the edit). Under
+        /// Mono the empty auto-hide strip covers the panel's side dock areas, so they are not used.
+        /// </summary>
+        private void ShowEditWindow(DockContent window)
+        {
+            DockContent shown = null;
+            foreach (DockContent edit in new DockContent[] { editWindow_Basic, editWindow_ColorAdjustments, editWindow_Effects })
+            {
+                if (edit != null && edit != window && edit.Pane != null) shown = edit;
+            }
+            if (shown != null) window.Show(shown.Pane, null);
+            else window.Show(main_photo_privew.Pane, DockAlignment.Right, 0.65);
+        }
+
+        /// <summary>
         /// Switches the program to the mode: the layout of its windows and the highlighted mode
-        /// button.
+        /// button; in Edit mode the window of the last edit panel comes to the front.
         /// </summary>
         public void SetProgramMode(ENUM_PROGRAM_MODES mode)
         {
@@ -268,12 +320,17 @@ namespace Reestr
             CurrentConfiguration = mode.ToString();
             ReconfigLayaut();
             FillColorOfButtonsMainMenu();
+            if (mode == ENUM_PROGRAM_MODES.EDIT)
+            {
+                ShowEditWindowOfCurrentPanel();
+            }
         }
 
         /// <summary>
         /// Shows the windows of currentProgramMode and hides those of the other modes. The main
         /// view and the images list belong to Viewer, Organize and Edit; folders and albums to
-        /// Organize; the edit windows to Edit; the slide-show and export windows to their modes.
+        /// Organize; the edit windows to Edit; the slide-show and export windows to their modes,
+        /// with the images list to pick the photos from.
         /// </summary>
         public void ReconfigLayaut()
         {
@@ -281,7 +338,7 @@ namespace Reestr
                            currentProgramMode == ENUM_PROGRAM_MODES.ORGANIZE ||
                            currentProgramMode == ENUM_PROGRAM_MODES.EDIT;
             ShowOrHide(main_photo_privew, viewing);
-            ShowOrHide(form_ImagesList, viewing);
+            ShowOrHide(form_ImagesList, viewing || currentProgramMode == ENUM_PROGRAM_MODES.SLIDESHOW || currentProgramMode == ENUM_PROGRAM_MODES.EXPORT);
             ShowOrHide(form_foldersandalbums, currentProgramMode == ENUM_PROGRAM_MODES.ORGANIZE);
             ShowOrHide(editWindow_Basic, currentProgramMode == ENUM_PROGRAM_MODES.EDIT);
             ShowOrHide(editWindow_ColorAdjustments, currentProgramMode == ENUM_PROGRAM_MODES.EDIT);
