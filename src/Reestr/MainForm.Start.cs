@@ -110,13 +110,6 @@ namespace Reestr
             ShowForm(SubSystems.EDITWINDOW_EFFECTS);
             ShowForm(SubSystems.SLIDESHOW);
             ShowForm(SubSystems.EXPORT);
-            // Under Mono the auto-hide strip, laid over the whole panel, covers the docked tool
-            // windows (its region is not honoured); no window here docks as auto-hide, so it goes
-            // behind them.
-            foreach (Control control in dockPanel.Controls)
-            {
-                if (control is AutoHideStripBase) control.SendToBack();
-            }
 
             currentActivePanelType = ENUM_PROGRAM_Active_Panels.MainView;
             currentActivePanelWindow = ENUM_PROGRAM_Active_Windows.MAINVIEW;
@@ -217,6 +210,7 @@ namespace Reestr
         /// </summary>
         public void ShowForm(SubSystems subsystem)
         {
+            ArrayList hidden = GetHiddenWindows();
             switch (subsystem)
             {
                 case SubSystems.MAINPHOTOVIEW:
@@ -291,7 +285,7 @@ namespace Reestr
                     form_export.Show(dockPanel, DockState.Document);
                     break;
             }
-            MapPanesAgain();
+            MapPanesAgain(hidden);
         }
 
         /// <summary>
@@ -334,6 +328,7 @@ namespace Reestr
         /// </summary>
         public void ReconfigLayaut()
         {
+            ArrayList hidden = GetHiddenWindows();
             bool viewing = currentProgramMode == ENUM_PROGRAM_MODES.VIEW ||
                            currentProgramMode == ENUM_PROGRAM_MODES.ORGANIZE ||
                            currentProgramMode == ENUM_PROGRAM_MODES.EDIT;
@@ -345,22 +340,32 @@ namespace Reestr
             ShowOrHide(editWindow_Effects, currentProgramMode == ENUM_PROGRAM_MODES.EDIT);
             ShowOrHide(form_slideshow, currentProgramMode == ENUM_PROGRAM_MODES.SLIDESHOW);
             ShowOrHide(form_export, currentProgramMode == ENUM_PROGRAM_MODES.EXPORT);
-            MapPanesAgain();
+            MapPanesAgain(hidden);
+        }
+
+        private ArrayList GetHiddenWindows()
+        {
+            ArrayList hidden = new ArrayList();
+            foreach (IDockContent content in dockPanel.Contents)
+            {
+                if (content.DockHandler.IsHidden) hidden.Add(content.DockHandler);
+            }
+            return hidden;
         }
 
         /// <summary>
-        /// Under Mono a pane shown again keeps unmapped the X window it lost while it was hidden
-        /// (laid out at no size), so its window stays blank; hiding and showing each visible pane
-        /// maps them.
+        /// Under Mono the pane of a window shown again keeps unmapped the X window it lost while it
+        /// was hidden (laid out at no size), so it stays blank; hiding and showing the pane of each
+        /// window of hidden that is shown now maps it.
         /// </summary>
-        private void MapPanesAgain()
+        private void MapPanesAgain(ArrayList hidden)
         {
-            foreach (DockPane pane in dockPanel.Panes)
+            foreach (DockContentHandler window in hidden)
             {
-                if (pane.Visible)
+                if (!window.IsHidden && window.Pane != null)
                 {
-                    pane.Visible = false;
-                    pane.Visible = true;
+                    window.Pane.Visible = false;
+                    window.Pane.Visible = true;
                 }
             }
         }
