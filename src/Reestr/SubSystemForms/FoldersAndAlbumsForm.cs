@@ -41,6 +41,10 @@ namespace Reestr.SubSystemForms
         /// </summary>
         private string strSignatureOfTheTrees;
         private KeywordNode keywordNodeDragged;
+        /// <summary>
+        /// The node whose photos the images list shows.
+        /// </summary>
+        private TreeNode nodeShown;
 
         public FoldersAndAlbumsForm()
         {
@@ -120,6 +124,7 @@ namespace Reestr.SubSystemForms
             this.treeView_Folders.Name = "treeView_Folders";
             this.treeView_Folders.TabIndex = 1;
             this.treeView_Folders.AfterSelect += new TreeViewEventHandler(this.treeView_Folders_AfterSelect);
+            this.treeView_Folders.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.treeView_NodeMouseClick);
             // 
             // label_Albums
             // 
@@ -138,6 +143,7 @@ namespace Reestr.SubSystemForms
             this.treeView_Albums.Name = "treeView_Albums";
             this.treeView_Albums.TabIndex = 2;
             this.treeView_Albums.AfterSelect += new TreeViewEventHandler(this.treeView_Albums_AfterSelect);
+            this.treeView_Albums.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.treeView_NodeMouseClick);
             // 
             // label_Keywords
             // 
@@ -205,6 +211,7 @@ namespace Reestr.SubSystemForms
             this.treeView_Keywords.Name = "treeView_Keywords";
             this.treeView_Keywords.TabIndex = 3;
             this.treeView_Keywords.AfterSelect += new TreeViewEventHandler(this.treeView_Keywords_AfterSelect);
+            this.treeView_Keywords.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.treeView_NodeMouseClick);
             this.treeView_Keywords.AfterLabelEdit += new NodeLabelEditEventHandler(this.treeView_Keywords_AfterLabelEdit);
             this.treeView_Keywords.ItemDrag += new ItemDragEventHandler(this.treeView_Keywords_ItemDrag);
             this.treeView_Keywords.DragEnter += new DragEventHandler(this.treeView_Keywords_DragOver);
@@ -254,6 +261,7 @@ namespace Reestr.SubSystemForms
                 Hashtable expanded = new Hashtable();
                 GetExpandedKeys(tree.Nodes, expanded);
                 string selected = tree.SelectedNode == null ? null : GetKey(tree.SelectedNode);
+                string shown = (nodeShown == null || nodeShown.TreeView != tree) ? null : GetKey(nodeShown);
 
                 tree.BeginUpdate();
                 tree.Nodes.Clear();
@@ -275,7 +283,7 @@ namespace Reestr.SubSystemForms
                 {
                     if (expanded.Count == 0) root.Expand();
                 }
-                RestoreExpandedAndSelected(tree.Nodes, expanded, selected, tree);
+                RestoreExpandedAndSelected(tree.Nodes, expanded, selected, shown, tree);
                 tree.EndUpdate();
             }
             boolIsFilling = false;
@@ -319,7 +327,7 @@ namespace Reestr.SubSystemForms
             }
         }
 
-        private static void RestoreExpandedAndSelected(TreeNodeCollection nodes, Hashtable expanded, string selected, TreeView tree)
+        private void RestoreExpandedAndSelected(TreeNodeCollection nodes, Hashtable expanded, string selected, string shown, TreeView tree)
         {
             foreach (TreeNode node in nodes)
             {
@@ -332,7 +340,11 @@ namespace Reestr.SubSystemForms
                 {
                     tree.SelectedNode = node;
                 }
-                RestoreExpandedAndSelected(node.Nodes, expanded, selected, tree);
+                if (key == shown)
+                {
+                    nodeShown = node;
+                }
+                RestoreExpandedAndSelected(node.Nodes, expanded, selected, shown, tree);
             }
         }
 
@@ -383,6 +395,23 @@ namespace Reestr.SubSystemForms
             boolIsFilling = false;
         }
 
+        /// <summary>
+        /// A click on the node already selected whose photos the list does not show (a keyword
+        /// just added stays selected) shows them.
+        /// </summary>
+        private void treeView_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+        {
+            TreeView tree = (TreeView)sender;
+            if (e.Button != MouseButtons.Left || e.Node != tree.SelectedNode || e.Node == nodeShown)
+            {
+                return;
+            }
+            TreeViewEventArgs args = new TreeViewEventArgs(e.Node, TreeViewAction.ByMouse);
+            if (tree == treeView_Folders) treeView_Folders_AfterSelect(tree, args);
+            else if (tree == treeView_Albums) treeView_Albums_AfterSelect(tree, args);
+            else treeView_Keywords_AfterSelect(tree, args);
+        }
+
         private void treeView_Folders_AfterSelect(object sender, TreeViewEventArgs e)
         {
             FolderNode fn = e.Node as FolderNode;
@@ -391,6 +420,7 @@ namespace Reestr.SubSystemForms
                 return;
             }
             ClearOtherSelections(treeView_Folders);
+            nodeShown = fn;
             MainForm.Instance.filtercomplex.currentType = ENUM_LAST_SELECT_TYPE.FOLDER;
             MainForm.Instance.filtercomplex.lastSelectedFolder = fn.FullFolderPath;
             MainForm.Instance.ShowThubnailsOfSelectedAlbumNode2();
@@ -404,6 +434,7 @@ namespace Reestr.SubSystemForms
                 return;
             }
             ClearOtherSelections(treeView_Albums);
+            nodeShown = an;
             FilterComplex fc = MainForm.Instance.filtercomplex;
             switch (an.NodeType)
             {
@@ -436,6 +467,7 @@ namespace Reestr.SubSystemForms
                 return;
             }
             ClearOtherSelections(treeView_Keywords);
+            nodeShown = kn;
             MainForm.Instance.filtercomplex.currentType = ENUM_LAST_SELECT_TYPE.KEYWORD;
             MainForm.Instance.filtercomplex.lastSelectedKeywordId = kn.IdKeywords;
             MainForm.Instance.filtercomplex.lastSelectedKeyword = kn;
