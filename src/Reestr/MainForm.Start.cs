@@ -102,16 +102,7 @@ namespace Reestr
         private void MainForm_Load(object sender, EventArgs e)
         {
             ShowForm(SubSystems.MAINPHOTOVIEW);
-            // TEMPORARY until the organiser issue lands: the images list cannot be built while its
-            // ButtonPicture is a placeholder.
-            try
-            {
-                ShowForm(SubSystems.IMAGESLIST);
-            }
-            catch (Exception)
-            {
-                form_ImagesList = null;
-            }
+            ShowForm(SubSystems.IMAGESLIST);
             ShowForm(SubSystems.FOLDERSANDALBUMS);
             ShowForm(SubSystems.NAVIGATOR);
             ShowForm(SubSystems.EDITWINDOW_BASIC);
@@ -219,6 +210,7 @@ namespace Reestr
         /// </summary>
         public void ShowForm(SubSystems subsystem)
         {
+            ArrayList hidden = GetHiddenWindows();
             switch (subsystem)
             {
                 case SubSystems.MAINPHOTOVIEW:
@@ -293,6 +285,7 @@ namespace Reestr
                     form_export.Show(dockPanel, DockState.Document);
                     break;
             }
+            MapPanesAgain(hidden);
         }
 
         /// <summary>
@@ -335,6 +328,7 @@ namespace Reestr
         /// </summary>
         public void ReconfigLayaut()
         {
+            ArrayList hidden = GetHiddenWindows();
             bool viewing = currentProgramMode == ENUM_PROGRAM_MODES.VIEW ||
                            currentProgramMode == ENUM_PROGRAM_MODES.ORGANIZE ||
                            currentProgramMode == ENUM_PROGRAM_MODES.EDIT;
@@ -346,6 +340,34 @@ namespace Reestr
             ShowOrHide(editWindow_Effects, currentProgramMode == ENUM_PROGRAM_MODES.EDIT);
             ShowOrHide(form_slideshow, currentProgramMode == ENUM_PROGRAM_MODES.SLIDESHOW);
             ShowOrHide(form_export, currentProgramMode == ENUM_PROGRAM_MODES.EXPORT);
+            MapPanesAgain(hidden);
+        }
+
+        private ArrayList GetHiddenWindows()
+        {
+            ArrayList hidden = new ArrayList();
+            foreach (IDockContent content in dockPanel.Contents)
+            {
+                if (content.DockHandler.IsHidden) hidden.Add(content.DockHandler);
+            }
+            return hidden;
+        }
+
+        /// <summary>
+        /// Under Mono the pane of a window shown again keeps unmapped the X window it lost while it
+        /// was hidden (laid out at no size), so it stays blank; hiding and showing the pane of each
+        /// window of hidden that is shown now maps it.
+        /// </summary>
+        private void MapPanesAgain(ArrayList hidden)
+        {
+            foreach (DockContentHandler window in hidden)
+            {
+                if (!window.IsHidden && window.Pane != null)
+                {
+                    window.Pane.Visible = false;
+                    window.Pane.Visible = true;
+                }
+            }
         }
 
         private void ShowOrHide(DockContent window, bool show)
