@@ -85,7 +85,7 @@ namespace PhotoEditor.Tests
             }
         }
 
-        [Fact(Skip = "The first-photo chain also needs ShowThubnailsOfSelectedAlbumNode2 (organiser issue) and GenerateSubMetadataStringByVIO (view-tools issue), still placeholders")]
+        [Fact]
         public void StartWithAPhotoShowsItFittedAndNextShowsTheNextPhoto()
         {
             string folder = Path.Combine(Path.GetTempPath(), "pe-start-" + Guid.NewGuid().ToString("N"));
