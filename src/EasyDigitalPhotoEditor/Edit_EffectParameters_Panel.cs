@@ -45,6 +45,7 @@ namespace EasyDigitalPhotoEditor
         public ENUM_PROGRAM_Active_Panels panelType;
         public List<ParameterRow> rows = new List<ParameterRow>();
         public int intVIOId = 0;
+        Size sizeOfDefaults;
         public BaseEditingParameterSet parametesSet;
 
         System.Drawing.Image im = new System.Drawing.Bitmap(1, 1);
@@ -566,8 +567,9 @@ namespace EasyDigitalPhotoEditor
 
             // Flag7 is cleared after use, so the reset happens once each time it is raised.
             if (MainForm.Instance.currentImageObject.bool_Flag7) { ResetAllParametersToDefault(); MainForm.Instance.currentImageObject.bool_Flag7 = false; }
-            // Another photo brings back the defaults, which may depend on its size.
-            if (MainForm.Instance.currentImageObject.IdVirtualImages != intVIOId) ResetAllParametersToDefault();
+            // Another photo, or this one at another size (after a crop or resize), brings back the
+            // defaults, some of which are measured in its pixels.
+            if ((MainForm.Instance.currentImageObject.IdVirtualImages != intVIOId) || (im.Size != sizeOfDefaults)) ResetAllParametersToDefault();
             DrawHistogramm();
 
             parametersChanged_MustRedraw = true;
@@ -579,6 +581,7 @@ namespace EasyDigitalPhotoEditor
         public void ResetAllParametersToDefault()
         {
             intVIOId = MainForm.Instance.currentImageObject.IdVirtualImages;
+            sizeOfDefaults = im.Size;
             button_Apply.Enabled = false;
             button_ApplyAll.Enabled = false;
             SetRangesOfThePhoto(im.Width, im.Height);
@@ -663,7 +666,7 @@ namespace EasyDigitalPhotoEditor
             TestEnableStatusForAllControlsOfForm();
             button_Apply.Enabled = false;
             button_ApplyAll.Enabled = false;
-            if (MainForm.Instance.currentImageObject.IdVirtualImages != intVIOId) ResetAllParametersToDefault();
+            // Another photo's defaults are set by initImage, once its size is known.
         }
 
         public void TestEnableStatusForAllControlsOfForm(bool status)

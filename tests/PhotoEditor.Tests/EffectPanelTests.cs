@@ -32,6 +32,8 @@ namespace PhotoEditor.Tests
             form.allFilesListFrame.imageFrameCurrent.imageobject = vio;
             form.allFilesListFrame.imageFrameCurrent.imgOriginal = new Bitmap(photo);
             Edit_EffectParameters_Panel panel = new Edit_EffectParameters_Panel(type);
+            // As the edit windows initialise their panels.
+            panel.initImage1();
             panel.initImage();
             return panel;
         }
@@ -84,10 +86,11 @@ namespace PhotoEditor.Tests
         [InlineData(ENUM_PROGRAM_Active_Panels.Edit_EFSepia_Panel, "SepiaTone", 80, 30)]
         [InlineData(ENUM_PROGRAM_Active_Panels.Edit_BA_Crop, "right", 10, 40)]
         [InlineData(ENUM_PROGRAM_Active_Panels.EditCAColorize, "Type", 2, 0)]
-        public void ResetRestoresTheDefaults(ENUM_PROGRAM_Active_Panels type, string key, double value, double byDefault)
+        public void PanelOpensWithTheDefaultsAndResetRestoresThem(ENUM_PROGRAM_Active_Panels type, string key, double value, double byDefault)
         {
             VirtualImagesObject vio;
             Edit_EffectParameters_Panel panel = Open(type, out vio);
+            Assert.Equal(byDefault, panel.Row(key).Value);
             Set(panel, key, value);
             Assert.Equal(value, panel.Row(key).Value);
 
