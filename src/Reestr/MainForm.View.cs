@@ -240,6 +240,9 @@ namespace Reestr
         {
             switch (((ToolStripItem)sender).Tag.ToString())
             {
+                case "DELETE":
+                    RemoveSelectedImages(false);
+                    break;
                 case "RUNSLIDESHOW":
                     RunSlideShow();
                     break;
