@@ -52,6 +52,40 @@ namespace PhotoEditor.Tests
             Assert.Equal(new Size(3, 2), form.GetLastImageAfterAllEditingHistory(new VirtualImagesObject { FullName = path, Ext = ".png" }).Size);
         }
 
+        // Apply in the Edge panel of the effects window: one history row with the kernel size in
+        // its XML, the photo waits for its render, the panel's picture is the step's preview.
+        [Fact]
+        public void EdgePanelApplyRecordsOneHistoryRowWithItsXml()
+        {
+            MainForm form = TestCatalogue.Open();
+            form.ML = new MultiLanguage(Path.Combine(MultiLanguage.GetLanguagesFolder(), "English.xml"));
+            form.stackForVIOWichMustRender = new Stack();
+            string folder = TestCatalogue.NewFolder("edge");
+            string path = TestCatalogue.WriteImage(folder, "a.jpg", 40, 30, Color.Red);
+            form.AddDirectoryToDb_New(folder);
+            form.methodNewAddedFilesFactory(form.stackForNewAddedFiles.Pop());
+            VirtualImagesObject vio = form.dm_local.GetVirtualImageByMD5(form.GetMD5FromFileName(path));
+            form.currentProgramMode = ENUM_PROGRAM_MODES.EDIT;
+            form.currentImageObject = vio;
+            form.allFilesListFrame = new AllFilesListFrame();
+            form.allFilesListFrame.imageFrameCurrent.imageobject = vio;
+            form.allFilesListFrame.imageFrameCurrent.imgOriginal = new Bitmap(path);
+            form.allFilesListFrame.imageFrameCurrent.imgStatus = ENUM_IMAGE_STATUS.ORIGINAL;
+            EffectsEditWindow window = new EffectsEditWindow();
+
+            window.ShowPanel(ENUM_PROGRAM_Active_Panels.Edit_EFEdge_Panel);
+            Assert.Same(window.edgePanel, window.currentPanel);
+            window.edgePanel.colorSlider_Radius.Value = 6;
+            window.edgePanel.ApplyForOneFunction();
+
+            EditingHistoryObject step = (EditingHistoryObject)Assert.Single(form.dm_local.GetArrayEditingHistoryByVirtualId(vio.IdVirtualImages));
+            Assert.Equal("EPEdge", step.Name);
+            Assert.Equal(6, new EPEdge(step.EditingParamsSet).radius);
+            Assert.Equal(1, form.dm_local.GetVirtualImageById(vio.IdVirtualImages).Reserved1);
+            Assert.Equal(vio.IdVirtualImages, form.stackForVIOWichMustRender.Pop());
+            Assert.True(form.IsCashOfCurrentImageExistHistoryEdition(step));
+        }
+
         // The basic window's undo items: the last step of the selected photos, all steps of the
         // current photo (UNDO Tag), all steps of the selected photos; the photo waits for its render.
         [Theory]
