@@ -77,7 +77,7 @@ namespace Reestr
             Rectangle bounds = Screen.FromControl(this).Bounds;
             slide1 = NewSlide(bounds);
             slide2 = NewSlide(bounds);
-            SetSlideImage(slide1, PrepareSlideImage(GetSlide(intSlideShowIndex), bounds.Size));
+            slide1.Image = PrepareSlideImage(GetSlide(intSlideShowIndex), bounds.Size);
             slide1.Show(this);
             slide1.Activate();
             StartLoadingSlide(GetNextSlideIndex(intSlideShowIndex), bounds.Size);
@@ -132,7 +132,7 @@ namespace Reestr
             }
             foreach (FullScreenForm slide in new FullScreenForm[] { slide1, slide2 })
             {
-                Image image = GetSlideImage(slide);
+                Image image = slide.Image;
                 slide.Close();
                 slide.Dispose();
                 if (image != null) image.Dispose();
@@ -160,9 +160,9 @@ namespace Reestr
                 threadSlideLoader.Join();
             }
             intSlideShowIndex = GetNextSlideIndex(intSlideShowIndex);
-            Image old = GetSlideImage(slide2);
+            Image old = slide2.Image;
             slide2.Opacity = 0;
-            SetSlideImage(slide2, slideNextImage);
+            slide2.Image = slideNextImage;
             slideNextImage = null;
             if (old != null) old.Dispose();
             if (!slide2.Visible) slide2.Show(this);
@@ -250,18 +250,6 @@ namespace Reestr
             {
                 return (VirtualImagesObject)arrayCurrentListOfVirtualImages[index % arrayCurrentListOfVirtualImages.Count];
             }
-        }
-
-        // TEMPORARY until FullScreenForm (the view-tools issue) lands with its Image.
-        private static void SetSlideImage(FullScreenForm slide, Image image)
-        {
-            slide.BackgroundImageLayout = ImageLayout.Zoom;
-            slide.BackgroundImage = image;
-        }
-
-        private static Image GetSlideImage(FullScreenForm slide)
-        {
-            return slide.BackgroundImage;
         }
 
         /// <summary>

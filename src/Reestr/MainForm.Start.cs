@@ -155,7 +155,7 @@ namespace Reestr
             timer_MainRefresher.Enabled = false;
             timer_VIORENDER.Enabled = false;
 
-            ArrayList workers = new ArrayList(new Thread[] { LoadingFirstImage, thread2, thread22, thread3, thread4, thread5, threadVIORender });
+            ArrayList workers = new ArrayList(new Thread[] { LoadingFirstImage, thread2, thread22, thread3, thread4, thread5, threadVIORender, threadExport });
             if (allFilesListFrame != null)
             {
                 workers.AddRange(new Thread[] {

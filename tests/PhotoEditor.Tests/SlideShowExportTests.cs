@@ -51,7 +51,7 @@ namespace PhotoEditor.Tests
         }
 
         // An 80 × 60 photo exported with each size mode of the window.
-        [Theory(Skip = "Export and the slide show load the photo with its editing history, whose GetCurrentArrayOfEditingHistory needs GenerateSubMetadataStringByVIO (view-tools issue), still a placeholder")]
+        [Theory]
         [InlineData(false, ENUM_FITMODES.WidthHeight, ENUM_EXPORTMODES.FIT, 10, 10, false, ENUM_TYPEOFEXPORTFILES.JPEG, ".jpg", 80, 60)]
         [InlineData(true, ENUM_FITMODES.WidthHeight, ENUM_EXPORTMODES.FIT, 40, 40, false, ENUM_TYPEOFEXPORTFILES.PNG, ".png", 40, 30)]
         [InlineData(true, ENUM_FITMODES.WidthHeight, ENUM_EXPORTMODES.Stretch, 40, 40, false, ENUM_TYPEOFEXPORTFILES.JPEG, ".jpg", 40, 40)]
@@ -88,14 +88,19 @@ namespace PhotoEditor.Tests
             Assert.Equal(100, export.labelWithBar1.Value);
         }
 
-        [Fact(Skip = "Export and the slide show load the photo with its editing history, whose GetCurrentArrayOfEditingHistory needs GenerateSubMetadataStringByVIO (view-tools issue), still a placeholder")]
-        public void ExportNamesTheFilesByTheMaskInTheirOrderAndCopiesTheExifWhenAsked()
+        [Fact]
+        public void ExportWritesTheEditsNamesTheFilesByTheMaskInTheirOrderAndCopiesTheExifWhenAsked()
         {
             MainForm form = TestCatalogue.Open();
             string folder = TestCatalogue.NewFolder("photos");
             ArrayList vios = Catalogue(form,
                 TestCatalogue.WriteJpegWithExif(folder, "b.jpg", "2020:01:02 03:04:05"),
                 TestCatalogue.WriteJpegWithExif(folder, "a.jpg", "2019:05:17 10:20:30"));
+            // a (40 × 30) has a right turn in its editing history.
+            EPRotate turn = new EPRotate("1.0", "EPRotate", "Base Params", "1.0");
+            turn.RotateType = ENUM_ROTATE.RIGHT;
+            int idOfA = ((VirtualImagesObject)vios[1]).IdVirtualImages;
+            form.dm_local.AddEditingHistoryFromArrayList(new ArrayList { new EditingHistoryObject { IdVirtualPhoto = idOfA, Name = "EPRotate", Active = 1, EditingParamsSet = turn.GetFormattedStringOfXML() } });
             form.form_export.textBox_mask.Text = "trip_{counter}_{name}_{date}";
 
             form.form_export.ExportPhotos(vios);
@@ -106,6 +111,10 @@ namespace PhotoEditor.Tests
             using (Image image = Image.FromFile(Path.Combine(form.form_export.textBox_folder.Text, written[0])))
             {
                 Assert.Equal("2020:01:02 03:04:05\0", System.Text.Encoding.ASCII.GetString(image.GetPropertyItem(0x9003).Value));
+            }
+            using (Image image = Image.FromFile(Path.Combine(form.form_export.textBox_folder.Text, written[1])))
+            {
+                Assert.Equal(new Size(30, 40), image.Size);
             }
 
             form.form_export.textBox_mask.Text = "";
@@ -128,7 +137,7 @@ namespace PhotoEditor.Tests
             });
         }
 
-        [Fact(Skip = "Export and the slide show load the photo with its editing history, whose GetCurrentArrayOfEditingHistory needs GenerateSubMetadataStringByVIO (view-tools issue), still a placeholder")]
+        [Fact]
         public void SlideShowStartsAtTheCurrentPhotoGoesRoundTheListInOrderSpacePausesAndEscapeStops()
         {
             string folder = Path.Combine(Path.GetTempPath(), "pe-slides-" + Guid.NewGuid().ToString("N"));
@@ -150,7 +159,7 @@ namespace PhotoEditor.Tests
                 });
                 Assert.True(form.boolIsSlideShowMode);
                 Assert.Equal(2, form.intSlideShowIndex);
-                Assert.True(program.Get(() => form.OwnedForms.OfType<FullScreenForm>().Any(s => s.Visible && s.Size == Screen.FromControl(form).Bounds.Size)));
+                Assert.True(program.Get(() => form.OwnedForms.OfType<FullScreenForm>().Any(s => s.Visible && s.Bounds == Screen.FromControl(form).Bounds)));
 
                 program.WaitFor(() => form.intSlideShowIndex == 0);
                 program.WaitFor(() => form.intSlideShowIndex == 1);
