@@ -264,7 +264,8 @@ namespace Reestr
                 ? GetImageFromFileName(vio.FullName, Path.GetExtension(vio.FullName))
                 : GetLastImageAfterAllEditingHistory(vio);
 
-            Bitmap slide = new Bitmap(Math.Max(1, size.Width), Math.Max(1, size.Height), PixelFormat.Format24bppRgb);
+            // 32 bits a pixel: libgdiplus shows a 24-bit bitmap on a window as black.
+            Bitmap slide = new Bitmap(Math.Max(1, size.Width), Math.Max(1, size.Height), PixelFormat.Format32bppArgb);
             Rectangle area = new Rectangle(0, 0, slide.Width, slide.Height);
             using (Graphics g = Graphics.FromImage(slide))
             {
@@ -293,13 +294,19 @@ namespace Reestr
                 if (lines.Count > 0)
                 {
                     g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-                    using (Font font = new Font(FontFamily.GenericSansSerif, Math.Max(12, slide.Height / 45), GraphicsUnit.Pixel))
+                    using (Font font = new Font(FontFamily.GenericSansSerif, Math.Max(12, slide.Height / 32), GraphicsUnit.Pixel))
                     {
                         float lineHeight = font.GetHeight(g);
+                        float width = 0;
+                        foreach (string line in lines) width = Math.Max(width, g.MeasureString(line, font).Width);
+                        // A dark band keeps the white text readable on light photos.
                         float y = area.Bottom - lines.Count * lineHeight - lineHeight / 2;
+                        using (Brush band = new SolidBrush(Color.FromArgb(110, Color.Black)))
+                        {
+                            g.FillRectangle(band, area.Left, y - lineHeight / 4, width + lineHeight, lines.Count * lineHeight + lineHeight / 2);
+                        }
                         foreach (string line in lines)
                         {
-                            g.DrawString(line, font, Brushes.Black, area.Left + lineHeight / 2 + 1, y + 1);
                             g.DrawString(line, font, Brushes.White, area.Left + lineHeight / 2, y);
                             y += lineHeight;
                         }

@@ -143,9 +143,9 @@ namespace PhotoEditor.Tests
             string folder = Path.Combine(Path.GetTempPath(), "pe-slides-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             ArrayList list = new ArrayList();
-            foreach (string name in new[] { "a.jpg", "b.jpg", "c.jpg" })
+            foreach (Color color in new[] { Color.Red, Color.Lime, Color.Blue })
             {
-                list.Add(new VirtualImagesObject { FullName = TestCatalogue.WriteImage(folder, name, 40, 30, Color.Green), Name = name });
+                list.Add(new VirtualImagesObject { FullName = TestCatalogue.WriteImage(folder, color.Name + ".png", 40, 30, color), Name = color.Name });
             }
             using (ProgramWindow program = new ProgramWindow())
             {
@@ -159,7 +159,9 @@ namespace PhotoEditor.Tests
                 });
                 Assert.True(form.boolIsSlideShowMode);
                 Assert.Equal(2, form.intSlideShowIndex);
-                Assert.True(program.Get(() => form.OwnedForms.OfType<FullScreenForm>().Any(s => s.Visible && s.Bounds == Screen.FromControl(form).Bounds)));
+                FullScreenForm slide = program.Get(() => form.OwnedForms.OfType<FullScreenForm>().Single(s => s.Visible));
+                Assert.Equal(program.Get(() => Screen.FromControl(form).Bounds), program.Get(() => slide.Bounds));
+                Assert.Equal(Color.Blue.ToArgb(), program.Get(() => ((Bitmap)slide.Image).GetPixel(slide.Width / 2, slide.Height / 2).ToArgb()));
 
                 program.WaitFor(() => form.intSlideShowIndex == 0);
                 program.WaitFor(() => form.intSlideShowIndex == 1);
