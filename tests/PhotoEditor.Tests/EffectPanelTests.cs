@@ -32,6 +32,8 @@ namespace PhotoEditor.Tests
             form.allFilesListFrame.imageFrameCurrent.imageobject = vio;
             form.allFilesListFrame.imageFrameCurrent.imgOriginal = new Bitmap(photo);
             Edit_EffectParameters_Panel panel = new Edit_EffectParameters_Panel(type);
+            // As the edit windows initialise their panels.
+            panel.initImage1();
             panel.initImage();
             return panel;
         }
@@ -66,8 +68,7 @@ namespace PhotoEditor.Tests
             Set(panel, key, value);
             Assert.True(panel.button_Apply.Enabled);
 
-            vio.AddEditingHistoryElementToVirtualImage(panel.PrepareObjectForEditHistory(vio.IdVirtualImages));
-            MainForm.Instance.dm_local.AddEditingHistoryFromArrayList(vio.arrayOfEditingHistory);
+            panel.button_Apply.PerformClick();
 
             ArrayList history = MainForm.Instance.dm_local.GetArrayEditingHistoryByVirtualId(vio.IdVirtualImages);
             EditingHistoryObject eho = (EditingHistoryObject)Assert.Single(history);
@@ -78,16 +79,18 @@ namespace PhotoEditor.Tests
             doc.LoadXml(eho.EditingParamsSet);
             Assert.Equal(name, ((XmlElement)doc.SelectSingleNode("/root/EditingSet")).GetAttribute("paramName"));
             Assert.Equal(expected, ((XmlElement)doc.SelectSingleNode("/root/EditingSet/" + element)).GetAttribute(attribute));
+            Assert.Equal(vio.IdVirtualImages, MainForm.Instance.stackForVIOWichMustRender.Peek());
         }
 
         [Theory]
         [InlineData(ENUM_PROGRAM_Active_Panels.Edit_EFSepia_Panel, "SepiaTone", 80, 30)]
         [InlineData(ENUM_PROGRAM_Active_Panels.Edit_BA_Crop, "right", 10, 40)]
         [InlineData(ENUM_PROGRAM_Active_Panels.EditCAColorize, "Type", 2, 0)]
-        public void ResetRestoresTheDefaults(ENUM_PROGRAM_Active_Panels type, string key, double value, double byDefault)
+        public void PanelOpensWithTheDefaultsAndResetRestoresThem(ENUM_PROGRAM_Active_Panels type, string key, double value, double byDefault)
         {
             VirtualImagesObject vio;
             Edit_EffectParameters_Panel panel = Open(type, out vio);
+            Assert.Equal(byDefault, panel.Row(key).Value);
             Set(panel, key, value);
             Assert.Equal(value, panel.Row(key).Value);
 
