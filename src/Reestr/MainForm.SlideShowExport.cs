@@ -77,7 +77,7 @@ namespace Reestr
             Rectangle bounds = Screen.FromControl(this).Bounds;
             slide1 = NewSlide(bounds);
             slide2 = NewSlide(bounds);
-            SetSlideImage(slide1, PrepareSlideImage(GetSlide(intSlideShowIndex), bounds.Size));
+            slide1.Image = PrepareSlideImage(GetSlide(intSlideShowIndex), bounds.Size);
             slide1.Show(this);
             slide1.Activate();
             StartLoadingSlide(GetNextSlideIndex(intSlideShowIndex), bounds.Size);
@@ -132,7 +132,7 @@ namespace Reestr
             }
             foreach (FullScreenForm slide in new FullScreenForm[] { slide1, slide2 })
             {
-                Image image = GetSlideImage(slide);
+                Image image = slide.Image;
                 slide.Close();
                 slide.Dispose();
                 if (image != null) image.Dispose();
@@ -160,9 +160,9 @@ namespace Reestr
                 threadSlideLoader.Join();
             }
             intSlideShowIndex = GetNextSlideIndex(intSlideShowIndex);
-            Image old = GetSlideImage(slide2);
+            Image old = slide2.Image;
             slide2.Opacity = 0;
-            SetSlideImage(slide2, slideNextImage);
+            slide2.Image = slideNextImage;
             slideNextImage = null;
             if (old != null) old.Dispose();
             if (!slide2.Visible) slide2.Show(this);
@@ -252,18 +252,6 @@ namespace Reestr
             }
         }
 
-        // TEMPORARY until FullScreenForm (the view-tools issue) lands with its Image.
-        private static void SetSlideImage(FullScreenForm slide, Image image)
-        {
-            slide.BackgroundImageLayout = ImageLayout.Zoom;
-            slide.BackgroundImage = image;
-        }
-
-        private static Image GetSlideImage(FullScreenForm slide)
-        {
-            return slide.BackgroundImage;
-        }
-
         /// <summary>
         /// A black picture of the size with the photo (edited, when it has editing history)
         /// fitted in its middle and the chosen captions at its bottom left: file name, capture
@@ -276,7 +264,8 @@ namespace Reestr
                 ? GetImageFromFileName(vio.FullName, Path.GetExtension(vio.FullName))
                 : GetLastImageAfterAllEditingHistory(vio);
 
-            Bitmap slide = new Bitmap(Math.Max(1, size.Width), Math.Max(1, size.Height), PixelFormat.Format24bppRgb);
+            // 32 bits a pixel: libgdiplus shows a 24-bit bitmap on a window as black.
+            Bitmap slide = new Bitmap(Math.Max(1, size.Width), Math.Max(1, size.Height), PixelFormat.Format32bppArgb);
             Rectangle area = new Rectangle(0, 0, slide.Width, slide.Height);
             using (Graphics g = Graphics.FromImage(slide))
             {
@@ -305,13 +294,19 @@ namespace Reestr
                 if (lines.Count > 0)
                 {
                     g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-                    using (Font font = new Font(FontFamily.GenericSansSerif, Math.Max(12, slide.Height / 45), GraphicsUnit.Pixel))
+                    using (Font font = new Font(FontFamily.GenericSansSerif, Math.Max(12, slide.Height / 32), GraphicsUnit.Pixel))
                     {
                         float lineHeight = font.GetHeight(g);
+                        float width = 0;
+                        foreach (string line in lines) width = Math.Max(width, g.MeasureString(line, font).Width);
+                        // A dark band keeps the white text readable on light photos.
                         float y = area.Bottom - lines.Count * lineHeight - lineHeight / 2;
+                        using (Brush band = new SolidBrush(Color.FromArgb(110, Color.Black)))
+                        {
+                            g.FillRectangle(band, area.Left, y - lineHeight / 4, width + lineHeight, lines.Count * lineHeight + lineHeight / 2);
+                        }
                         foreach (string line in lines)
                         {
-                            g.DrawString(line, font, Brushes.Black, area.Left + lineHeight / 2 + 1, y + 1);
                             g.DrawString(line, font, Brushes.White, area.Left + lineHeight / 2, y);
                             y += lineHeight;
                         }
