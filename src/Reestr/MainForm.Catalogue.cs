@@ -159,12 +159,13 @@ namespace Reestr
 			try
 			{
 				// Loaded from the file itself: libgdiplus reads EXIF only when it opens the file.
+				bool bigEndian = IsExifBigEndian(vio.FullName);
 				using (Image img = Image.FromFile(vio.FullName))
 				{
 					foreach (PropertyItem item in img.PropertyItems)
 					{
 						int i = Array.IndexOf(exifTags, item.Id);
-						string value = (i >= 0) ? GetExifValueString(item) : "";
+						string value = (i >= 0) ? GetExifValueString(item, bigEndian) : "";
 						if (value.Length > 0)
 						{
 							names.Add(exifNames[i]);
@@ -211,12 +212,23 @@ namespace Reestr
 		/// photographic values in their usual form (1/200 s, f/2.8, ISO 100, 50 mm, +0.3 EV).
 		/// Values of other kinds (bytes, undefined) give "".
 		/// </summary>
-		static string GetExifValueString(PropertyItem item)
+		static string GetExifValueString(PropertyItem item, bool bigEndian)
 		{
 			byte[] v = item.Value;
 			if ((v == null) || (v.Length == 0))
 			{
 				return "";
+			}
+			// libgdiplus hands the numbers over in the file's byte order; they are read below as
+			// little-endian, so each number of a big-endian (MM) file is turned round first.
+			int size = (item.Type == 3 || item.Type == 8) ? 2 : (item.Type == 4 || item.Type == 9 || item.Type == 5 || item.Type == 10) ? 4 : 1;
+			if (bigEndian && (size > 1))
+			{
+				v = (byte[])v.Clone();
+				for (int k = 0; k + size <= v.Length; k += size)
+				{
+					Array.Reverse(v, k, size);
+				}
 			}
 			switch (item.Id)
 			{
@@ -258,6 +270,27 @@ namespace Reestr
 					return Math.Round(Rational(v, item.Type == 10), 2).ToString(CultureInfo.InvariantCulture);
 			}
 			return "";
+		}
+
+		/// <summary>
+		/// True when the photo's EXIF block is written big-endian ("MM" after the "Exif" header).
+		/// </summary>
+		static bool IsExifBigEndian(string fileName)
+		{
+			byte[] head = new byte[65536];
+			int n;
+			using (FileStream fs = File.OpenRead(fileName))
+			{
+				n = fs.Read(head, 0, head.Length);
+			}
+			for (int k = 0; k + 8 <= n; k++)
+			{
+				if ((head[k] == 'E') && (head[k + 1] == 'x') && (head[k + 2] == 'i') && (head[k + 3] == 'f') && (head[k + 4] == 0) && (head[k + 5] == 0))
+				{
+					return (head[k + 6] == 'M') && (head[k + 7] == 'M');
+				}
+			}
+			return false;
 		}
 
 		/// <summary>

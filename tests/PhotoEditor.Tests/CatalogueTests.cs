@@ -94,12 +94,14 @@ namespace PhotoEditor.Tests
             Assert.True(File.Exists(a));
         }
 
-        [Fact]
-        public void ThumbnailWorkerStoresExifRowsAndCaptureTimeThatTheDateTreeCounts()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ThumbnailWorkerStoresExifRowsAndCaptureTimeThatTheDateTreeCounts(bool bigEndian)
         {
             MainForm form = TestCatalogue.Open();
             string folder = TestCatalogue.NewFolder("dated");
-            TestCatalogue.WriteJpegWithExif(folder, "a.jpg", "2019:05:17 10:20:30");
+            TestCatalogue.WriteJpegWithExif(folder, "a.jpg", "2019:05:17 10:20:30", bigEndian);
             File.SetLastWriteTime(TestCatalogue.WriteImage(folder, "b.png", 20, 20, Color.Blue), new DateTime(2015, 3, 4, 12, 0, 0));
             Catalogue(form, folder, false);
 

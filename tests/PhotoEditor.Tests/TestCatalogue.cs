@@ -83,25 +83,30 @@ namespace PhotoEditor.Tests
         }
 
         /// <summary>
-        /// Writes a small JPEG carrying EXIF data: F-Number 2.8, Exposure Time 1/200 and the date
-        /// taken, given as "yyyy:MM:dd HH:mm:ss" (System.Drawing cannot write EXIF, so the segment is
-        /// built here).
+        /// Writes a small JPEG carrying EXIF data: F-Number 280/100, Exposure Time 10/2000 and the
+        /// date taken, given as "yyyy:MM:dd HH:mm:ss", in the byte order asked (System.Drawing
+        /// cannot write EXIF, so the segment is built here).
         /// </summary>
-        public static string WriteJpegWithExif(string folder, string name, string dateTaken)
+        public static string WriteJpegWithExif(string folder, string name, string dateTaken, bool bigEndian = false)
         {
             byte[] jpeg = File.ReadAllBytes(WriteImage(folder, name, 40, 30, Color.SteelBlue));
             byte[] date = Encoding.ASCII.GetBytes(dateTaken + "\0");
             MemoryStream tiff = new MemoryStream();
-            BinaryWriter w = new BinaryWriter(tiff);
+            Action<uint, int> put = (value, size) =>
+            {
+                byte[] b = BitConverter.GetBytes(value);
+                if (bigEndian) Array.Reverse(b, 0, size);
+                tiff.Write(b, 0, size);
+            };
             // Header, IFD0 at 8 with one entry (the Exif IFD at 26), the Exif IFD with three entries, then their values at 68.
-            w.Write(new byte[] { 0x49, 0x49, 0x2A, 0 }); w.Write(8u);
-            w.Write((ushort)1); w.Write((ushort)0x8769); w.Write((ushort)4); w.Write(1u); w.Write(26u); w.Write(0u);
-            w.Write((ushort)3);
-            w.Write((ushort)0x829A); w.Write((ushort)5); w.Write(1u); w.Write(68u);
-            w.Write((ushort)0x829D); w.Write((ushort)5); w.Write(1u); w.Write(76u);
-            w.Write((ushort)0x9003); w.Write((ushort)2); w.Write((uint)date.Length); w.Write(84u);
-            w.Write(0u);
-            w.Write(1u); w.Write(200u); w.Write(28u); w.Write(10u); w.Write(date);
+            tiff.Write(bigEndian ? new byte[] { 0x4D, 0x4D } : new byte[] { 0x49, 0x49 }, 0, 2); put(0x2A, 2); put(8, 4);
+            put(1, 2); put(0x8769, 2); put(4, 2); put(1, 4); put(26, 4); put(0, 4);
+            put(3, 2);
+            put(0x829A, 2); put(5, 2); put(1, 4); put(68, 4);
+            put(0x829D, 2); put(5, 2); put(1, 4); put(76, 4);
+            put(0x9003, 2); put(2, 2); put((uint)date.Length, 4); put(84, 4);
+            put(0, 4);
+            put(10, 4); put(2000, 4); put(280, 4); put(100, 4); tiff.Write(date, 0, date.Length);
             byte[] exif = tiff.ToArray();
             int length = 2 + 6 + exif.Length;
             MemoryStream file = new MemoryStream();
