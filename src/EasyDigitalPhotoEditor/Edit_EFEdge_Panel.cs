@@ -195,11 +195,15 @@ namespace EasyDigitalPhotoEditor
 			else if (typeLastEditedControl == 1)
 			{
 				string strAmount = textBox_radius.Text;
-				// An emptied box counts as radius 2, the slider's minimum. int.Parse throws on text
-				// that is not a whole number.
+				// An emptied box counts as radius 2, the slider's minimum, and a typed radius is
+				// kept within the slider's range, as the Soft light panel does. int.Parse throws on
+				// text that is not a whole number.
 				if (strAmount == "") strAmount = "2"; 
 				this.int_radius1 = int.Parse(strAmount);
 				int iv = int_radius1;
+				if (iv > colorSlider_Radius.Maximum) iv = colorSlider_Radius.Maximum;
+				if (iv < colorSlider_Radius.Minimum) iv = colorSlider_Radius.Minimum;
+				this.int_radius1 = iv;
 				colorSlider_Radius.Value = iv;
 			}
 			

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using EasyDigitalPhotoEditor;
 using EasyDigitalPhotoEditor.EditWindows;
@@ -75,6 +76,9 @@ namespace PhotoEditor.Tests
 
             window.ShowPanel(ENUM_PROGRAM_Active_Panels.Edit_EFEdge_Panel);
             Assert.Same(window.edgePanel, window.currentPanel);
+            // A radius typed below the slider's minimum leaves the slider at its minimum.
+            ((TextBox)typeof(Edit_EFEdge_Panel).GetField("textBox_radius", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window.edgePanel)).Text = "1";
+            Assert.Equal(2, window.edgePanel.colorSlider_Radius.Value);
             window.edgePanel.colorSlider_Radius.Value = 6;
             window.edgePanel.ApplyForOneFunction();
 
