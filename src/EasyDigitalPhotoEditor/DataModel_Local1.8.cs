@@ -356,6 +356,39 @@ namespace EasyDigitalPhotoEditor
             return res;
         }
 
+        /// <summary>
+        /// Writes only CaptureTime, keyed by global id, so that a rating, label or note set while
+        /// the photo's EXIF was being read is not written back over.
+        /// </summary>
+        public void UpdateVirtualImageObjectOnlyCaptureTime(VirtualImagesObject image)
+        {
+            lock (MainForm.local1dbLocker)
+            {
+                SQLiteCommand cmd = new SQLiteCommand("UPDATE VirtualImages SET CaptureTime = @CaptureTime WHERE IdVirtualImages_Global = @IdVirtualImages_Global", connection_Local);
+                cmd.Parameters.Add("@IdVirtualImages_Global", image.IdVirtualImages_Global);
+                cmd.Parameters.Add("@CaptureTime", image.CaptureTime);
+                cmd.ExecuteNonQuery();
+                cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Writes only Idtn, Width and Height, keyed by global id; the other columns stay as they are.
+        /// </summary>
+        public void UpdateVirtualImageObjectOnlyThumbnail(VirtualImagesObject image)
+        {
+            lock (MainForm.local1dbLocker)
+            {
+                SQLiteCommand cmd = new SQLiteCommand("UPDATE VirtualImages SET Idtn = @Idtn, Width = @Width, Height = @Height WHERE IdVirtualImages_Global = @IdVirtualImages_Global", connection_Local);
+                cmd.Parameters.Add("@IdVirtualImages_Global", image.IdVirtualImages_Global);
+                cmd.Parameters.Add("@Idtn", image.Idtn);
+                cmd.Parameters.Add("@Width", image.Width);
+                cmd.Parameters.Add("@Height", image.Height);
+                cmd.ExecuteNonQuery();
+                cmd.Dispose();
+            }
+        }
+
         #region Date tree (CaptureTime)
 
         public int GetCOUNTOfALLImages()

@@ -204,7 +204,7 @@ namespace Reestr
 			Monitor.Exit(MainForm.local1dbLocker);
 
 			vio.CaptureTime = captureTime;
-			dm_local.UpdateVirtualImageObject(vio);
+			dm_local.UpdateVirtualImageObjectOnlyCaptureTime(vio);
 		}
 
 		/// <summary>
@@ -343,7 +343,7 @@ namespace Reestr
 			img.Dispose();
 
 			vio.Idtn = dm_tn.AddThumbNail(tn);
-			dm_local.UpdateVirtualImageObject(vio);
+			dm_local.UpdateVirtualImageObjectOnlyThumbnail(vio);
 		}
 
 		/// <summary>

@@ -353,7 +353,7 @@ namespace Reestr
             else
             {
                 vio.Idtn = dm_tn.AddThumbNail(tn);
-                dm_local.UpdateVirtualImageObject(vio);
+                dm_local.UpdateVirtualImageObjectOnlyThumbnail(vio);
             }
 
             if (vio.arrayOfEditingHistory.Count > 0)

@@ -145,6 +145,13 @@ namespace PhotoEditor.Tests
             Assert.True(form.IsCashOfCurrentImageExist(vio));
             using (Image preview = form.GetCashFromTempFolder(vio))
                 Assert.Equal(new Size(400, 300), preview.Size);
+
+            // A rating set while the worker holds an older copy of the photo stays.
+            listed.Rating = 4;
+            form.dm_local.UpdateVirtualImageObjectOnlyRating(listed);
+            form.CreateAndSaveExifFromImageToDB(vio);
+            form.CreateAndSaveThumbNailANDCashFromImageToDB(vio);
+            Assert.Equal(4, form.dm_local.GetVirtualImageByMD5(listed.MD5_OfRootImage).Rating);
         }
 
         [Fact]
