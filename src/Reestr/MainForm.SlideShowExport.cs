@@ -372,6 +372,10 @@ namespace Reestr
                 }
                 exported.Dispose();
             }
+            else
+            {
+                error = vio.FullName + ": the photo cannot be read";
+            }
 
             boolVIOExportFactoryRunning = false;
             int_forstatus_N_stackForVIOWichMustExport = stackForVIOWichMustExport.Count;
