@@ -691,8 +691,6 @@ namespace EasyDigitalPhotoEditor
         {
             EditingHistoryObject ehoLight = new EditingHistoryObject();
 
-            MainForm.Instance.strWaitingStatusMessage = "Сохранение в БД";
-
             parametesSet = GetParameterSet();
             ehoLight.IdEditingHistory = 0;
             ehoLight.IdVirtualPhoto = localIdOfEditedImage;
