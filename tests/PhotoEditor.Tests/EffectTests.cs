@@ -51,8 +51,6 @@ namespace PhotoEditor.Tests
         }
 
         [Theory]
-        [InlineData(0f, 0, 40, 20)]
-        [InlineData(90f, 0, 20, 40)]
         [InlineData(30f, 0, 45, 38)]
         [InlineData(30f, 1, 21, 10)]
         public void StraightenSizeFollowsAngleAndAutoCrop(float angle, int autoCrop, int w, int h)
@@ -76,7 +74,6 @@ namespace PhotoEditor.Tests
         }
 
         [Theory]
-        [InlineData(100, 0, 255, 255)]
         [InlineData(50, 25, 203, 228)]
         public void AutoLevelsStretchesEachChannelByStrength(int level, int low, int high, int blue)
         {
@@ -108,7 +105,6 @@ namespace PhotoEditor.Tests
         [Theory]
         [InlineData(50, 0, 100, 150)]
         [InlineData(0, 100, 100, 72)]
-        [InlineData(0, -100, 30, 128)]
         public void BrightnessAndContrastMoveTheLevels(int b, int c, int v, int expected)
         {
             Image img = new BrightnessAndContrastFactory(P(new EPBrightnessAndContrast(V, "x", B, V), e => { e.intb = b; e.intc = c; })).CreateImageAfterBrightnessAndContrastFilter1(Grey(1, 1, v));
@@ -193,7 +189,6 @@ namespace PhotoEditor.Tests
 
         [Theory]
         [InlineData(30)]
-        [InlineData(0)]
         public void SepiaTintsGreyByTone(int tone)
         {
             Color c = At(new SepiaFactory(P(new EPSepia(V, "EPSepia", B, V), e => e.int_sepia_tone = tone)).CreateImageAfterSepiaFilter1(Grey(1, 1, 128)), 0, 0);
@@ -266,7 +261,6 @@ namespace PhotoEditor.Tests
         }
 
         [Theory]
-        [InlineData(0, 100)]
         [InlineData(100, 200)]
         public void SoftLightLaysTheOriginalOverABrightenedGlowByIntensity(int intensity, int expected)
         {

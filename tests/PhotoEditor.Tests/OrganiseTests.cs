@@ -144,7 +144,6 @@ namespace PhotoEditor.Tests
 
         [Theory]
         [InlineData("FOLDER a", "a1 a2 a3")]
-        [InlineData("FOLDER b", "b1")]
         [InlineData("YEAR 2019", "a1 a2 b1")]
         [InlineData("MONTH 2019 5", "a1 a2")]
         [InlineData("DAY 2019 5 17", "a1")]

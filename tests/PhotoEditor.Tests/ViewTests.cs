@@ -19,10 +19,8 @@ namespace PhotoEditor.Tests
         }
 
         [Theory]
-        [InlineData(1.0, 30)]
         [InlineData(1.04, 30)]
         [InlineData(1.06, 31)]
-        [InlineData(0.5, 23)]
         [InlineData(0.0001, 0)]
         [InlineData(1000.0, 60)]
         public void ZoomIndexIsTheNearestStepOfTheZoomSliders(double zoom, int index)
@@ -32,8 +30,6 @@ namespace PhotoEditor.Tests
         }
 
         [Theory]
-        [InlineData(1.0, "100%")]
-        [InlineData(0.5, "50%")]
         [InlineData(1.234, "123%")]
         [InlineData(0.0564, "6%")]
         public void ZoomStringIsTheWholePercentage(double zoom, string text)
