@@ -36,20 +36,9 @@ namespace EasyDigitalPhotoEditor
             set { this.value = value; Invalidate(); }
         }
 
-        /// <summary>
-        /// The width of the bar in pixels for the given width: Value/MaxValue of it, held between
-        /// 0 and the whole width.
-        /// </summary>
-        public int GetBarWidth(int width)
-        {
-            if (maxValue <= 0 || value <= 0) return 0;
-            if (value >= maxValue) return width;
-            return (int)((long)width * value / maxValue);
-        }
-
         protected override void OnPaint(PaintEventArgs e)
         {
-            int barWidth = GetBarWidth(ClientSize.Width);
+            int barWidth = ToolStripStatusLabelWithBar.GetBarWidth(ClientSize.Width, value, maxValue);
             if (barWidth > 0)
             {
                 using (SolidBrush brush = new SolidBrush(barColor))

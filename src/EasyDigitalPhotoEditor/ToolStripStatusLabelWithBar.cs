@@ -39,10 +39,10 @@ namespace EasyDigitalPhotoEditor
         }
 
         /// <summary>
-        /// The width of the bar in pixels for the given label width: Value/MaxValue of it, held
+        /// The width of a progress bar in pixels for the given width: value/maxValue of it, held
         /// between 0 and the whole width.
         /// </summary>
-        public int GetBarWidth(int width)
+        public static int GetBarWidth(int width, int value, int maxValue)
         {
             if (maxValue <= 0 || value <= 0) return 0;
             if (value >= maxValue) return width;
@@ -51,7 +51,7 @@ namespace EasyDigitalPhotoEditor
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            int barWidth = GetBarWidth(Width - 2);
+            int barWidth = GetBarWidth(Width - 2, value, maxValue);
             if (barWidth > 0)
             {
                 int height = (barHeight > 0 && barHeight < Height - 2) ? barHeight : Height - 2;
