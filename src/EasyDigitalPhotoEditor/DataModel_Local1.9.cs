@@ -9,7 +9,7 @@ namespace EasyDigitalPhotoEditor
 {
     /// <summary>
     /// The trees of the folders and albums window: the folders and the keywords with the number of
-    /// their photos, and renaming a keyword.
+    /// their photos.
     /// </summary>
     public partial class DataModel_Local1
     {
@@ -134,20 +134,6 @@ namespace EasyDigitalPhotoEditor
             command.Dispose();
             Monitor.Exit(MainForm.local1dbLocker);
             return signature;
-        }
-
-        /// <summary>
-        /// Gives the keyword a new name.
-        /// </summary>
-        public void UpdateKeywordNodeRealNameById(int idKeywords, string realName)
-        {
-            Monitor.Enter(MainForm.local1dbLocker);
-            SQLiteCommand command = new SQLiteCommand("UPDATE Keywords SET RealName = @RealName WHERE IdKeywords = @IdKeywords", connection_Local);
-            command.Parameters.Add("@RealName", realName);
-            command.Parameters.Add("@IdKeywords", idKeywords);
-            command.ExecuteNonQuery();
-            command.Dispose();
-            Monitor.Exit(MainForm.local1dbLocker);
         }
     }
 }

@@ -227,7 +227,7 @@ namespace PhotoEditor.Tests
         }
 
         [Fact]
-        public void KeywordsAreAddedRenamedGivenPhotosMovedAndDeleted()
+        public void KeywordsAreAddedNamedGivenPhotosMovedAndDeleted()
         {
             FoldersAndAlbumsForm window = form.form_foldersandalbums;
             TreeView tree = window.treeView_Keywords;
@@ -235,11 +235,11 @@ namespace PhotoEditor.Tests
             o.Program.Run(() =>
             {
                 KeywordNode trips = window.AddKeyword(null);
-                trips.EndEdit(true);
-                window.RenameKeyword(trips, "Trips");
+                tree.Controls[0].Text = "Trips"; // typed into the label edit box
+                trips.EndEdit(false);
                 KeywordNode sub = window.AddKeyword(trips);
-                sub.EndEdit(true);
-                window.RenameKeyword(sub, "Rome");
+                tree.Controls[0].Text = "Rome";
+                sub.EndEdit(false);
                 form.Sel_SelectALL();
                 window.AttachSelectedImagesToKeyword(sub);
             });

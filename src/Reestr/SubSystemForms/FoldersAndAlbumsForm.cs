@@ -11,7 +11,7 @@ namespace Reestr.SubSystemForms
     /// The organiser's window (View › Folders and albums, Organize mode): the catalogue's folders,
     /// the albums with the photos by date, and the keywords. Selecting a node puts it into
     /// MainForm.filtercomplex and fills the images list with its photos. Keywords can be added,
-    /// renamed, deleted and moved (dragged onto another keyword or the root), and the photos
+    /// deleted and moved (dragged onto another keyword or the root), and the photos
     /// selected in the images list are attached to a keyword by dragging them onto it.
     /// </summary>
     public class FoldersAndAlbumsForm : FormWindow
@@ -27,7 +27,6 @@ namespace Reestr.SubSystemForms
         private Label label_Keywords;
         private ToolStripButton toolStripButton_AddKeyword;
         private ToolStripButton toolStripButton_AddSubKeyword;
-        private ToolStripButton toolStripButton_RenameKeyword;
         private ToolStripButton toolStripButton_DeleteKeyword;
         private Timer timer_CatalogueWatcher;
 
@@ -74,7 +73,6 @@ namespace Reestr.SubSystemForms
             this.toolStrip_Keywords = new ToolStrip();
             this.toolStripButton_AddKeyword = new ToolStripButton();
             this.toolStripButton_AddSubKeyword = new ToolStripButton();
-            this.toolStripButton_RenameKeyword = new ToolStripButton();
             this.toolStripButton_DeleteKeyword = new ToolStripButton();
             this.treeView_Keywords = new TreeView();
             this.timer_CatalogueWatcher = new Timer(this.components);
@@ -161,7 +159,6 @@ namespace Reestr.SubSystemForms
             this.toolStrip_Keywords.Items.AddRange(new ToolStripItem[] {
             this.toolStripButton_AddKeyword,
             this.toolStripButton_AddSubKeyword,
-            this.toolStripButton_RenameKeyword,
             this.toolStripButton_DeleteKeyword});
             this.toolStrip_Keywords.Name = "toolStrip_Keywords";
             this.toolStrip_Keywords.RenderMode = ToolStripRenderMode.System;
@@ -183,15 +180,6 @@ namespace Reestr.SubSystemForms
             this.toolStripButton_AddSubKeyword.Text = "Add inside";
             this.toolStripButton_AddSubKeyword.ToolTipText = "Add a keyword under the selected keyword";
             this.toolStripButton_AddSubKeyword.Click += new EventHandler(this.toolStripButton_Keywords_Click);
-            // 
-            // toolStripButton_RenameKeyword
-            // 
-            this.toolStripButton_RenameKeyword.DisplayStyle = ToolStripItemDisplayStyle.Text;
-            this.toolStripButton_RenameKeyword.Name = "toolStripButton_RenameKeyword";
-            this.toolStripButton_RenameKeyword.Tag = "RENAME";
-            this.toolStripButton_RenameKeyword.Text = "Rename";
-            this.toolStripButton_RenameKeyword.ToolTipText = "Rename the selected keyword";
-            this.toolStripButton_RenameKeyword.Click += new EventHandler(this.toolStripButton_Keywords_Click);
             // 
             // toolStripButton_DeleteKeyword
             // 
@@ -359,7 +347,7 @@ namespace Reestr.SubSystemForms
         /// <summary>
         /// When the counts or dates the trees show have changed in the catalogue (photos added by
         /// the background work, their dates found, photos removed, keywords attached), the trees
-        /// are read again; not while a keyword is renamed or something is dragged.
+        /// are read again; not while a new keyword is named or something is dragged.
         /// </summary>
         private void timer_CatalogueWatcher_Tick(object sender, EventArgs e)
         {
@@ -476,7 +464,7 @@ namespace Reestr.SubSystemForms
 
         #endregion
 
-        #region Keywords: add, rename, delete, move, attach photos
+        #region Keywords: add, delete, move, attach photos
 
         private KeywordNode GetSelectedKeyword()
         {
@@ -504,6 +492,8 @@ namespace Reestr.SubSystemForms
 
         private void toolStripButton_Keywords_Click(object sender, EventArgs e)
         {
+            // A new keyword whose name is still being typed is stored first, so it has its id.
+            if (treeView_Keywords.SelectedNode != null) treeView_Keywords.SelectedNode.EndEdit(false);
             KeywordNode selected = GetSelectedKeyword();
             switch (((ToolStripItem)sender).Tag.ToString())
             {
@@ -513,9 +503,6 @@ namespace Reestr.SubSystemForms
                 case "ADDSUB":
                     if (selected != null) AddKeyword(selected);
                     break;
-                case "RENAME":
-                    if (selected != null) StartRenameKeyword(selected);
-                    break;
                 case "DELETE":
                     if (selected != null) DeleteKeyword(selected);
                     break;
@@ -523,25 +510,14 @@ namespace Reestr.SubSystemForms
         }
 
         /// <summary>
-        /// Adds a new keyword at the root (parent null) or under parent and starts renaming it.
+        /// Puts a new keyword at the root (parent null) or under parent and opens its name for
+        /// editing; AfterLabelEdit stores it once the name is typed.
         /// </summary>
         public KeywordNode AddKeyword(KeywordNode parent)
         {
             KeywordNode kn = new KeywordNode("New keyword", KeywordNodeTypes.KEYWORDNODE);
-            TreeView tree = treeView_Keywords;
-            TreeNode place;
-            if (parent == null)
-            {
-                MainForm.Instance.dm_local.AddNewGroupKeywordNodeToTheRoot(ref tree, ref kn);
-                kn.IdUpperKeywords = -1;
-                place = GetRootKeyword();
-            }
-            else
-            {
-                MainForm.Instance.dm_local.AddNewGroupKeywordNode(ref tree, ref kn, parent.IdKeywords);
-                kn.IdUpperKeywords = parent.IdKeywords;
-                place = parent;
-            }
+            TreeNode place = parent == null ? GetRootKeyword() : parent;
+            if (parent != null) kn.IdUpperKeywords = parent.IdKeywords;
             if (place == null)
             {
                 treeView_Keywords.Nodes.Add(kn);
@@ -554,21 +530,15 @@ namespace Reestr.SubSystemForms
             boolIsFilling = true;
             treeView_Keywords.SelectedNode = kn;
             boolIsFilling = false;
-            strSignatureOfTheTrees = MainForm.Instance.dm_local.GetSignatureOfTheTrees();
-            StartRenameKeyword(kn);
+            treeView_Keywords.LabelEdit = true;
+            kn.Text = kn.RealName;
+            kn.BeginEdit();
             return kn;
         }
 
         /// <summary>
-        /// Opens the keyword's name for editing; AfterLabelEdit stores it.
+        /// Stores the new keyword under the name typed; an empty name keeps "New keyword".
         /// </summary>
-        public void StartRenameKeyword(KeywordNode kn)
-        {
-            treeView_Keywords.LabelEdit = true;
-            kn.Text = kn.RealName;
-            kn.BeginEdit();
-        }
-
         private void treeView_Keywords_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
             treeView_Keywords.LabelEdit = false;
@@ -580,15 +550,18 @@ namespace Reestr.SubSystemForms
             }
             if (e.Label != null && e.Label.Trim().Length > 0)
             {
-                RenameKeyword(kn, e.Label.Trim());
+                kn.RealName = e.Label.Trim();
             }
-            SetKeywordText(kn);
-        }
-
-        public void RenameKeyword(KeywordNode kn, string name)
-        {
-            MainForm.Instance.dm_local.UpdateKeywordNodeRealNameById(kn.IdKeywords, name);
-            kn.RealName = name;
+            TreeView tree = treeView_Keywords;
+            if (kn.IdUpperKeywords == -1)
+            {
+                MainForm.Instance.dm_local.AddNewGroupKeywordNodeToTheRoot(ref tree, ref kn);
+            }
+            else
+            {
+                MainForm.Instance.dm_local.AddNewGroupKeywordNode(ref tree, ref kn, kn.IdUpperKeywords);
+            }
+            strSignatureOfTheTrees = MainForm.Instance.dm_local.GetSignatureOfTheTrees();
             SetKeywordText(kn);
         }
 
