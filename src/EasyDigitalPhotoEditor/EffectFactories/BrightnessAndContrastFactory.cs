@@ -18,7 +18,8 @@ namespace EasyDigitalPhotoEditor.EffectFactories
         public Image CreateImageAfterBrightnessAndContrastFilter1(Bitmap bmp)
         {
             double k = (100 + ep.intc) / 100.0;
-            byte[] lut = PixelTools.Lut(v => (v - 128) * k + 128 + ep.intb);
+            byte[] lut = new byte[256];
+            for (int v = 0; v < 256; v++) lut[v] = PixelTools.Clamp((v - 128) * k + 128 + ep.intb);
             return PixelTools.ApplyLuts(bmp, lut, lut, lut);
         }
     }

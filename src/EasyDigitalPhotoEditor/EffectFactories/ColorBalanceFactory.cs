@@ -19,8 +19,9 @@ namespace EasyDigitalPhotoEditor.EffectFactories
 
         static byte[] GammaLut(float gamma)
         {
-            if (gamma <= 0) return PixelTools.Lut(v => v);
-            return PixelTools.Lut(v => 255 * Math.Pow(v / 255.0, 1 / gamma));
+            byte[] lut = new byte[256];
+            for (int v = 0; v < 256; v++) lut[v] = PixelTools.Clamp(gamma <= 0 ? v : 255 * Math.Pow(v / 255.0, 1 / gamma));
+            return lut;
         }
 
         public Image CreateImageAfterColorBalanceFilter1(Bitmap bmp)

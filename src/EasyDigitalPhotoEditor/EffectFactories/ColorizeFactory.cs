@@ -23,9 +23,6 @@ namespace EasyDigitalPhotoEditor.EffectFactories
 
         public Image CreateImageAfterColorizeFilter1(Bitmap bmp)
         {
-            if (ep.Type == "RGB")
-                return PixelTools.ApplyLuts(bmp, PixelTools.Lut(v => v + ep.int_RGB_Red),
-                    PixelTools.Lut(v => v + ep.int_RGB_Green), PixelTools.Lut(v => v + ep.int_RGB_Blue));
             byte[] px = PixelTools.ReadPixels(bmp);
             double hue = ep.int_HSL_hue / 255.0, sat = Math.Max(0, Math.Min(1, ep.int_HSL_Saturation / 255.0));
             double blend = Math.Max(0, Math.Min(1, ep.float_HSL_Blend));
@@ -33,6 +30,13 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             for (int i = 0; i < px.Length; i += 4)
             {
                 int b = px[i], g = px[i + 1], r = px[i + 2];
+                if (ep.Type == "RGB")
+                {
+                    px[i + 2] = PixelTools.Clamp(r + ep.int_RGB_Red);
+                    px[i + 1] = PixelTools.Clamp(g + ep.int_RGB_Green);
+                    px[i] = PixelTools.Clamp(b + ep.int_RGB_Blue);
+                    continue;
+                }
                 if (ep.Type == "SOL")
                 {
                     bool linked = ep.bool_Linkedcolors && PixelTools.Luminance(r, g, b) > level;

@@ -19,7 +19,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
         public Image CreateImageAfterLevelsFilter1(Bitmap bmp)
         {
             byte[] lut = PixelTools.StretchLut(ep.in_left, ep.in_right, 1);
-            byte[] same = PixelTools.Lut(v => v);
+            byte[] same = PixelTools.StretchLut(0, 255, 1);
             string type = (ep.typeOfChannels ?? "").ToUpperInvariant();
             bool r = type == "RED" || type == "R", g = type == "GREEN" || type == "G", b = type == "BLUE" || type == "B";
             bool all = !r && !g && !b;

@@ -76,16 +76,6 @@ namespace EasyDigitalPhotoEditor.EffectFactories
         }
 
         /// <summary>
-        /// A 256-entry table of the rule, rounded and limited to 0..255.
-        /// </summary>
-        public static byte[] Lut(Func<int, double> rule)
-        {
-            byte[] lut = new byte[256];
-            for (int i = 0; i < 256; i++) lut[i] = Clamp(rule(i));
-            return lut;
-        }
-
-        /// <summary>
         /// Maps blue, green and red through their tables; alpha is kept.
         /// </summary>
         public static Image ApplyLuts(Bitmap src, byte[] lutRed, byte[] lutGreen, byte[] lutBlue)
@@ -145,8 +135,9 @@ namespace EasyDigitalPhotoEditor.EffectFactories
         /// </summary>
         public static byte[] StretchLut(int low, int high, double strength)
         {
-            if (high <= low) return Lut(v => v);
-            return Lut(v => v + ((v - low) * 255.0 / (high - low) - v) * strength);
+            byte[] lut = new byte[256];
+            for (int v = 0; v < 256; v++) lut[v] = Clamp(high <= low ? v : v + ((v - low) * 255.0 / (high - low) - v) * strength);
+            return lut;
         }
 
         #region Gaussian blur

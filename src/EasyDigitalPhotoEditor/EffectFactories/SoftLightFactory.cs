@@ -33,9 +33,8 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             int width = bmp.Width, height = bmp.Height;
             byte[] px = PixelTools.ReadPixels(bmp);
             byte[] glow = PixelTools.GaussianBlur(px, width, height, int_radius);
-            byte[] lut = PixelTools.Lut(v => v * int_brightness / 100.0);
             for (int i = 0; i < glow.Length; i += 4)
-                for (int c = 0; c < 3; c++) glow[i + c] = lut[glow[i + c]];
+                for (int c = 0; c < 3; c++) glow[i + c] = PixelTools.Clamp(glow[i + c] * int_brightness / 100.0);
             Bitmap result = PixelTools.WritePixels(glow, width, height);
             TransparentFilterFactory_last transparent = new TransparentFilterFactory_last();
             transparent.int_TransparentLevel = int_intensyty;
