@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using EasyDigitalPhotoEditor;
@@ -193,10 +192,12 @@ namespace Reestr
             List<EditingHistoryObject> steps = new List<EditingHistoryObject>();
             foreach (EditingHistoryObject eho in vio.arrayOfEditingHistory)
             {
-                steps.Add(eho);
+                // After every step of the same or a lower Order: steps of one Order keep their list order.
+                int at = steps.Count;
+                while (at > 0 && steps[at - 1].Order > eho.Order) at--;
+                steps.Insert(at, eho);
             }
-            // OrderBy keeps the list order of steps with the same Order.
-            foreach (EditingHistoryObject eho in steps.OrderBy(step => step.Order))
+            foreach (EditingHistoryObject eho in steps)
             {
                 if (eho.Active == 0)
                 {
