@@ -82,7 +82,7 @@ namespace Finisar.SQLite
 
         public SQLiteParameter this[string name]
         {
-            get { return list.Find(p => p.ParameterName == name); }
+            get { foreach (SQLiteParameter p in list) if (p.ParameterName == name) return p; return null; }
         }
 
         public SQLiteParameter Add(SQLiteParameter param)
