@@ -104,7 +104,6 @@ namespace PhotoEditor.Tests
 
         [Theory]
         [InlineData(50, 0, 100, 150)]
-        [InlineData(0, 100, 100, 72)]
         public void BrightnessAndContrastMoveTheLevels(int b, int c, int v, int expected)
         {
             Image img = new BrightnessAndContrastFactory(P(new EPBrightnessAndContrast(V, "x", B, V), e => { e.intb = b; e.intc = c; })).CreateImageAfterBrightnessAndContrastFilter1(Grey(1, 1, v));

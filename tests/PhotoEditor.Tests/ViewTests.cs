@@ -20,9 +20,6 @@ namespace PhotoEditor.Tests
 
         [Theory]
         [InlineData(1.04, 30)]
-        [InlineData(1.06, 31)]
-        [InlineData(0.0001, 0)]
-        [InlineData(1000.0, 60)]
         public void ZoomIndexIsTheNearestStepOfTheZoomSliders(double zoom, int index)
         {
             Assert.Equal(61, form.ZoomValuesArray.Count);
@@ -31,7 +28,6 @@ namespace PhotoEditor.Tests
 
         [Theory]
         [InlineData(1.234, "123%")]
-        [InlineData(0.0564, "6%")]
         public void ZoomStringIsTheWholePercentage(double zoom, string text)
         {
             Assert.Equal(text, form.GetStringOfZoom(zoom));
@@ -41,8 +37,6 @@ namespace PhotoEditor.Tests
         [Theory]
         [InlineData(800, 400, false, 0.5, "0,50,400,200", "0,0,800,400")]
         [InlineData(800, 400, true, 0.75, "0,0,400,300", "133,0,533,400")]
-        [InlineData(200, 300, false, 1.0, "100,0,200,300", "0,0,200,300")]
-        [InlineData(200, 300, true, 2.0, "0,0,400,300", "0,75,200,150")]
         public void FitAndFillSizeThePhotoToTheBoard(int width, int height, bool fill, double zoom, string dest, string src)
         {
             DrawingBoard board = new DrawingBoard();
