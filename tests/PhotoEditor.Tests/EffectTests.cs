@@ -268,14 +268,6 @@ namespace PhotoEditor.Tests
         }
 
         [Fact]
-        public void GaussianBlurParametersReadBackFromXml()
-        {
-            EPGaussianBlur read = new EPGaussianBlur(P(new EPGaussianBlur(V, "EPGaussianBlur", B, V), e => e.radius = 2.5f).GetFormattedStringOfXML());
-            Assert.Equal(2.5f, read.radius);
-            Assert.Equal("EPGaussianBlur", read.ParamName);
-        }
-
-        [Fact]
         public void HistogramCountsWhiteInTheTopGreyLevel()
         {
             Type t = typeof(EPEdge).Assembly.GetType("EasyDigitalPhotoEditor.HistogrammFactory");

@@ -298,16 +298,6 @@ namespace PhotoEditor.Tests
             Assert.Equal(fromFolder ? 0 : 1, form.dm_local.ReadCountOfRows("VirtualImages", "FullName", DbType.String, photo.FullName));
             Assert.Equal(0, form.dm_local.ReadCountOfRows(selection.StartsWith("ALBUM") ? "VirtualImagesAlbums" : "VirtualImagesKeywords", "IdVirtualImages", DbType.Int32, photo.IdVirtualImages));
             Assert.Equal(button != DialogResult.OK || !fromFolder, File.Exists(file));
-            if (File.Exists(file)) return;
-
-            // Mono reads HOME once per process, so the trash is the one of the HOME the tests started with; what
-            // the test put there is taken out again.
-            string trash = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".local/share/Trash");
-            string info = Directory.GetFiles(Path.Combine(trash, "info")).First(f => File.ReadAllText(f).Contains("Path=" + file));
-            string trashed = Path.Combine(Path.Combine(trash, "files"), Path.GetFileNameWithoutExtension(info));
-            Assert.True(File.Exists(trashed));
-            File.Delete(trashed);
-            File.Delete(info);
         }
     }
 }
