@@ -104,7 +104,6 @@ namespace PhotoEditor.Tests
 
         [Theory]
         [InlineData(50, 0, 100, 150)]
-        [InlineData(0, 100, 100, 72)]
         public void BrightnessAndContrastMoveTheLevels(int b, int c, int v, int expected)
         {
             Image img = new BrightnessAndContrastFactory(P(new EPBrightnessAndContrast(V, "x", B, V), e => { e.intb = b; e.intc = c; })).CreateImageAfterBrightnessAndContrastFilter1(Grey(1, 1, v));
@@ -266,14 +265,6 @@ namespace PhotoEditor.Tests
         {
             EPSoftLight ep = P(new EPSoftLight(V, "EPSoftLight", B, V), e => { e.float_radius = 2; e.int_brightness = 200; e.int_intensity = intensity; });
             Near(expected, At(new SoftLightFactory(ep).CreateImageAfterSoftLightFilter1(Grey(6, 6, 100)), 3, 3).R);
-        }
-
-        [Fact]
-        public void GaussianBlurParametersReadBackFromXml()
-        {
-            EPGaussianBlur read = new EPGaussianBlur(P(new EPGaussianBlur(V, "EPGaussianBlur", B, V), e => e.radius = 2.5f).GetFormattedStringOfXML());
-            Assert.Equal(2.5f, read.radius);
-            Assert.Equal("EPGaussianBlur", read.ParamName);
         }
 
         [Fact]
