@@ -196,10 +196,10 @@ namespace EasyDigitalPhotoEditor
 			{
 				string strAmount = textBox_radius.Text;
 				// An emptied box counts as radius 2, the slider's minimum, and a typed radius is
-				// kept within the slider's range, as the Soft light panel does. int.Parse throws on
-				// text that is not a whole number.
+				// kept within the slider's range, as the Soft light panel does. The box allows one
+				// decimal place; the kernel size is its whole part.
 				if (strAmount == "") strAmount = "2"; 
-				this.int_radius1 = int.Parse(strAmount);
+				this.int_radius1 = (int)float.Parse(strAmount);
 				int iv = int_radius1;
 				if (iv > colorSlider_Radius.Maximum) iv = colorSlider_Radius.Maximum;
 				if (iv < colorSlider_Radius.Minimum) iv = colorSlider_Radius.Minimum;

@@ -77,8 +77,12 @@ namespace PhotoEditor.Tests
             window.ShowPanel(ENUM_PROGRAM_Active_Panels.Edit_EFEdge_Panel);
             Assert.Same(window.edgePanel, window.currentPanel);
             // A radius typed below the slider's minimum leaves the slider at its minimum.
-            ((TextBox)typeof(Edit_EFEdge_Panel).GetField("textBox_radius", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window.edgePanel)).Text = "1";
+            TextBox radius = (TextBox)typeof(Edit_EFEdge_Panel).GetField("textBox_radius", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window.edgePanel);
+            radius.Text = "1";
             Assert.Equal(2, window.edgePanel.colorSlider_Radius.Value);
+            // The box allows one decimal place; the kernel size is the whole part.
+            radius.Text = 4.5.ToString(System.Globalization.CultureInfo.CurrentCulture);
+            Assert.Equal(4, window.edgePanel.colorSlider_Radius.Value);
             window.edgePanel.colorSlider_Radius.Value = 6;
             window.edgePanel.ApplyForOneFunction();
 
