@@ -453,6 +453,8 @@ namespace Reestr
                 {
                     SetCurrentImageObjectAndRefreshMainView(currentImageObject);
                 }
+                // The panel shown next for the photo starts again from its defaults.
+                currentImageObject.bool_Flag7 = true;
                 EditWindow window = GetEditWindowOfPanel(currentActivePanelType);
                 if (window != null)
                 {
