@@ -415,7 +415,7 @@ namespace Reestr.SubSystemForms
             this.numericUpDown_radius.Minimum = new decimal(new int[] { 1, 0, 0, 65536 });
             this.numericUpDown_radius.Name = "numericUpDown_radius";
             this.numericUpDown_radius.Size = new Size(60, 20);
-            this.numericUpDown_radius.Value = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numericUpDown_radius.Value = new decimal(new int[] { 5, 0, 0, 0 });
             // 
             // label_amount
             // 
@@ -449,7 +449,7 @@ namespace Reestr.SubSystemForms
             this.numericUpDown_threshold.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
             this.numericUpDown_threshold.Name = "numericUpDown_threshold";
             this.numericUpDown_threshold.Size = new Size(60, 20);
-            this.numericUpDown_threshold.Value = new decimal(new int[] { 2, 0, 0, 0 });
+            this.numericUpDown_threshold.Value = new decimal(new int[] { 0, 0, 0, 0 });
             // 
             // checkBox_exif
             // 
