@@ -68,7 +68,7 @@ namespace Reestr
         #region Rating, colour label, note
 
         /// <summary>
-        /// Stores the current photo's star rating (0 none, 1 to 5) and shows it on the main view.
+        /// Stores the current photo's star rating (0 none, 1 to 5) and shows it on the main view and its tile.
         /// </summary>
         public void SetCurrentRating(int rating)
         {
@@ -77,11 +77,12 @@ namespace Reestr
             dm_local.UpdateVirtualImageObjectOnlyRating(currentImageObject);
             ForEachCopyOfCurrentImage(delegate (VirtualImagesObject vio) { vio.Rating = rating; });
             CurrentRetingsAndOthersToCorrentView(currentImageObject);
+            if (form_ImagesList != null) RefreshThumbnailTiles(form_ImagesList, currentImageObject);
         }
 
         /// <summary>
         /// Stores the current photo's colour label (0 none, 1 red, 2 yellow, 3 green, 4 blue,
-        /// 5 violet) and shows it on the main view.
+        /// 5 violet) and shows it on the main view and its tile.
         /// </summary>
         public void SetCurrentColor(int color)
         {
@@ -90,6 +91,7 @@ namespace Reestr
             dm_local.UpdateVirtualImageObjectOnlyColorMark(currentImageObject);
             ForEachCopyOfCurrentImage(delegate (VirtualImagesObject vio) { vio.ColorMark = color; });
             CurrentRetingsAndOthersToCorrentView(currentImageObject);
+            if (form_ImagesList != null) RefreshThumbnailTiles(form_ImagesList, currentImageObject);
         }
 
         /// <summary>
