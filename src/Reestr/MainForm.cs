@@ -107,7 +107,7 @@ namespace Reestr
             {
                 // Reached when the path is not an existing file; the stored path is cleared so
                 // later code does not retry it.
-                UserMessages.Message("The file is exist", "Wrong input parameter 4 ");
+                UserMessages.Message("The file does not exist", "Wrong input parameter 4 ");
                 strCurrentFullNameOfFileOrDir = "";
             }
         }
@@ -435,7 +435,7 @@ namespace Reestr
             }
             else
             {
-                UserMessages.Message("The file is exist", "Wrong input parameter 5");
+                UserMessages.Message("The file does not exist", "Wrong input parameter 5");
                 strCurrentFullNameOfFileOrDir = "";
             }
         }
