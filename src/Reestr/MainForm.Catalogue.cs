@@ -128,6 +128,10 @@ namespace Reestr
 			if ((dialog.ShowDialog(this) == DialogResult.OK) && Directory.Exists(dialog.SelectedPath))
 			{
 				AddDirectoryToDb_New(dialog.SelectedPath);
+				SetToolStripEnable(toolStripButton_Organize, true);
+				SetToolStripEnable(toolStripButton_Export, true);
+				SetToolStripEnable(toolStripButton_SlideShow, true);
+				SetToolStripEnable(toolStripButton_Edit, true);
 				waiter1 = new WaiterAddNewFolder();
 				waiter1.Show(this);
 			}

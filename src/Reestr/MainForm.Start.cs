@@ -124,6 +124,10 @@ namespace Reestr
                 if (Directory.Exists(strCurrentFullNameOfFileOrDir))
                 {
                     AddDirectoryToDb_New(strCurrentFullNameOfFileOrDir);
+                    SetToolStripEnable(toolStripButton_Organize, true);
+                    SetToolStripEnable(toolStripButton_Export, true);
+                    SetToolStripEnable(toolStripButton_SlideShow, true);
+                    SetToolStripEnable(toolStripButton_Edit, true);
                 }
                 else
                 {
