@@ -224,10 +224,10 @@ namespace EasyDigitalPhotoEditor
 
         if (imgThumbnail != null)
         {
-            imgStatus = ENUM_IMAGE_STATUS.THUNBNAIL;
+            if (imgStatus == ENUM_IMAGE_STATUS.UNKNOWN) imgStatus = ENUM_IMAGE_STATUS.THUNBNAIL;
             Reestr.MainForm.Instance.ImageLoadedTN = true;
             // Only a loaded thumbnail raises the refresh, and only after imgStatus is set, so the
-            // main form reads THUNBNAIL.
+            // main form reads THUNBNAIL or the better status the frame already had.
             Reestr.MainForm.Instance.RefreshCurrentImage_LoadingComplite2(privateId_Thumb);
             Reestr.MainForm.Instance.ImageINProcessTN = false;
             ThumbnailPassed = true;
@@ -503,7 +503,7 @@ Reestr.MainForm.Instance.ImageINProcesO = false;
         
         else
         {
-            imgStatus = ENUM_IMAGE_STATUS.THUNBNAIL;
+            if (imgStatus == ENUM_IMAGE_STATUS.UNKNOWN) imgStatus = ENUM_IMAGE_STATUS.THUNBNAIL;
             Reestr.MainForm.Instance.NImageLoadedTN = true;
             Reestr.MainForm.Instance.NImageINProcessTN = false;
             ThumbnailPassed = true;
@@ -755,7 +755,7 @@ Reestr.MainForm.Instance.ImageINProcesO = false;
         
         else
         {
-            imgStatus = ENUM_IMAGE_STATUS.THUNBNAIL;
+            if (imgStatus == ENUM_IMAGE_STATUS.UNKNOWN) imgStatus = ENUM_IMAGE_STATUS.THUNBNAIL;
             Reestr.MainForm.Instance.PImageLoadedTN = true;
             Reestr.MainForm.Instance.PImageINProcessTN = false;
             ThumbnailPassed = true;

@@ -124,6 +124,29 @@ namespace PhotoEditor.Tests
             Assert.Equal(vio.IdVirtualImages, form.stackForVIOWichMustRender.Pop());
         }
 
+        // The thumbnail loads run beside the photo's own load: one that ends last (current, next or
+        // previous frame) leaves the frame ORIGINAL, so its edit panel can open.
+        [Fact]
+        public void ALateThumbnailLeavesTheLoadedPhotoReadyForEditing()
+        {
+            MainForm form = TestCatalogue.Open();
+            string folder = TestCatalogue.NewFolder("late");
+            string path = TestCatalogue.WriteImage(folder, "a.jpg", 40, 30, Color.Red);
+            form.AddDirectoryToDb_New(folder);
+            form.methodNewAddedFilesFactory(form.stackForNewAddedFiles.Pop());
+            form.methodThumbnailFactory(form.stackForThumbNails.Pop());
+            FileImageFrame frame = new FileImageFrame();
+            frame.imageobject = form.dm_local.GetVirtualImageByMD5(form.GetMD5FromFileName(path));
+            frame.imgStatus = ENUM_IMAGE_STATUS.ORIGINAL;
+
+            frame.PrepareThumbnail();
+            frame.NextPrepareThumbnail();
+            frame.PrevPrepareThumbnail();
+
+            Assert.NotNull(frame.imgThumbnail);
+            Assert.Equal(ENUM_IMAGE_STATUS.ORIGINAL, frame.imgStatus);
+        }
+
         // A photo waiting for its render: the render worker, started by its timer, replays the
         // history, stores the edited thumbnail, the preview of the last step and the new size,
         // and clears the marker.
