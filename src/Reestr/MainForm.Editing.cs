@@ -417,6 +417,7 @@ namespace Reestr
                 }
                 if (stackForVIOWichMustRender.Count > 0)
                 {
+                    int_forstatus_N_stackForVIOWichMustRender = 1;
                     boolVIORenderFactoryRunning = true;
                     threadVIORender = new Thread(new ParameterizedThreadStart(methodVIORenderFactory));
                     threadVIORender.IsBackground = true;
