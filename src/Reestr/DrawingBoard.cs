@@ -24,6 +24,9 @@ namespace Reestr
         private enum AutoZoom { None, Fit, Fill }
 
         public Image m_OriginalImage;
+        // The 32-bit copy of m_OriginalImage that OnPaint draws: libgdiplus draws a 24-bit JPEG at
+        // some origins as nothing.
+        private Image paintImage;
         /// <summary>
         /// While true the navigator window is redrawn whenever the shown part changes.
         /// </summary>
@@ -115,11 +118,13 @@ namespace Reestr
                 return;
             }
             m_OriginalImage = img;
+            if (paintImage != null) paintImage.Dispose();
+            paintImage = null;
             imageSize = Size.Empty;
             if (img != null)
             {
                 // An image that its frame has already disposed is shown as none.
-                try { imageSize = img.Size; }
+                try { imageSize = img.Size; paintImage = new Bitmap(img); }
                 catch (ArgumentException) { }
             }
             origin = new PointF((float)(imageSize.Width - Width / zoomFactor) / 2, (float)(imageSize.Height - Height / zoomFactor) / 2);
@@ -272,16 +277,13 @@ namespace Reestr
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            if (m_OriginalImage != null && !imageSize.IsEmpty)
+            if (paintImage != null && !imageSize.IsEmpty)
             {
                 RectangleF src, dest;
                 GetRectangles(out src, out dest);
                 e.Graphics.InterpolationMode = zoomFactor < 2 ? InterpolationMode.HighQualityBilinear : InterpolationMode.NearestNeighbor;
                 e.Graphics.PixelOffsetMode = PixelOffsetMode.Half;
-                // The frames of AllFilesListFrame dispose images they replace, which may be the one
-                // shown here; it is then drawn as none until the next one arrives.
-                try { e.Graphics.DrawImage(m_OriginalImage, dest, src, GraphicsUnit.Pixel); }
-                catch (ArgumentException) { }
+                e.Graphics.DrawImage(paintImage, dest, src, GraphicsUnit.Pixel);
             }
             base.OnPaint(e);
         }
