@@ -184,20 +184,23 @@ namespace EasyDigitalPhotoEditor
         // CURRENT IMAGE LOADING
         void methodImageLoadingThumbnail()
         {
-            this.imageFrameCurrent.imageobject = localimageobject;
-            this.imageFrameCurrent.PrepareThumbnail();
+            FileImageFrame frame = this.imageFrameCurrent;
+            frame.imageobject = localimageobject;
+            frame.PrepareThumbnail();
 
         }
         void methodImageLoadingFromCash()
         {
-            this.imageFrameCurrent.imageobject = localimageobject;
-            this.imageFrameCurrent.PrepareFromCash();
+            FileImageFrame frame = this.imageFrameCurrent;
+            frame.imageobject = localimageobject;
+            frame.PrepareFromCash();
 
         }
         void methodImageLoadingOriginal()
         {
-            this.imageFrameCurrent.imageobject = localimageobject;
-            this.imageFrameCurrent.PrepareOriginal();
+            FileImageFrame frame = this.imageFrameCurrent;
+            frame.imageobject = localimageobject;
+            frame.PrepareOriginal();
         }
         /// <summary>
         /// Starts the current-image thumbnail load unless one is marked in process or the last
@@ -207,7 +210,7 @@ namespace EasyDigitalPhotoEditor
         {
             lock (Lock3)
             {
-                if (!Reestr.MainForm.Instance.ImageINProcessTN && this.threadCurrentImageLoadingThumbnail.ThreadState == ThreadState.Stopped | this.threadCurrentImageLoadingThumbnail.ThreadState == ThreadState.Unstarted)
+                if (!Reestr.MainForm.Instance.ImageINProcessTN && (this.threadCurrentImageLoadingThumbnail.ThreadState & (ThreadState.Stopped | ThreadState.Unstarted)) != 0)
                 {
                     Reestr.MainForm.Instance.ImageINProcessTN = true;
                     this.threadCurrentImageLoadingThumbnail = new System.Threading.Thread(methodImageLoadingThumbnail);
@@ -223,7 +226,7 @@ namespace EasyDigitalPhotoEditor
         {
             lock (Lock3)
             {
-                if (!Reestr.MainForm.Instance.ImageINProcesC && this.threadCurrentImageLoadingFromCash.ThreadState == ThreadState.Stopped | this.threadCurrentImageLoadingFromCash.ThreadState == ThreadState.Unstarted)
+                if (!Reestr.MainForm.Instance.ImageINProcesC && (this.threadCurrentImageLoadingFromCash.ThreadState & (ThreadState.Stopped | ThreadState.Unstarted)) != 0)
                 {
                     Reestr.MainForm.Instance.ImageINProcesC = true;
                     this.threadCurrentImageLoadingFromCash = new System.Threading.Thread(methodImageLoadingFromCash);
@@ -237,7 +240,7 @@ namespace EasyDigitalPhotoEditor
         {
             lock (Lock3)
             {
-                if (!Reestr.MainForm.Instance.ImageINProcesO && this.threadCurrentImageLoadingOriginal.ThreadState == ThreadState.Stopped | this.threadCurrentImageLoadingOriginal.ThreadState == ThreadState.Unstarted)
+                if (!Reestr.MainForm.Instance.ImageINProcesO && (this.threadCurrentImageLoadingOriginal.ThreadState & (ThreadState.Stopped | ThreadState.Unstarted)) != 0)
                 {
                     Reestr.MainForm.Instance.ImageINProcesO = true;
                     this.threadCurrentImageLoadingOriginal = new System.Threading.Thread(methodImageLoadingOriginal);
@@ -251,20 +254,23 @@ namespace EasyDigitalPhotoEditor
         // PREV IMAGE LOADING
         void methodPrevImageLoadingThumbnail()
         {
-            this.imageFramePrev.imageobject = localimageobject_Prev;
-            this.imageFramePrev.PrevPrepareThumbnail();
+            FileImageFrame frame = this.imageFramePrev;
+            frame.imageobject = localimageobject_Prev;
+            frame.PrevPrepareThumbnail();
 
         }
         void methodPrevImageLoadingFromCash()
         {
-            this.imageFramePrev.imageobject = localimageobject_Prev;
-            this.imageFramePrev.PrevPrepareFromCash();
+            FileImageFrame frame = this.imageFramePrev;
+            frame.imageobject = localimageobject_Prev;
+            frame.PrevPrepareFromCash();
 
         }
         void methodPrevImageLoadingOriginal()
         {
-            this.imageFramePrev.imageobject = localimageobject_Prev;
-            this.imageFramePrev.PrevPrepareOriginal();
+            FileImageFrame frame = this.imageFramePrev;
+            frame.imageobject = localimageobject_Prev;
+            frame.PrevPrepareOriginal();
 
         }
 
@@ -272,7 +278,7 @@ namespace EasyDigitalPhotoEditor
         {
             lock (Lock3)
             {
-                if (!Reestr.MainForm.Instance.PImageINProcessTN && this.threadPrevImageLoadingThumbnail.ThreadState == ThreadState.Stopped | this.threadPrevImageLoadingThumbnail.ThreadState == ThreadState.Unstarted)
+                if (!Reestr.MainForm.Instance.PImageINProcessTN && (this.threadPrevImageLoadingThumbnail.ThreadState & (ThreadState.Stopped | ThreadState.Unstarted)) != 0)
                 {
                     Reestr.MainForm.Instance.PImageINProcessTN = true;
                     this.threadPrevImageLoadingThumbnail = new System.Threading.Thread(methodPrevImageLoadingThumbnail);
@@ -286,7 +292,7 @@ namespace EasyDigitalPhotoEditor
         {
             lock (Lock3)
             {
-                if (!Reestr.MainForm.Instance.PImageINProcesC && this.threadPrevImageLoadingFromCash.ThreadState == ThreadState.Stopped | this.threadPrevImageLoadingFromCash.ThreadState == ThreadState.Unstarted)
+                if (!Reestr.MainForm.Instance.PImageINProcesC && (this.threadPrevImageLoadingFromCash.ThreadState & (ThreadState.Stopped | ThreadState.Unstarted)) != 0)
                 {
                     Reestr.MainForm.Instance.PImageINProcesC = true;
                     this.threadPrevImageLoadingFromCash = new System.Threading.Thread(methodPrevImageLoadingFromCash);
@@ -300,7 +306,7 @@ namespace EasyDigitalPhotoEditor
         {
             lock (Lock3)
             {
-                if (!Reestr.MainForm.Instance.PImageINProcesO && this.threadPrevImageLoadingOriginal.ThreadState == ThreadState.Stopped | this.threadPrevImageLoadingOriginal.ThreadState == ThreadState.Unstarted)
+                if (!Reestr.MainForm.Instance.PImageINProcesO && (this.threadPrevImageLoadingOriginal.ThreadState & (ThreadState.Stopped | ThreadState.Unstarted)) != 0)
                 {
                     Reestr.MainForm.Instance.PImageINProcesO = true;
                     this.threadPrevImageLoadingOriginal = new System.Threading.Thread(methodPrevImageLoadingOriginal);
@@ -571,26 +577,29 @@ namespace EasyDigitalPhotoEditor
         // NEXT IMAGE LOADING
         void methodNextImageLoadingThumbnail()
         {
-            this.imageFrameNext.imageobject = localimageobject_Next;
-            this.imageFrameNext.NextPrepareThumbnail();
+            FileImageFrame frame = this.imageFrameNext;
+            frame.imageobject = localimageobject_Next;
+            frame.NextPrepareThumbnail();
 
         }
         void methodNextImageLoadingFromCash()
         {
-            this.imageFrameNext.imageobject = localimageobject_Next;
-            this.imageFrameNext.NextPrepareFromCash();
+            FileImageFrame frame = this.imageFrameNext;
+            frame.imageobject = localimageobject_Next;
+            frame.NextPrepareFromCash();
 
         }
         void methodNextImageLoadingOriginal()
         {
-            this.imageFrameNext.imageobject = localimageobject_Next;
-            this.imageFrameNext.NextPrepareOriginal();
+            FileImageFrame frame = this.imageFrameNext;
+            frame.imageobject = localimageobject_Next;
+            frame.NextPrepareOriginal();
         }
         public void RunPrepareNextThumbnail()
         {
             lock (Lock3)
             {
-                if (!Reestr.MainForm.Instance.NImageINProcessTN && this.threadNextImageLoadingThumbnail.ThreadState == ThreadState.Stopped | this.threadNextImageLoadingThumbnail.ThreadState == ThreadState.Unstarted)
+                if (!Reestr.MainForm.Instance.NImageINProcessTN && (this.threadNextImageLoadingThumbnail.ThreadState & (ThreadState.Stopped | ThreadState.Unstarted)) != 0)
                 {
                     Reestr.MainForm.Instance.NImageINProcessTN = true;
                     this.threadNextImageLoadingThumbnail = new System.Threading.Thread(methodNextImageLoadingThumbnail);
@@ -604,7 +613,7 @@ namespace EasyDigitalPhotoEditor
         {
             lock (Lock3)
             {
-                if (!Reestr.MainForm.Instance.NImageINProcesC && this.threadNextImageLoadingFromCash.ThreadState == ThreadState.Stopped | this.threadNextImageLoadingFromCash.ThreadState == ThreadState.Unstarted)
+                if (!Reestr.MainForm.Instance.NImageINProcesC && (this.threadNextImageLoadingFromCash.ThreadState & (ThreadState.Stopped | ThreadState.Unstarted)) != 0)
                 {
                     Reestr.MainForm.Instance.NImageINProcesC = true;
                     this.threadNextImageLoadingFromCash = new System.Threading.Thread(methodNextImageLoadingFromCash);
@@ -618,7 +627,7 @@ namespace EasyDigitalPhotoEditor
         {
             lock (Lock3)
             {
-                if (!Reestr.MainForm.Instance.NImageINProcesO && this.threadNextImageLoadingOriginal.ThreadState == ThreadState.Stopped | this.threadNextImageLoadingOriginal.ThreadState == ThreadState.Unstarted)
+                if (!Reestr.MainForm.Instance.NImageINProcesO && (this.threadNextImageLoadingOriginal.ThreadState & (ThreadState.Stopped | ThreadState.Unstarted)) != 0)
                 {
                     Reestr.MainForm.Instance.NImageINProcesO = true;
                     this.threadNextImageLoadingOriginal = new System.Threading.Thread(methodNextImageLoadingOriginal);
@@ -694,21 +703,24 @@ namespace EasyDigitalPhotoEditor
                 Reestr.MainForm.Instance.ImageLoadedO = false;
                 Reestr.MainForm.Instance.ImageLoadedTN = false;
 
-                // The image fields are disposed but not set to null. Run_2 therefore sees them as
-                // present and does not restart those stages for this frame.
+                // The image fields are disposed and set to null, so Run_2 sees them as missing
+                // and restarts those stages for this frame.
                 if (this.imageFrameCurrent.imgFromCash != null)
                 {
                     this.imageFrameCurrent.imgFromCash.Dispose();
+                    this.imageFrameCurrent.imgFromCash = null;
                 }
 
                 if (this.imageFrameCurrent.imgOriginal != null)
                 {
                     this.imageFrameCurrent.imgOriginal.Dispose();
+                    this.imageFrameCurrent.imgOriginal = null;
                 }
 
                 if (this.imageFrameCurrent.imgThumbnail != null)
                 {
                     this.imageFrameCurrent.imgThumbnail.Dispose();
+                    this.imageFrameCurrent.imgThumbnail = null;
                 }
 
                 this.imageFrameCurrent.ThumbnailPassed = false;

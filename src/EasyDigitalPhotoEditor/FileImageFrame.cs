@@ -650,13 +650,13 @@ Reestr.MainForm.Instance.ImageINProcesO = false;
   }
 
   /// <summary>
-  /// The same as PrepareOriginal but for the next photo. At the start it raises NImageINProcesC,
-  /// the cache flag, while at the end it clears NImageINProcesO.
+  /// The same as PrepareOriginal but for the next photo. It raises NImageINProcesO at the start and
+  /// clears it at the end.
   /// </summary>
   public void NextPrepareOriginal()
   {
       Reestr.MainForm.Instance.NImageLoadedO = false;
-   Reestr.MainForm.Instance.NImageINProcesC = true;
+   Reestr.MainForm.Instance.NImageINProcesO = true;
    OriginalPassed = false;
 
          privateId_Orig = Id;
@@ -901,13 +901,12 @@ Reestr.MainForm.Instance.ImageINProcesO = false;
   }
 
   /// <summary>
-  /// The same as NextPrepareOriginal but for the previous photo, using the P-prefixed flags, with
-  /// the same mix of cache and full flags.
+  /// The same as NextPrepareOriginal but for the previous photo, using the P-prefixed flags.
   /// </summary>
   public void PrevPrepareOriginal()
   {
       Reestr.MainForm.Instance.PImageLoadedO = false;
-   Reestr.MainForm.Instance.PImageINProcesC = true;
+   Reestr.MainForm.Instance.PImageINProcesO = true;
    OriginalPassed = false;
 
          privateId_Orig = Id;

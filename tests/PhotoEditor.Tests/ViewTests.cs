@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
+using EasyDigitalPhotoEditor;
 using Reestr;
 using Xunit;
 
@@ -77,6 +79,22 @@ namespace PhotoEditor.Tests
             Assert.Equal(fit / DrawingBoard.ZoomStep, board.ZoomFactor, 6);
             program.Run(() => program.Item<ToolStripButton>("FILL").PerformClick());
             Assert.Equal(program.Get(() => Math.Max(board.Width / 4000.0, board.Height / 3000.0)), board.ZoomFactor, 6);
+        }
+
+        [Fact]
+        public void ReloadingTheCurrentPhotoLoadsItsFullImageAgain()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "pe-reload-" + Guid.NewGuid().ToString("N") + ".png");
+            new Bitmap(40, 20).Save(path);
+            AllFilesListFrame frames = new AllFilesListFrame();
+            frames.imageFrameCurrent.strFullFileName = path;
+            frames.imageFrameCurrent.imgOriginal = new Bitmap(path);
+            frames.imageFrameCurrent.imgStatus = ENUM_IMAGE_STATUS.ORIGINAL;
+
+            program.Run(() => frames.RunPrepareCurrentImage_new());
+            program.WaitFor(() => frames.imageFrameCurrent.OriginalPassed);
+            Assert.Equal(40, frames.imageFrameCurrent.imgOriginal.Width);
+            File.Delete(path);
         }
 
         // Options › Mouse wheel: without Ctrl the wheel zooms unless "hold Ctrl to zoom" is chosen.
