@@ -62,9 +62,7 @@ namespace EasyDigitalPhotoEditor
             // The extra values go in a second sibling element, so readers that only look for
             // "EPSaturation" still find the main values unchanged.
             xmlElementNode = doc.CreateElement("EPSaturation_Additions");
-            // This is always written as the literal "0", whatever the field holds, so a
-            // save-then-load round trip leaves value2 at zero.
-            xmlElementNode.SetAttribute("value2", "0");
+            xmlElementNode.SetAttribute("value2", value2.ToString());
             el.AppendChild(xmlElementNode);
         }
         /// <summary>

@@ -79,15 +79,15 @@ namespace EasyDigitalPhotoEditor
                 Bitmap bmpin = new Bitmap(sourceImage.Width, sourceImage.Height, PixelFormat.Format32bppArgb);
                         Graphics g = Graphics.FromImage(bmpin);
                         g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
-                        // Drawn at the source's own size with no scaling, so pixels map one to
-                        // one.
-                        g.DrawImage(sourceImage, 0, 0);
+                        // Drawn at the source's own pixel size, whatever its resolution, so
+                        // pixels map one to one.
+                        g.DrawImage(sourceImage, 0, 0, sourceImage.Width, sourceImage.Height);
                         g.Dispose();
 
                 Bitmap bmpinmask = new Bitmap(MaskImage.Width, MaskImage.Height, PixelFormat.Format32bppArgb);
                         Graphics g1 = Graphics.FromImage(bmpinmask);
                         g1.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
-                        g1.DrawImage(MaskImage, 0, 0);
+                        g1.DrawImage(MaskImage, 0, 0, MaskImage.Width, MaskImage.Height);
                         g1.Dispose();
 
                 Bitmap bmpout = new Bitmap(sourceImage.Width, sourceImage.Height, PixelFormat.Format32bppArgb);

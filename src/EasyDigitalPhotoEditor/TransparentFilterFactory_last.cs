@@ -54,7 +54,7 @@ namespace EasyDigitalPhotoEditor
 
             Graphics g = Graphics.FromImage(bitmap);
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
-            g.DrawImage(bmp11, 0, 0);
+            g.DrawImage(bmp11, 0, 0, bmp11.Width, bmp11.Height);
             g.Dispose();
 
             BitmapData bitmapData = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
@@ -70,6 +70,7 @@ namespace EasyDigitalPhotoEditor
             ProcessTransparentFilter(bitmapData, resultData1);
 
             bitmap.UnlockBits(bitmapData);
+            bitmap.Dispose();
             resultBitmap.UnlockBits(resultData1);
             return resultBitmap;
         }

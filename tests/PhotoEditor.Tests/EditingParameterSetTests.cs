@@ -17,6 +17,13 @@ namespace PhotoEditor.Tests
             Assert.Equal("EPEdge", read.ParamName);
             Assert.Equal("Base Params", read.ParamType);
             Assert.Equal("1.0", read.ParamVer);
+
+            EPSaturation saturation = new EPSaturation("1.0", "EPSaturation", "Base Params", "1.0");
+            saturation.Saturate = 40;
+            saturation.value2 = 3;
+            EPSaturation saturationRead = new EPSaturation(saturation.GetFormattedStringOfXML());
+            Assert.Equal(40, saturationRead.Saturate);
+            Assert.Equal(3, saturationRead.value2);
         }
     }
 }

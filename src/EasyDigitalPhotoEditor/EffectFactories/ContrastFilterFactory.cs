@@ -157,6 +157,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             ProcessContrastsFilter(bm_src, bmOut_src);
 
             softmask.UnlockBits(bm_src);
+            softmask.Dispose();
             bmOut.UnlockBits(bmOut_src);
             return bmOut;
         }
