@@ -311,6 +311,8 @@ namespace Reestr
 			Image img = new Bitmap(1, 1, System.Drawing.Imaging.PixelFormat.Format32bppPArgb);
 
 			bool boolIsTryToOpenThumbNailFromCashIbase = false;
+			// The thumbnail's stream must stay open while its image is in use.
+			Stream imagestreamsource = null;
 
 
 			// An Id of 0 means the image has no database row yet. It gets a placeholder image, and
@@ -335,9 +337,8 @@ namespace Reestr
 					else
 					{
 						boolIsTryToOpenThumbNailFromCashIbase = true;
-						Stream imagestreamsource = new MemoryStream(imgbyte);
+						imagestreamsource = new MemoryStream(imgbyte);
 						img = System.Drawing.Image.FromStream(imagestreamsource);
-						imagestreamsource.Dispose();
 					}
 				}
 			}
@@ -367,6 +368,10 @@ namespace Reestr
 			}
 
 			img.Dispose();
+			if (imagestreamsource != null)
+			{
+				imagestreamsource.Dispose();
+			}
 			// This must be the last step. Clearing the flag earlier would let the timer start a
 			// second preview thread while this one still runs.
 			boolNavigatorImageRunningRunning = false;
@@ -506,8 +511,18 @@ namespace Reestr
 				fs2.Dispose();
 			}
 			// The hash must be computed before the database lookup, because duplicates are
-			// detected by MD5 and not by path.
-			fs2 = new FileStream(oiriginalfilesobject.FullName, FileMode.Open, FileAccess.Read);
+			// detected by MD5 and not by path. A file deleted or locked since it was queued is
+			// skipped, and the next one can start.
+			try
+			{
+				fs2 = new FileStream(oiriginalfilesobject.FullName, FileMode.Open, FileAccess.Read);
+			}
+			catch (IOException)
+			{
+				boolNewAddedFilesFactoryRunning = false;
+				int_forstatus_N_stackForNewAddedFiles = stackForNewAddedFiles.Count;
+				return;
+			}
 
 			oiriginalfilesobject.InitParam = 10;
 			oiriginalfilesobject.MD5 = Instance.GetMD5FromStream(fs2);
@@ -691,6 +706,7 @@ namespace Reestr
 					// Stores the rendered width and height and sets the marker to 0, so the image
 					// is not rendered again.
 					SetReserverdForVIO2_withsizes(virtualImagesObject, 0, lastimage.Width, lastimage.Height);
+					lastimage.Dispose();
 
 					if (Instance.navigatortool_form != null)
 					{
@@ -765,7 +781,7 @@ namespace Reestr
 
 			oiriginalFilesObject.CashMissing = 1;
 
-			oiriginalFilesObject.Name = viowithid.filedata.Name;
+			oiriginalFilesObject.Name = Path.GetFileNameWithoutExtension(viowithid.filedata.Name);
 			oiriginalFilesObject.Ext = viowithid.filedata.Extension;
 			oiriginalFilesObject.Folder = new DirectoryInfo(viowithid.filedata.Folder).Name;
 			oiriginalFilesObject.FullName = viowithid.filedata.FullName;
@@ -848,9 +864,8 @@ namespace Reestr
 				virtualImagesObject.Idoi = oiriginalFilesObject.IdOriginalFiles;
 				virtualImagesObject.MD5_OfRootImage = oiriginalFilesObject.MD5;
 				virtualImagesObject.FolderName_OfRootImage = oiriginalFilesObject.Folder;
-				// In this path Idtn_OfRootImage receives the folder node id, whereas the other
-				// import path sets -1.
-				virtualImagesObject.Idtn_OfRootImage = viowithid.intIdFolderNode;
+				// A value of -1 means there is no thumbnail yet.
+				virtualImagesObject.Idtn_OfRootImage = -1;
 				virtualImagesObject.Time1 = new DateTime(1);
 
 				Instance.dm_local.AddVirtualImageObject_new(virtualImagesObject);
@@ -872,33 +887,41 @@ namespace Reestr
 
 			if (filtercomplex.currentType == ENUM_LAST_SELECT_TYPE.NEWCURRENTFILE)
 			{
-				// The list can change while the worker runs. The index is bounds-checked first,
-				// and under the lock the entry is replaced only if it still has the same FullName.
+				// The list can change while the worker runs: it is swapped, emptied first, under the
+				// lock. Under the lock the bound is checked again and the entry is replaced only if it
+				// still has the same FullName; the lock is released even when an update throws.
 				if ((viowithid.int_AdOfVIOinMainArray < arrayCurrentListOfVirtualImages.Count) &&
 					(viowithid.int_AdOfVIOinMainArray >= 0))
 				{
 
 					System.Threading.Monitor.Enter(localLockerForArrayList);
-					if (viowithid.filedata.FullName == ((VirtualImagesObject)arrayCurrentListOfVirtualImages[viowithid.int_AdOfVIOinMainArray]).FullName)
+					try
 					{
-						virtualImagesObject.IdVirtualImages = dm_local.UpdateVirtualImageObjectFrom_GetIdVirtualByGuid(virtualImagesObject.IdVirtualImages_Global);
-						arrayCurrentListOfVirtualImages[viowithid.int_AdOfVIOinMainArray] = virtualImagesObject;
-
-						dm_local.UpdateVirtualImageObject(virtualImagesObject);
-						virtualImagesObject.GetCurrentArrayOfEditingHistory();
-
-						// This re-checks the bound before updating the current image. Only when
-						// the current image is this same file is it replaced by the stored object.
-						if (viowithid.int_AdOfVIOinMainArray < arrayCurrentListOfVirtualImages.Count)
+						if ((viowithid.int_AdOfVIOinMainArray < arrayCurrentListOfVirtualImages.Count) &&
+							(viowithid.filedata.FullName == ((VirtualImagesObject)arrayCurrentListOfVirtualImages[viowithid.int_AdOfVIOinMainArray]).FullName))
 						{
-							if (currentImageObject.FullName == ((VirtualImagesObject)arrayCurrentListOfVirtualImages[viowithid.int_AdOfVIOinMainArray]).FullName)
+							virtualImagesObject.IdVirtualImages = dm_local.UpdateVirtualImageObjectFrom_GetIdVirtualByGuid(virtualImagesObject.IdVirtualImages_Global);
+							arrayCurrentListOfVirtualImages[viowithid.int_AdOfVIOinMainArray] = virtualImagesObject;
+
+							dm_local.UpdateVirtualImageObject(virtualImagesObject);
+							virtualImagesObject.GetCurrentArrayOfEditingHistory();
+
+							// This re-checks the bound before updating the current image. Only when
+							// the current image is this same file is it replaced by the stored object.
+							if (viowithid.int_AdOfVIOinMainArray < arrayCurrentListOfVirtualImages.Count)
 							{
-								virtualImagesObject.IdVirtualImages = dm_local.UpdateVirtualImageObjectFrom_GetIdVirtualByGuid(virtualImagesObject.IdVirtualImages_Global);
-								Instance.currentImageObject = virtualImagesObject;
+								if (currentImageObject.FullName == ((VirtualImagesObject)arrayCurrentListOfVirtualImages[viowithid.int_AdOfVIOinMainArray]).FullName)
+								{
+									virtualImagesObject.IdVirtualImages = dm_local.UpdateVirtualImageObjectFrom_GetIdVirtualByGuid(virtualImagesObject.IdVirtualImages_Global);
+									Instance.currentImageObject = virtualImagesObject;
+								}
 							}
 						}
 					}
-					System.Threading.Monitor.Exit(localLockerForArrayList);
+					finally
+					{
+						System.Threading.Monitor.Exit(localLockerForArrayList);
+					}
 				}
 			}
 			

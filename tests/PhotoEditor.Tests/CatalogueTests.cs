@@ -76,6 +76,25 @@ namespace PhotoEditor.Tests
         }
 
         [Fact]
+        public void APhotoDeletedAfterItWasQueuedIsSkippedAndTheImportGoesOn()
+        {
+            MainForm form = TestCatalogue.Open();
+            string folder = TestCatalogue.NewFolder("gone");
+            string a = TestCatalogue.WriteImage(folder, "a.jpg", 20, 20, Color.Red);
+            TestCatalogue.WriteImage(folder, "b.jpg", 20, 20, Color.Blue);
+            form.AddDirectoryToDb_New(folder);
+            File.Delete(a);
+
+            while (form.stackForNewAddedFiles.Count > 0)
+            {
+                form.methodNewAddedFilesFactory(form.stackForNewAddedFiles.Pop());
+            }
+
+            Assert.Equal(1, form.dm_local.ReadCountOfRows("OriginalFiles", "FullPath", DbType.String, folder));
+            Assert.Equal(0, form.int_forstatus_N_stackForNewAddedFiles);
+        }
+
+        [Fact]
         public void DeletingAPhotoFromTheCatalogueRemovesItsRowsAndKeepsTheOthers()
         {
             MainForm form = TestCatalogue.Open();
