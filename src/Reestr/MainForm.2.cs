@@ -70,7 +70,7 @@ namespace Reestr
 					{
 						// Compared by local id, while the single-image path looks the current
 						// image up by its global id.
-						if (Instance.allFilesListFrame.imageFrameCurrent.imageobject.IdVirtualImages != ((VirtualImagesObject)arrayList[j]).IdVirtualImages)
+						if (Instance.allFilesListFrame == null || Instance.allFilesListFrame.imageFrameCurrent == null || Instance.allFilesListFrame.imageFrameCurrent.imageobject.IdVirtualImages != ((VirtualImagesObject)arrayList[j]).IdVirtualImages)
 						{
 							int num = ((VirtualImagesObject)arrayList[j]).IdVirtualImages;
 							VirtualImagesObject virtualImagesObject = new VirtualImagesObject();
@@ -159,7 +159,7 @@ namespace Reestr
 				{
 					for (int j = 0; j < arrayList.Count; j++)
 					{
-						if (Instance.allFilesListFrame.imageFrameCurrent.imageobject.IdVirtualImages != ((VirtualImagesObject)arrayList[j]).IdVirtualImages)
+						if (Instance.allFilesListFrame == null || Instance.allFilesListFrame.imageFrameCurrent == null || Instance.allFilesListFrame.imageFrameCurrent.imageobject.IdVirtualImages != ((VirtualImagesObject)arrayList[j]).IdVirtualImages)
 						{
 							int num = ((VirtualImagesObject)arrayList[j]).IdVirtualImages;
 							VirtualImagesObject virtualImagesObject = new VirtualImagesObject();
@@ -239,7 +239,7 @@ namespace Reestr
 				{
 					for (int j = 0; j < arrayList.Count; j++)
 					{
-						if (Instance.allFilesListFrame.imageFrameCurrent.imageobject.IdVirtualImages != ((VirtualImagesObject)arrayList[j]).IdVirtualImages)
+						if (Instance.allFilesListFrame == null || Instance.allFilesListFrame.imageFrameCurrent == null || Instance.allFilesListFrame.imageFrameCurrent.imageobject.IdVirtualImages != ((VirtualImagesObject)arrayList[j]).IdVirtualImages)
 						{
 							int num = ((VirtualImagesObject)arrayList[j]).IdVirtualImages;
 							VirtualImagesObject virtualImagesObject = new VirtualImagesObject();
@@ -318,7 +318,7 @@ namespace Reestr
 				{
 					for (int j = 0; j < arrayList.Count; j++)
 					{
-						if (Instance.allFilesListFrame.imageFrameCurrent.imageobject.IdVirtualImages != ((VirtualImagesObject)arrayList[j]).IdVirtualImages)
+						if (Instance.allFilesListFrame == null || Instance.allFilesListFrame.imageFrameCurrent == null || Instance.allFilesListFrame.imageFrameCurrent.imageobject.IdVirtualImages != ((VirtualImagesObject)arrayList[j]).IdVirtualImages)
 						{
 							int num = ((VirtualImagesObject)arrayList[j]).IdVirtualImages;
 							VirtualImagesObject virtualImagesObject = new VirtualImagesObject();
@@ -398,6 +398,7 @@ namespace Reestr
 				{
 					EasyDigitalPhotoEditor.Windows.DeleteSelectedImagesFromFolder deleteSelectedImagesFromFolder = new EasyDigitalPhotoEditor.Windows.DeleteSelectedImagesFromFolder(SelectedVIOs);
 					DialogResult dialogResult = deleteSelectedImagesFromFolder.ShowDialog();
+					deleteSelectedImagesFromFolder.Dispose();
 					if (dialogResult == DialogResult.OK)
 					{
 						DeletePhotoFromDisk(SelectedVIOs);
@@ -414,6 +415,7 @@ namespace Reestr
 				{
 					EasyDigitalPhotoEditor.Windows.DeleteSelectedImagesFromFolder deleteSelectedImagesFromFolder2 = new EasyDigitalPhotoEditor.Windows.DeleteSelectedImagesFromFolder(SelectedVIOs);
 					DialogResult dialogResult2 = deleteSelectedImagesFromFolder2.ShowDialog();
+					deleteSelectedImagesFromFolder2.Dispose();
 					if (dialogResult2 == DialogResult.OK)
 					{
 						// Rows are deleted here and again inside DeletePhotoFromDisk, which always
@@ -435,6 +437,7 @@ namespace Reestr
 					// it closes, so both calls use the album selected at that moment.
 					EasyDigitalPhotoEditor.Windows.DeleteSelectedImagesFromAlbum deleteSelectedImagesFromAlbum = new EasyDigitalPhotoEditor.Windows.DeleteSelectedImagesFromAlbum(SelectedVIOs, Instance.filtercomplex.GetlastSelectedAlbum());
 					DialogResult dialogResult3 = deleteSelectedImagesFromAlbum.ShowDialog();
+					deleteSelectedImagesFromAlbum.Dispose();
 					if (dialogResult3 == DialogResult.OK)
 					{
 						DeletePhotoFromAlbum(SelectedVIOs, Instance.filtercomplex.lastSelectedAlbumId);
@@ -446,6 +449,7 @@ namespace Reestr
 				{
 					EasyDigitalPhotoEditor.Windows.DeleteSelectedImagesFromKeyword deleteSelectedImagesFromKeyword = new EasyDigitalPhotoEditor.Windows.DeleteSelectedImagesFromKeyword(SelectedVIOs, Instance.filtercomplex.GetlastSelectedKeyword());
 					DialogResult dialogResult4 = deleteSelectedImagesFromKeyword.ShowDialog();
+					deleteSelectedImagesFromKeyword.Dispose();
 					if (dialogResult4 == DialogResult.OK)
 					{
 						DeletePhotoFromKeyword(SelectedVIOs, Instance.filtercomplex.lastSelectedKeywordId);

@@ -33,13 +33,12 @@ namespace Reestr
 
                 Instance.main_photo_privew.myImageControl1.Image = GetImageFromFileName(strCurrentFullNameOfFileOrDir, s_ext);
 
-                // A bare file name gives an empty directory, so the executable's folder is used as
-                // the base and the path is made absolute before hashing, cataloguing and sibling
-                // listing. The image on the line above was already loaded from the unresolved
-                // name.
+                // A bare file name gives an empty directory, so the working folder, where the file
+                // was found, is used as the base and the path is made absolute before hashing,
+                // cataloguing and sibling listing.
                 if (s_dir.Length == 0)
                 {
-                    s_dir = Path.GetDirectoryName(Application.ExecutablePath);
+                    s_dir = Directory.GetCurrentDirectory();
                     strCurrentFullNameOfFileOrDir = Path.Combine(s_dir, strCurrentFullNameOfFileOrDir);
                 }
 
@@ -325,7 +324,7 @@ namespace Reestr
 
                 if (s_dir.Length == 0)
                 {
-                    s_dir = Path.GetDirectoryName(Application.ExecutablePath);
+                    s_dir = Directory.GetCurrentDirectory();
                     newFileNameOrDir = Path.Combine(s_dir, newFileNameOrDir);
                 }
 
