@@ -58,11 +58,8 @@ namespace Reestr
         //конструктор
         public IniFileWorker(string filename)
         {
-            // When the file does not exist, path and filename stay null, so later reads and writes
-            // get a null file name.
-            if (!System.IO.File.Exists(filename))
-                return;
-
+            // The file need not exist yet: the first write creates it, and until then reads find
+            // nothing.
         this.path = filename;
 
             this.filename = filename;
@@ -81,10 +78,10 @@ namespace Reestr
         private static string GetValueFromString(string str, string key)
         {
             string result = "";
-            string[] dump = str.Split('=');
-            // Splits on every '=', so "a=b=c" returns only "b"; a line with no '=' throws when its
-            // key matches. Spaces around the key are not trimmed.
-            if (dump[0] == key)
+            string[] dump = str.Split(new char[] { '=' }, 2);
+            // Splits on the first '=' only, so "a=b=c" returns "b=c"; a line with no '=' has no
+            // value. Spaces around the key are not trimmed.
+            if ((dump[0] == key) && (dump.Length > 1))
                 result = dump[1];
             return result;
         }
@@ -98,18 +95,26 @@ namespace Reestr
             StreamReader sr;
             string dump = "";
 
+            if (!File.Exists(filename))
+                return result;
             sr = File.OpenText(filename);
-            while ((dump = sr.ReadLine()) != null)
-                if (GetSectionName(dump) == section)
-                    while ((dump = sr.ReadLine()) != null)
-                    {
-                        // Stops at the next section header or at the first non-empty match; only
-                        // the first section with that name is searched.
-                        if ((GetSectionName(dump) != "") || (result != ""))
-                            break;
-                        result = GetValueFromString(dump, key);
-                    }
-            sr.Close();
+            try
+            {
+                while ((dump = sr.ReadLine()) != null)
+                    if (GetSectionName(dump) == section)
+                        while ((dump = sr.ReadLine()) != null)
+                        {
+                            // Stops at the next section header or at the first non-empty match; only
+                            // the first section with that name is searched.
+                            if ((GetSectionName(dump) != "") || (result != ""))
+                                break;
+                            result = GetValueFromString(dump, key);
+                        }
+            }
+            finally
+            {
+                sr.Close();
+            }
             return result;
         }
 

@@ -19,10 +19,8 @@ namespace Reestr
             get
             {
                 bool flag = false;
-                // True only when the result is exactly 1: the low bit means the key is toggled on,
-                // and any other bit, such as the high "held down" bit, makes the value differ from
-                // 1.
-                if (GetKeyState(VirtualKeyStates.VK_NUMLOCK) == 1)
+                // The low bit means the key is toggled on; the high "held down" bit is ignored.
+                if ((GetKeyState(VirtualKeyStates.VK_NUMLOCK) & 1) == 1)
                 {
                     flag = true;
                 }
@@ -47,7 +45,7 @@ namespace Reestr
             get
             {
                 bool flag = false;
-                if (GetKeyState(VirtualKeyStates.VK_SCROLL) == 1)
+                if ((GetKeyState(VirtualKeyStates.VK_SCROLL) & 1) == 1)
                 {
                     flag = true;
                 }
@@ -68,7 +66,7 @@ namespace Reestr
             get
             {
                 bool flag = false;
-                if (GetKeyState(VirtualKeyStates.VK_CAPITAL) == 1)
+                if ((GetKeyState(VirtualKeyStates.VK_CAPITAL) & 1) == 1)
                 {
                     flag = true;
                 }

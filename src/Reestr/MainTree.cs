@@ -18,6 +18,9 @@ namespace Reestr
 
         private void treeView1_Click(object sender, EventArgs e)
         {
+            // A click before any node is selected has no node to open.
+            if (treeView1.SelectedNode == null)
+                return;
             string NodeTag = (string)treeView1.SelectedNode.Tag;
             // Each node's Tag must name a SubSystems member exactly, case included, or Enum.Parse
             // throws.

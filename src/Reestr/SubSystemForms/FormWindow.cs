@@ -41,9 +41,9 @@ namespace Reestr.SubSystemForms
                 navigator.PositionItem.Enabled = true;
                 navigator.PositionItem.Text = (grid.SelectedRows[0].Index + 1).ToString();
                 navigator.CountItem.Enabled = true;
-                // When user-added rows are allowed, Rows.Count includes the empty new row, so the
-                // count is one higher than the stored records.
-                navigator.CountItem.Text = grid.Rows.Count.ToString();
+                // When user-added rows are allowed, Rows.Count includes the empty new row, which
+                // is not a record.
+                navigator.CountItem.Text = (grid.NewRowIndex >= 0 ? grid.Rows.Count - 1 : grid.Rows.Count).ToString();
             }
             navigator.AddNewItem.Enabled = true;
             navigator.DeleteItem.Enabled = true;

@@ -55,7 +55,7 @@ namespace Reestr.SubSystemForms
                 tn = (EasyDigitalPhotoEditor.ThumbnailImageViewer)ctrl1;
                 if (tn.virtualimageObject.IdVirtualImages == intIdVirtualImages)
                 {
-                    tn.IsActive =!tn.IsActive;
+                    tn.IsActive = itemThumbNailItem[tn.pozition].bool_selected;
                 }
                 else
                 {
@@ -912,6 +912,13 @@ namespace Reestr.SubSystemForms
                     RecursionOfControls(c.Controls[i]);
                 }
             }
+            else
+            {
+                for (int i = 0; i < c.Controls.Count; i++)
+                {
+                    RecursionOfControls(c.Controls[i], nameOfControls);
+                }
+            }
         }
 
         private void toolStripContainer1_ContentPanel_Load(object sender, EventArgs e)
@@ -923,7 +930,10 @@ namespace Reestr.SubSystemForms
 
         public void ShowImagesList()
         {
-            foreach (Control ctrl1 in panelOfThambnails.Controls)
+            // A copy is walked: disposing a viewer removes it from the panel's collection.
+            Control[] oldControls = new Control[panelOfThambnails.Controls.Count];
+            panelOfThambnails.Controls.CopyTo(oldControls, 0);
+            foreach (Control ctrl1 in oldControls)
             {
                 ThumbnailImageViewer tn = (EasyDigitalPhotoEditor.ThumbnailImageViewer)ctrl1;
                 tn.destructor();
@@ -1030,6 +1040,9 @@ namespace Reestr.SubSystemForms
                     tn.BringToFront();
 
                 }
+                // The viewer that gave the sizes is not shown.
+                tt.destructor();
+                tt.Dispose();
 
                 panelOfThambnails.Controls.Clear();
                 panelOfThambnails.Controls.AddRange(ctrls);

@@ -101,8 +101,7 @@ namespace Reestr.SubSystemForms
 
         /// <summary>
         /// Only a control whose name matches is wired, and then its whole subtree is wired without
-        /// further name checks; a non-matching control stops the search, so matching descendants
-        /// under it are never reached.
+        /// further name checks; under a non-matching control the search goes on in its children.
         /// </summary>
         private void RecursionOfControls(Control c, string nameOfControls)
         {
@@ -112,6 +111,13 @@ namespace Reestr.SubSystemForms
                 for (int i = 0; i < c.Controls.Count; i++)
                 {
                     RecursionOfControls(c.Controls[i]);
+                }
+            }
+            else
+            {
+                for (int i = 0; i < c.Controls.Count; i++)
+                {
+                    RecursionOfControls(c.Controls[i], nameOfControls);
                 }
             }
         }
