@@ -31,129 +31,139 @@ namespace EasyDigitalPhotoEditor
         public VirtualImagesObject GetVirtualImageByGUID(Guid guidVirtualImages)
         {
             Monitor.Enter(MainForm.local1dbLocker);
-            string empty = "SELECT\r\n"
-                + "IdVirtualImages,\r\n"
-                + "IdVirtualImages_Global,\r\n"
-                + "IdFolders,\r\n"
-                + "FullName,\r\n"
-                + "FullPath,\r\n"
-                + "Name,\r\n"
-                + "Ext  ,\r\n"
-                + "Folder,\r\n"
-                + "TypeOfImage,\r\n"
-                + "IsRawFormat,\r\n"
-                + "tnParam ,\r\n"
-                + "InitParam,\r\n"
-                + "Width,\r\n"
-                + "Height ,\r\n"
-                + "CaptureTime,\r\n"
-                + "Parked ,\r\n"
-                + "Flag ,\r\n"
-                + "Rating,\r\n"
-                + "ColorMark  ,\r\n"
-                + "Note ,\r\n"
-                + "Hidden,\r\n"
-                + "ImportTime,\r\n"
-                + "IdMetadata,\r\n"
-                + "Orientation ,\r\n"
-                + "IsHasVirtualCopy,\r\n"
-                + "HigherId ,\r\n"
-                + "NameOfVirtualCopy,\r\n"
-                + "DateOfCreationVirtualCopy,\r\n"
-                + "Idtn,\r\n"
-                + "Ideh,\r\n"
-                + "Idoi,\r\n"
-                + "CashMissing,\r\n"
-                + "MD5_OfRootImage,\r\n"
-                + "FolderName_OfRootImage,\r\n"
-                + "Idtn_OfRootImage,\r\n"
-                + "Time1 ,\r\n"
-                + "Count1 ,\r\n"
-                + "GroupPosition,\r\n"
-                + "GroupParentId,\r\n"
-                + "GroupUngrouped,\r\n"
-                + "SidePosition,\r\n"
-                + "Reserved1,\r\n"
-                + "Reserved2,\r\n"
-                + "Reserved3 \r\n"
-                + "FROM VirtualImages WHERE   \r\n"
-                + "IdVirtualImages_Global = @IdVirtualImages_Global\r\n"
-                + " ;";
-
-            int I = 1;
-            ConnectionState state = connection_Local.State;
-            SQLiteCommand localreadCommand = new SQLiteCommand(empty, connection_Local);
-            // The guid is passed as a parameter object, while the read below expects the column to
-            // hold a string that it turns back into a Guid with new Guid. Stored values must stay
-            // in a form the Guid string constructor accepts.
-            localreadCommand.Parameters.Add("@IdVirtualImages_Global", guidVirtualImages);
-
-            SQLiteDataReader localReader = localreadCommand.ExecuteReader();
-            VirtualImagesObject virio = new VirtualImagesObject();
-            virio.IdVirtualImages = 0;
-
-            while (localReader.Read())
+            SQLiteCommand localreadCommand = null;
+            SQLiteDataReader localReader = null;
+            try
             {
-                virio = new VirtualImagesObject();
-                // Integer columns come back from SQLite as Int64 and must be unboxed to Int64
-                // before narrowing to int. A direct (int) cast of the boxed value would throw. A
-                // NULL in any column fails its cast, so every column read here needs a non-null
-                // value in the row.
-                virio.IdVirtualImages = (int)(Int64)localReader["IdVirtualImages"];
-                virio.IdVirtualImages_Global = new System.Guid((string)localReader["IdVirtualImages_Global"]);
-                virio.IdFolders = (int)(Int64)localReader["IdFolders"];
-                virio.FullName = (string)localReader["FullName"];
-                virio.FullPath = (string)localReader["FullPath"];
-                virio.Name = (string)localReader["Name"];
-                virio.Ext = (string)localReader["Ext"];
-                virio.Folder = (string)localReader["Folder"];
-                virio.TypeOfImage = (string)localReader["TypeOfImage"];
-                virio.IsRawFormat = (int)(Int64)localReader["IsRawFormat"];
-                virio.tnParam = (int)(Int64)localReader["tnParam"];
-                virio.InitParam = (int)(Int64)localReader["InitParam"];
-                virio.Width = (int)(Int64)localReader["Width"];
-                virio.Height = (int)(Int64)localReader["Height"];
-                virio.CaptureTime = (DateTime)localReader["CaptureTime"];
-                virio.Parked = (int)(Int64)localReader["Parked"];
-                virio.Flag = (int)(Int64)localReader["Flag"];
-                virio.Rating = (int)(Int64)localReader["Rating"];
-                virio.ColorMark = (int)(Int64)localReader["ColorMark"];
-                virio.Note = (string)localReader["Note"];
-                virio.Hidden = (string)localReader["Hidden"];
-                virio.ImportTime = (DateTime)localReader["ImportTime"];
-                virio.IdMetadata = (int)(Int64)localReader["IdMetadata"];
-                virio.Orientation = (string)localReader["Orientation"];
-                virio.IsHasVirtualCopy = (int)(Int64)localReader["IsHasVirtualCopy"];
-                virio.HigherId = (int)(Int64)localReader["HigherId"];
-                virio.NameOfVirtualCopy = (string)localReader["NameOfVirtualCopy"];
-                virio.DateOfCreationVirtualCopy = (DateTime)localReader["DateOfCreationVirtualCopy"];
-                virio.Idtn = (int)(Int64)localReader["Idtn"];
-                virio.Ideh = (int)(Int64)localReader["Ideh"];
-                virio.Idoi = (int)(Int64)localReader["Idoi"];
-                virio.CashMissing = (int)(Int64)localReader["CashMissing"];
-                virio.MD5_OfRootImage = (string)localReader["MD5_OfRootImage"];
-                virio.FolderName_OfRootImage = (string)localReader["FolderName_OfRootImage"];
-                virio.Idtn_OfRootImage = (int)(Int64)localReader["Idtn_OfRootImage"];
+                string empty = "SELECT\r\n"
+                    + "IdVirtualImages,\r\n"
+                    + "IdVirtualImages_Global,\r\n"
+                    + "IdFolders,\r\n"
+                    + "FullName,\r\n"
+                    + "FullPath,\r\n"
+                    + "Name,\r\n"
+                    + "Ext  ,\r\n"
+                    + "Folder,\r\n"
+                    + "TypeOfImage,\r\n"
+                    + "IsRawFormat,\r\n"
+                    + "tnParam ,\r\n"
+                    + "InitParam,\r\n"
+                    + "Width,\r\n"
+                    + "Height ,\r\n"
+                    + "CaptureTime,\r\n"
+                    + "Parked ,\r\n"
+                    + "Flag ,\r\n"
+                    + "Rating,\r\n"
+                    + "ColorMark  ,\r\n"
+                    + "Note ,\r\n"
+                    + "Hidden,\r\n"
+                    + "ImportTime,\r\n"
+                    + "IdMetadata,\r\n"
+                    + "Orientation ,\r\n"
+                    + "IsHasVirtualCopy,\r\n"
+                    + "HigherId ,\r\n"
+                    + "NameOfVirtualCopy,\r\n"
+                    + "DateOfCreationVirtualCopy,\r\n"
+                    + "Idtn,\r\n"
+                    + "Ideh,\r\n"
+                    + "Idoi,\r\n"
+                    + "CashMissing,\r\n"
+                    + "MD5_OfRootImage,\r\n"
+                    + "FolderName_OfRootImage,\r\n"
+                    + "Idtn_OfRootImage,\r\n"
+                    + "Time1 ,\r\n"
+                    + "Count1 ,\r\n"
+                    + "GroupPosition,\r\n"
+                    + "GroupParentId,\r\n"
+                    + "GroupUngrouped,\r\n"
+                    + "SidePosition,\r\n"
+                    + "Reserved1,\r\n"
+                    + "Reserved2,\r\n"
+                    + "Reserved3 \r\n"
+                    + "FROM VirtualImages WHERE   \r\n"
+                    + "IdVirtualImages_Global = @IdVirtualImages_Global\r\n"
+                    + " ;";
 
-                virio.Time1 = (DateTime)localReader["Time1"];
-                virio.Count1 = (int)(Int64)localReader["Count1"];
-                virio.GroupPosition = (int)(Int64)localReader["GroupPosition"];
-                virio.GroupParentId = (int)(Int64)localReader["GroupParentId"];
-                virio.GroupUngrouped = (int)(Int64)localReader["GroupUngrouped"];
-                virio.SidePosition = (string)localReader["SidePosition"];
-                virio.Reserved1 = (int)(Int64)localReader["Reserved1"];
-                virio.Reserved2 = (int)(Int64)localReader["Reserved2"];
-                virio.Reserved3 = (int)(Int64)localReader["Reserved3"];
+                int I = 1;
+                ConnectionState state = connection_Local.State;
+                localreadCommand = new SQLiteCommand(empty, connection_Local);
+                // The guid is passed as a parameter object, while the read below expects the column to
+                // hold a string that it turns back into a Guid with new Guid. Stored values must stay
+                // in a form the Guid string constructor accepts.
+                localreadCommand.Parameters.Add("@IdVirtualImages_Global", guidVirtualImages);
+
+                localReader = localreadCommand.ExecuteReader();
+                VirtualImagesObject virio = new VirtualImagesObject();
+                virio.IdVirtualImages = 0;
+
+                while (localReader.Read())
+                {
+                    virio = new VirtualImagesObject();
+                    // Integer columns come back from SQLite as Int64 and must be unboxed to Int64
+                    // before narrowing to int. A direct (int) cast of the boxed value would throw. A
+                    // NULL in any column fails its cast, so every column read here needs a non-null
+                    // value in the row.
+                    virio.IdVirtualImages = (int)(Int64)localReader["IdVirtualImages"];
+                    virio.IdVirtualImages_Global = new System.Guid((string)localReader["IdVirtualImages_Global"]);
+                    virio.IdFolders = (int)(Int64)localReader["IdFolders"];
+                    virio.FullName = (string)localReader["FullName"];
+                    virio.FullPath = (string)localReader["FullPath"];
+                    virio.Name = (string)localReader["Name"];
+                    virio.Ext = (string)localReader["Ext"];
+                    virio.Folder = (string)localReader["Folder"];
+                    virio.TypeOfImage = (string)localReader["TypeOfImage"];
+                    virio.IsRawFormat = (int)(Int64)localReader["IsRawFormat"];
+                    virio.tnParam = (int)(Int64)localReader["tnParam"];
+                    virio.InitParam = (int)(Int64)localReader["InitParam"];
+                    virio.Width = (int)(Int64)localReader["Width"];
+                    virio.Height = (int)(Int64)localReader["Height"];
+                    virio.CaptureTime = (DateTime)localReader["CaptureTime"];
+                    virio.Parked = (int)(Int64)localReader["Parked"];
+                    virio.Flag = (int)(Int64)localReader["Flag"];
+                    virio.Rating = (int)(Int64)localReader["Rating"];
+                    virio.ColorMark = (int)(Int64)localReader["ColorMark"];
+                    virio.Note = (string)localReader["Note"];
+                    virio.Hidden = (string)localReader["Hidden"];
+                    virio.ImportTime = (DateTime)localReader["ImportTime"];
+                    virio.IdMetadata = (int)(Int64)localReader["IdMetadata"];
+                    virio.Orientation = (string)localReader["Orientation"];
+                    virio.IsHasVirtualCopy = (int)(Int64)localReader["IsHasVirtualCopy"];
+                    virio.HigherId = (int)(Int64)localReader["HigherId"];
+                    virio.NameOfVirtualCopy = (string)localReader["NameOfVirtualCopy"];
+                    virio.DateOfCreationVirtualCopy = (DateTime)localReader["DateOfCreationVirtualCopy"];
+                    virio.Idtn = (int)(Int64)localReader["Idtn"];
+                    virio.Ideh = (int)(Int64)localReader["Ideh"];
+                    virio.Idoi = (int)(Int64)localReader["Idoi"];
+                    virio.CashMissing = (int)(Int64)localReader["CashMissing"];
+                    virio.MD5_OfRootImage = (string)localReader["MD5_OfRootImage"];
+                    virio.FolderName_OfRootImage = (string)localReader["FolderName_OfRootImage"];
+                    virio.Idtn_OfRootImage = (int)(Int64)localReader["Idtn_OfRootImage"];
+
+                    virio.Time1 = (DateTime)localReader["Time1"];
+                    virio.Count1 = (int)(Int64)localReader["Count1"];
+                    virio.GroupPosition = (int)(Int64)localReader["GroupPosition"];
+                    virio.GroupParentId = (int)(Int64)localReader["GroupParentId"];
+                    virio.GroupUngrouped = (int)(Int64)localReader["GroupUngrouped"];
+                    virio.SidePosition = (string)localReader["SidePosition"];
+                    virio.Reserved1 = (int)(Int64)localReader["Reserved1"];
+                    virio.Reserved2 = (int)(Int64)localReader["Reserved2"];
+                    virio.Reserved3 = (int)(Int64)localReader["Reserved3"];
+                }
+                return virio;
             }
-            localReader.Close();
-            localReader.Dispose();
-            localreadCommand.Dispose();
-           
-            // The lock is released only on this normal path. An exception from the query or any
-            // cast leaves MainForm.local1dbLocker held, and the other catalog methods would then
-            // block.
-            Monitor.Exit(MainForm.local1dbLocker);
-            return virio;
+            finally
+            {
+                // The reader and command are closed and the lock is released on every path, so an
+                // exception from the query or any cast does not leave MainForm.local1dbLocker held
+                // for the other catalog methods.
+                if (localReader != null)
+                {
+                    localReader.Close();
+                    localReader.Dispose();
+                }
+                if (localreadCommand != null) localreadCommand.Dispose();
+                Monitor.Exit(MainForm.local1dbLocker);
+            }
         }
 
         /// <summary>
@@ -242,123 +252,134 @@ namespace EasyDigitalPhotoEditor
         public VirtualImagesObject GetVirtualImageByMD5(string strMD5)
         {
             Monitor.Enter(MainForm.local1dbLocker);
-            string empty = "SELECT\r\n"
-                + "IdVirtualImages,\r\n"
-                + "IdVirtualImages_Global,\r\n"
-                + "IdFolders,\r\n"
-                + "FullName,\r\n"
-                + "FullPath,\r\n"
-                + "Name,\r\n"
-                + "Ext  ,\r\n"
-                + "Folder,\r\n"
-                + "TypeOfImage,\r\n"
-                + "IsRawFormat,\r\n"
-                + "tnParam ,\r\n"
-                + "InitParam,\r\n"
-                + "Width,\r\n"
-                + "Height ,\r\n"
-                + "CaptureTime,\r\n"
-                + "Parked ,\r\n"
-                + "Flag ,\r\n"
-                + "Rating,\r\n"
-                + "ColorMark  ,\r\n"
-                + "Note ,\r\n"
-                + "Hidden,\r\n"
-                + "ImportTime,\r\n"
-                + "IdMetadata,\r\n"
-                + "Orientation ,\r\n"
-                + "IsHasVirtualCopy,\r\n"
-                + "HigherId ,\r\n"
-                + "NameOfVirtualCopy,\r\n"
-                + "DateOfCreationVirtualCopy,\r\n"
-                + "Idtn,\r\n"
-                + "Ideh,\r\n"
-                + "Idoi,\r\n"
-                + "CashMissing,\r\n"
-                + "MD5_OfRootImage,\r\n"
-                + "FolderName_OfRootImage,\r\n"
-                + "Idtn_OfRootImage,\r\n"
-                + "Time1 ,\r\n"
-                + "Count1 ,\r\n"
-                + "GroupPosition,\r\n"
-                + "GroupParentId,\r\n"
-                + "GroupUngrouped,\r\n"
-                + "SidePosition,\r\n"
-                + "Reserved1,\r\n"
-                + "Reserved2,\r\n"
-                + "Reserved3 \r\n"
-                + "FROM VirtualImages WHERE   \r\n"
-                + "MD5_OfRootImage = @strMD5\r\n"
-                + " ;";
-
-            int I = 1;
-            ConnectionState state = connection_Local.State;
-            SQLiteCommand localreadCommand = new SQLiteCommand(empty, connection_Local);
-            localreadCommand.Parameters.Add("@strMD5", strMD5);
-
-            SQLiteDataReader localReader = localreadCommand.ExecuteReader();
-            VirtualImagesObject virio = new VirtualImagesObject();
-            virio.IdVirtualImages = 0;
-
-            while (localReader.Read())
+            SQLiteCommand localreadCommand = null;
+            SQLiteDataReader localReader = null;
+            try
             {
-                virio = new VirtualImagesObject();
-                virio.IdVirtualImages = (int)(Int64)localReader["IdVirtualImages"];
-                virio.IdVirtualImages_Global = new System.Guid((string)localReader["IdVirtualImages_Global"]);
-                virio.IdFolders = (int)(Int64)localReader["IdFolders"];
-                virio.FullName = (string)localReader["FullName"];
-                virio.FullPath = (string)localReader["FullPath"];
-                virio.Name = (string)localReader["Name"];
-                virio.Ext = (string)localReader["Ext"];
-                virio.Folder = (string)localReader["Folder"];
-                virio.TypeOfImage = (string)localReader["TypeOfImage"];
-                virio.IsRawFormat = (int)(Int64)localReader["IsRawFormat"];
-                virio.tnParam = (int)(Int64)localReader["tnParam"];
-                virio.InitParam = (int)(Int64)localReader["InitParam"];
-                virio.Width = (int)(Int64)localReader["Width"];
-                virio.Height = (int)(Int64)localReader["Height"];
-                virio.CaptureTime = (DateTime)localReader["CaptureTime"];
-                virio.Parked = (int)(Int64)localReader["Parked"];
-                virio.Flag = (int)(Int64)localReader["Flag"];
-                virio.Rating = (int)(Int64)localReader["Rating"];
-                virio.ColorMark = (int)(Int64)localReader["ColorMark"];
-                virio.Note = (string)localReader["Note"];
-                virio.Hidden = (string)localReader["Hidden"];
-                virio.ImportTime = (DateTime)localReader["ImportTime"];
-                virio.IdMetadata = (int)(Int64)localReader["IdMetadata"];
-                virio.Orientation = (string)localReader["Orientation"];
-                virio.IsHasVirtualCopy = (int)(Int64)localReader["IsHasVirtualCopy"];
-                virio.HigherId = (int)(Int64)localReader["HigherId"];
-                virio.NameOfVirtualCopy = (string)localReader["NameOfVirtualCopy"];
-                virio.DateOfCreationVirtualCopy = (DateTime)localReader["DateOfCreationVirtualCopy"];
-                virio.Idtn = (int)(Int64)localReader["Idtn"];
-                virio.Ideh = (int)(Int64)localReader["Ideh"];
-                virio.Idoi = (int)(Int64)localReader["Idoi"];
-                virio.CashMissing = (int)(Int64)localReader["CashMissing"];
-                virio.MD5_OfRootImage = (string)localReader["MD5_OfRootImage"];
-                virio.FolderName_OfRootImage = (string)localReader["FolderName_OfRootImage"];
-                virio.Idtn_OfRootImage = (int)(Int64)localReader["Idtn_OfRootImage"];
+                string empty = "SELECT\r\n"
+                    + "IdVirtualImages,\r\n"
+                    + "IdVirtualImages_Global,\r\n"
+                    + "IdFolders,\r\n"
+                    + "FullName,\r\n"
+                    + "FullPath,\r\n"
+                    + "Name,\r\n"
+                    + "Ext  ,\r\n"
+                    + "Folder,\r\n"
+                    + "TypeOfImage,\r\n"
+                    + "IsRawFormat,\r\n"
+                    + "tnParam ,\r\n"
+                    + "InitParam,\r\n"
+                    + "Width,\r\n"
+                    + "Height ,\r\n"
+                    + "CaptureTime,\r\n"
+                    + "Parked ,\r\n"
+                    + "Flag ,\r\n"
+                    + "Rating,\r\n"
+                    + "ColorMark  ,\r\n"
+                    + "Note ,\r\n"
+                    + "Hidden,\r\n"
+                    + "ImportTime,\r\n"
+                    + "IdMetadata,\r\n"
+                    + "Orientation ,\r\n"
+                    + "IsHasVirtualCopy,\r\n"
+                    + "HigherId ,\r\n"
+                    + "NameOfVirtualCopy,\r\n"
+                    + "DateOfCreationVirtualCopy,\r\n"
+                    + "Idtn,\r\n"
+                    + "Ideh,\r\n"
+                    + "Idoi,\r\n"
+                    + "CashMissing,\r\n"
+                    + "MD5_OfRootImage,\r\n"
+                    + "FolderName_OfRootImage,\r\n"
+                    + "Idtn_OfRootImage,\r\n"
+                    + "Time1 ,\r\n"
+                    + "Count1 ,\r\n"
+                    + "GroupPosition,\r\n"
+                    + "GroupParentId,\r\n"
+                    + "GroupUngrouped,\r\n"
+                    + "SidePosition,\r\n"
+                    + "Reserved1,\r\n"
+                    + "Reserved2,\r\n"
+                    + "Reserved3 \r\n"
+                    + "FROM VirtualImages WHERE   \r\n"
+                    + "MD5_OfRootImage = @strMD5\r\n"
+                    + " ;";
 
-                virio.Time1 = (DateTime)localReader["Time1"];
-                virio.Count1 = (int)(Int64)localReader["Count1"];
-                virio.GroupPosition = (int)(Int64)localReader["GroupPosition"];
-                virio.GroupParentId = (int)(Int64)localReader["GroupParentId"];
-                virio.GroupUngrouped = (int)(Int64)localReader["GroupUngrouped"];
-                virio.SidePosition = (string)localReader["SidePosition"];
-                virio.Reserved1 = (int)(Int64)localReader["Reserved1"];
-                virio.Reserved2 = (int)(Int64)localReader["Reserved2"];
-                virio.Reserved3 = (int)(Int64)localReader["Reserved3"];
+                int I = 1;
+                ConnectionState state = connection_Local.State;
+                localreadCommand = new SQLiteCommand(empty, connection_Local);
+                localreadCommand.Parameters.Add("@strMD5", strMD5);
 
-                // Runs once for each matched row while the lock is held and the reader is still
-                // open. Any catalog access inside it happens on the same connection under the same
-                // lock, and Monitor is re-entrant, so the lock does not deadlock here.
-                virio.GetCurrentOriginalFilesObject();
+                localReader = localreadCommand.ExecuteReader();
+                VirtualImagesObject virio = new VirtualImagesObject();
+                virio.IdVirtualImages = 0;
+
+                while (localReader.Read())
+                {
+                    virio = new VirtualImagesObject();
+                    virio.IdVirtualImages = (int)(Int64)localReader["IdVirtualImages"];
+                    virio.IdVirtualImages_Global = new System.Guid((string)localReader["IdVirtualImages_Global"]);
+                    virio.IdFolders = (int)(Int64)localReader["IdFolders"];
+                    virio.FullName = (string)localReader["FullName"];
+                    virio.FullPath = (string)localReader["FullPath"];
+                    virio.Name = (string)localReader["Name"];
+                    virio.Ext = (string)localReader["Ext"];
+                    virio.Folder = (string)localReader["Folder"];
+                    virio.TypeOfImage = (string)localReader["TypeOfImage"];
+                    virio.IsRawFormat = (int)(Int64)localReader["IsRawFormat"];
+                    virio.tnParam = (int)(Int64)localReader["tnParam"];
+                    virio.InitParam = (int)(Int64)localReader["InitParam"];
+                    virio.Width = (int)(Int64)localReader["Width"];
+                    virio.Height = (int)(Int64)localReader["Height"];
+                    virio.CaptureTime = (DateTime)localReader["CaptureTime"];
+                    virio.Parked = (int)(Int64)localReader["Parked"];
+                    virio.Flag = (int)(Int64)localReader["Flag"];
+                    virio.Rating = (int)(Int64)localReader["Rating"];
+                    virio.ColorMark = (int)(Int64)localReader["ColorMark"];
+                    virio.Note = (string)localReader["Note"];
+                    virio.Hidden = (string)localReader["Hidden"];
+                    virio.ImportTime = (DateTime)localReader["ImportTime"];
+                    virio.IdMetadata = (int)(Int64)localReader["IdMetadata"];
+                    virio.Orientation = (string)localReader["Orientation"];
+                    virio.IsHasVirtualCopy = (int)(Int64)localReader["IsHasVirtualCopy"];
+                    virio.HigherId = (int)(Int64)localReader["HigherId"];
+                    virio.NameOfVirtualCopy = (string)localReader["NameOfVirtualCopy"];
+                    virio.DateOfCreationVirtualCopy = (DateTime)localReader["DateOfCreationVirtualCopy"];
+                    virio.Idtn = (int)(Int64)localReader["Idtn"];
+                    virio.Ideh = (int)(Int64)localReader["Ideh"];
+                    virio.Idoi = (int)(Int64)localReader["Idoi"];
+                    virio.CashMissing = (int)(Int64)localReader["CashMissing"];
+                    virio.MD5_OfRootImage = (string)localReader["MD5_OfRootImage"];
+                    virio.FolderName_OfRootImage = (string)localReader["FolderName_OfRootImage"];
+                    virio.Idtn_OfRootImage = (int)(Int64)localReader["Idtn_OfRootImage"];
+
+                    virio.Time1 = (DateTime)localReader["Time1"];
+                    virio.Count1 = (int)(Int64)localReader["Count1"];
+                    virio.GroupPosition = (int)(Int64)localReader["GroupPosition"];
+                    virio.GroupParentId = (int)(Int64)localReader["GroupParentId"];
+                    virio.GroupUngrouped = (int)(Int64)localReader["GroupUngrouped"];
+                    virio.SidePosition = (string)localReader["SidePosition"];
+                    virio.Reserved1 = (int)(Int64)localReader["Reserved1"];
+                    virio.Reserved2 = (int)(Int64)localReader["Reserved2"];
+                    virio.Reserved3 = (int)(Int64)localReader["Reserved3"];
+
+                    // Runs once for each matched row while the lock is held and the reader is still
+                    // open. Any catalog access inside it happens on the same connection under the same
+                    // lock, and Monitor is re-entrant, so the lock does not deadlock here.
+                    virio.GetCurrentOriginalFilesObject();
+                }
+                return virio;
             }
-            localReader.Close();
-            localReader.Dispose();
-            localreadCommand.Dispose();
-            Monitor.Exit(MainForm.local1dbLocker);
-            return virio;
+            finally
+            {
+                if (localReader != null)
+                {
+                    localReader.Close();
+                    localReader.Dispose();
+                }
+                if (localreadCommand != null) localreadCommand.Dispose();
+                Monitor.Exit(MainForm.local1dbLocker);
+            }
         }
 
        
@@ -701,69 +722,77 @@ namespace EasyDigitalPhotoEditor
             System.Collections.ArrayList ar = new ArrayList();
 
             Monitor.Enter(MainForm.local1dbLocker);
-            System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-            // The first list created on the line above is replaced here and never used. The file
-            // list is read while the lock is already held, so it matches what the transaction then
-            // sees.
-            arrayList = GetArrayListOfOriginalFilesByFolderName(foldername);
-
-            // All inserts for the folder run inside this one transaction. The count check for each
-            // file is read through the transaction, so a checksum inserted earlier in this same
-            // loop is already seen and is not added twice.
-            SQLiteTransaction newTransaction = connection_Local.BeginTransaction();  // Start a local transaction
-         
-            for (int i = 0; i < arrayList.Count; i++)
+            SQLiteTransaction newTransaction = null;
+            try
             {
-                OriginalFilesObject orio = (OriginalFilesObject)arrayList[i];
+                System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
+                // The first list created on the line above is replaced here and never used. The file
+                // list is read while the lock is already held, so it matches what the transaction then
+                // sees.
+                arrayList = GetArrayListOfOriginalFilesByFolderName(foldername);
 
-                // A copy is only created when no VirtualImages row already carries this file's
-                // checksum. Files whose checksum is present, even under another folder, are
-                // skipped.
-                int count = MainForm.Instance.dm_local.ReadCountOfRowsForTransaction("VirtualImages", "MD5_OfRootImage",
-                         System.Data.DbType.String, orio.MD5);
-
-                if (count <= 0)
+                // All inserts for the folder run inside this one transaction. The count check for each
+                // file is read through the transaction, so a checksum inserted earlier in this same
+                // loop is already seen and is not added twice.
+                newTransaction = connection_Local.BeginTransaction();  // Start a local transaction
+         
+                for (int i = 0; i < arrayList.Count; i++)
                 {
-                    VirtualImagesObject virio = new VirtualImagesObject();
-                    // -1 is used as a placeholder for ids that are not known yet; the same marker
-                    // is used for Idtn_OfRootImage below.
-                    virio.IdFolders = -1;
-                    virio.FullName = orio.FullName;
-                    virio.FullPath = orio.FullPath;
-                    virio.Name = orio.Name;
-                    virio.Ext = orio.Ext;
-                    virio.Folder = orio.Folder;
-                    virio.TypeOfImage = orio.TypeOfOriginalImage;
-                    virio.IsRawFormat = orio.IsRawFormat;
-                    // new DateTime(1) is one tick after DateTime.MinValue. It serves as the "not
-                    // set" value for CaptureTime, DateOfCreationVirtualCopy and Time1, and stays a
-                    // real date that the readers can cast.
-                    virio.CaptureTime = new DateTime(1);
-                    virio.ImportTime = DateTime.Now;
-                    virio.Orientation = "";
-                    virio.NameOfVirtualCopy = "original";
-                    virio.DateOfCreationVirtualCopy = new DateTime(1);
-                    // Idoi links the copy to its source row by the original's local id, while
-                    // MD5_OfRootImage is the key used for the duplicate check above.
-                    virio.Idoi = orio.IdOriginalFiles;
-                    virio.MD5_OfRootImage = orio.MD5;
-                    virio.FolderName_OfRootImage = orio.Folder;
-                    virio.Idtn_OfRootImage = -1;
-                    virio.Time1 = new DateTime(1);
-                    AddVirtualImageObjectForTransaction(virio);
-                    // The guid is read back from the object after the insert. The queued entries
-                    // are only usable if VirtualImagesObject has already filled
-                    // IdVirtualImages_Global when it was constructed, since this method never sets
-                    // it.
-                    ar.Add(virio.IdVirtualImages_Global);
-                }
-                 
-             }
-            
-            newTransaction.Commit(); 
+                    OriginalFilesObject orio = (OriginalFilesObject)arrayList[i];
 
-             newTransaction.Dispose();
-            Monitor.Exit(MainForm.local1dbLocker);
+                    // A copy is only created when no VirtualImages row already carries this file's
+                    // checksum. Files whose checksum is present, even under another folder, are
+                    // skipped.
+                    int count = MainForm.Instance.dm_local.ReadCountOfRowsForTransaction("VirtualImages", "MD5_OfRootImage",
+                             System.Data.DbType.String, orio.MD5);
+
+                    if (count <= 0)
+                    {
+                        VirtualImagesObject virio = new VirtualImagesObject();
+                        // -1 is used as a placeholder for ids that are not known yet; the same marker
+                        // is used for Idtn_OfRootImage below.
+                        virio.IdFolders = -1;
+                        virio.FullName = orio.FullName;
+                        virio.FullPath = orio.FullPath;
+                        virio.Name = orio.Name;
+                        virio.Ext = orio.Ext;
+                        virio.Folder = orio.Folder;
+                        virio.TypeOfImage = orio.TypeOfOriginalImage;
+                        virio.IsRawFormat = orio.IsRawFormat;
+                        // new DateTime(1) is one tick after DateTime.MinValue. It serves as the "not
+                        // set" value for CaptureTime, DateOfCreationVirtualCopy and Time1, and stays a
+                        // real date that the readers can cast.
+                        virio.CaptureTime = new DateTime(1);
+                        virio.ImportTime = DateTime.Now;
+                        virio.Orientation = "";
+                        virio.NameOfVirtualCopy = "original";
+                        virio.DateOfCreationVirtualCopy = new DateTime(1);
+                        // Idoi links the copy to its source row by the original's local id, while
+                        // MD5_OfRootImage is the key used for the duplicate check above.
+                        virio.Idoi = orio.IdOriginalFiles;
+                        virio.MD5_OfRootImage = orio.MD5;
+                        virio.FolderName_OfRootImage = orio.Folder;
+                        virio.Idtn_OfRootImage = -1;
+                        virio.Time1 = new DateTime(1);
+                        AddVirtualImageObjectForTransaction(virio);
+                        // The guid is read back from the object after the insert. The queued entries
+                        // are only usable if VirtualImagesObject has already filled
+                        // IdVirtualImages_Global when it was constructed, since this method never sets
+                        // it.
+                        ar.Add(virio.IdVirtualImages_Global);
+                    }
+                 
+                 }
+            
+                newTransaction.Commit(); 
+            }
+            finally
+            {
+                // When a count or an insert throws, disposing the uncommitted transaction rolls the
+                // batch back, and the lock is released on that path too.
+                if (newTransaction != null) newTransaction.Dispose();
+                Monitor.Exit(MainForm.local1dbLocker);
+            }
 
             // ar holds the guids of the rows actually inserted in this call, in insert order.
             // Because a stack is used, the last inserted entry is the first one taken for a

@@ -111,60 +111,67 @@ namespace EasyDigitalPhotoEditor
         {
 			Monitor.Enter(MainForm.tndbLocker);
 
-			// This replaces connection_TN, so commands or readers built on the previous object
-			// must not be used after this call.
-			connection_TN.Close();
-			connection_TN.Dispose();
-			connection_TN = new SQLiteConnection(this.connectionString_TN);
-			connection_TN.Open();
+			try
+			{
+				// This replaces connection_TN, so commands or readers built on the previous object
+				// must not be used after this call.
+				connection_TN.Close();
+				connection_TN.Dispose();
+				connection_TN = new SQLiteConnection(this.connectionString_TN);
+				connection_TN.Open();
 			 
-			ThumbNail tn =new ThumbNail();
-			tn.data = tn1.data;
-			tn.height = tn1.height;
-			tn.idtn = tn1.idtn;
-			tn.idtn_Global = tn1.idtn_Global;
-			tn.width = tn1.width;
+				ThumbNail tn =new ThumbNail();
+				tn.data = tn1.data;
+				tn.height = tn1.height;
+				tn.idtn = tn1.idtn;
+				tn.idtn_Global = tn1.idtn_Global;
+				tn.width = tn1.width;
 
-			// idtn is not inserted; the database assigns it, and it is read back below through
-			// idtn_Global.
-			string query_proc = "INSERT INTO tn ( idtn_Global,  data,  width,  height)" +
+				// idtn is not inserted; the database assigns it, and it is read back below through
+				// idtn_Global.
+				string query_proc = "INSERT INTO tn ( idtn_Global,  data,  width,  height)" +
 "VALUES ( @idtn_Global,  @data,  @width,  @height)";
 
-			SQLiteCommand command_proc = new SQLiteCommand(query_proc, this.connection_TN);
+				SQLiteCommand command_proc = new SQLiteCommand(query_proc, this.connection_TN);
 
-			command_proc.Parameters.Add("@idtn_Global", (object)tn.idtn_Global);
-			command_proc.Parameters.Add(new SQLiteParameter("@data", DbType.Binary));
-			command_proc.Parameters["@data"].Value =  tn.data;
-			command_proc.Parameters.Add("@width", (object)tn.width);
-			command_proc.Parameters.Add("@height", (object)tn.height);
-			command_proc.ExecuteNonQuery();
+				command_proc.Parameters.Add("@idtn_Global", (object)tn.idtn_Global);
+				command_proc.Parameters.Add(new SQLiteParameter("@data", DbType.Binary));
+				command_proc.Parameters["@data"].Value =  tn.data;
+				command_proc.Parameters.Add("@width", (object)tn.width);
+				command_proc.Parameters.Add("@height", (object)tn.height);
+				command_proc.ExecuteNonQuery();
 
 
-			int NEW_RETURNED_ID = -2;
+				int NEW_RETURNED_ID = -2;
 
-			// If several rows share this idtn_Global, ExecuteScalar returns the idtn of the first
-			// row.
-			command_proc = new SQLiteCommand("SELECT idtn  FROM tn WHERE idtn_Global =@idtn_Global", this.connection_TN);
-			command_proc.Parameters.Add("@idtn_Global", tn.idtn_Global);
-			Object RETURNEDID = null;
+				// If several rows share this idtn_Global, ExecuteScalar returns the idtn of the first
+				// row.
+				command_proc = new SQLiteCommand("SELECT idtn  FROM tn WHERE idtn_Global =@idtn_Global", this.connection_TN);
+				command_proc.Parameters.Add("@idtn_Global", tn.idtn_Global);
+				Object RETURNEDID = null;
 
-			// Repeats the lookup until it returns a row.
-			while (RETURNEDID == null)
-			{
-				RETURNEDID = command_proc.ExecuteScalar();
-				if (RETURNEDID != null)
+				// Repeats the lookup until it returns a row.
+				while (RETURNEDID == null)
 				{
-					long shval = (long)RETURNEDID;
-					// SQLite returns the id as long; the unchecked cast wraps ids above
-					// 2,147,483,647.
-					NEW_RETURNED_ID = (int)shval;
+					RETURNEDID = command_proc.ExecuteScalar();
+					if (RETURNEDID != null)
+					{
+						long shval = (long)RETURNEDID;
+						// SQLite returns the id as long; the unchecked cast wraps ids above
+						// 2,147,483,647.
+						NEW_RETURNED_ID = (int)shval;
+					}
 				}
+
+				command_proc.Dispose();
+
+				return NEW_RETURNED_ID;
 			}
-
-			command_proc.Dispose();
-
-			Monitor.Exit(MainForm.tndbLocker);
-			return NEW_RETURNED_ID;
+			finally
+			{
+				// Released also when opening the connection or the insert throws.
+				Monitor.Exit(MainForm.tndbLocker);
+			}
         }
 
        

@@ -61,67 +61,76 @@ namespace EasyDigitalPhotoEditor
             temp = (ArrayList)obj;
             SQLiteTransaction mytransaction = Reestr.MainForm.Instance.dm_local.connection_Local.BeginTransaction();
             int localpartcommit = 0;
-            for (int i = 0; i < temp.Count; i++)
+            try
             {
-                localpartcommit++;
-                FileData fd = (FileData)(temp[i]);
-                OriginalFilesObject ofo = new OriginalFilesObject();
-
-                // Rows are marked with InitParam 1, size and placeholder -1 dimensions; Part1
-                // later picks rows with InitParam 1 and raises them to 10 once hashed.
-                ofo.CashMissing = 1;
-                ofo.Name = Path.GetFileNameWithoutExtension(fd.Name);
-                ofo.Ext = Path.GetExtension(fd.Name);
-                ofo.Folder = new DirectoryInfo(fd.Folder).Name;
-                ofo.FullName = fd.FullName;
-                ofo.FullPath = fd.Folder;
-                ofo.Height = -1;
-                ofo.Width = -1;
-
-
-                ofo.IdFolders = iIdFolderNode;
-                ofo.IsRawFormat = -1;
-                ofo.MD5 = "";
-                ofo.MissingFileFlag = 0;
-
-                ofo.Orientation = "";
-                ofo.Size = fd.Length;
-                ofo.InitParam = 1;
-                ofo.TypeOfOriginalImage = Path.GetExtension(fd.Name); //Может быть не совпадает с Ext
-
-                FileInfo fi = new FileInfo(fd.FullName);
-                ofo.DateOfModification = fi.CreationTime;
-
-                // A file already in the table by FullName is updated rather than inserted, so
-                // rerunning on the same folder does not duplicate rows.
-                int c1 = Reestr.MainForm.Instance.dm_local.ReadCountOfRowsForTransaction("OriginalFiles", "FullName", System.Data.DbType.String, ofo.FullName);
-
-                if (c1 <= 0)
+                for (int i = 0; i < temp.Count; i++)
                 {
-                    //добавляем картиночку
-                    Reestr.MainForm.Instance.dm_local.AddImageObjectForTransaction(ofo);
-                }
-                else
-                {
-                    //обновляем картиночку
-                    Reestr.MainForm.Instance.dm_local.UpdateImageObjectForTransactionSetInitToOneByFullName(ofo);
-                }
+                    localpartcommit++;
+                    FileData fd = (FileData)(temp[i]);
+                    OriginalFilesObject ofo = new OriginalFilesObject();
 
-                fd = null;
+                    // Rows are marked with InitParam 1, size and placeholder -1 dimensions; Part1
+                    // later picks rows with InitParam 1 and raises them to 10 once hashed.
+                    ofo.CashMissing = 1;
+                    ofo.Name = Path.GetFileNameWithoutExtension(fd.Name);
+                    ofo.Ext = Path.GetExtension(fd.Name);
+                    ofo.Folder = new DirectoryInfo(fd.Folder).Name;
+                    ofo.FullName = fd.FullName;
+                    ofo.FullPath = fd.Folder;
+                    ofo.Height = -1;
+                    ofo.Width = -1;
 
-                // Commits every 5001 rows and at the last item, starting a new transaction only if
-                // items remain. With an empty list the loop never runs and the first transaction
-                // is neither committed nor disposed.
-                if ((localpartcommit > 5000) || (i == temp.Count - 1))
-                {
-                    localpartcommit = 0;
-                    mytransaction.Commit();
-                    mytransaction.Dispose();
-                    if (i != (temp.Count - 1))
+
+                    ofo.IdFolders = iIdFolderNode;
+                    ofo.IsRawFormat = -1;
+                    ofo.MD5 = "";
+                    ofo.MissingFileFlag = 0;
+
+                    ofo.Orientation = "";
+                    ofo.Size = fd.Length;
+                    ofo.InitParam = 1;
+                    ofo.TypeOfOriginalImage = Path.GetExtension(fd.Name); //Может быть не совпадает с Ext
+
+                    FileInfo fi = new FileInfo(fd.FullName);
+                    ofo.DateOfModification = fi.CreationTime;
+
+                    // A file already in the table by FullName is updated rather than inserted, so
+                    // rerunning on the same folder does not duplicate rows.
+                    int c1 = Reestr.MainForm.Instance.dm_local.ReadCountOfRowsForTransaction("OriginalFiles", "FullName", System.Data.DbType.String, ofo.FullName);
+
+                    if (c1 <= 0)
                     {
-                        mytransaction = Reestr.MainForm.Instance.dm_local.connection_Local.BeginTransaction();
+                        //добавляем картиночку
+                        Reestr.MainForm.Instance.dm_local.AddImageObjectForTransaction(ofo);
+                    }
+                    else
+                    {
+                        //обновляем картиночку
+                        Reestr.MainForm.Instance.dm_local.UpdateImageObjectForTransactionSetInitToOneByFullName(ofo);
+                    }
+
+                    fd = null;
+
+                    // Commits every 5001 rows and at the last item, starting a new transaction only if
+                    // items remain. With an empty list the loop never runs and the finally below
+                    // disposes the unused first transaction.
+                    if ((localpartcommit > 5000) || (i == temp.Count - 1))
+                    {
+                        localpartcommit = 0;
+                        mytransaction.Commit();
+                        mytransaction.Dispose();
+                        if (i != (temp.Count - 1))
+                        {
+                            mytransaction = Reestr.MainForm.Instance.dm_local.connection_Local.BeginTransaction();
+                        }
                     }
                 }
+            }
+            finally
+            {
+                // A transaction left open (none added, or an insert threw) is rolled back, so the
+                // shared connection does not stay inside it; a committed one is already disposed.
+                mytransaction.Dispose();
             }
         }
 
@@ -133,51 +142,62 @@ namespace EasyDigitalPhotoEditor
             if (localtemp.Count > 0)
             {
                 // Holds tndbLocker for the whole hashing loop, so other users of that lock wait
-                // until every file is hashed; an exception inside the loop skips Exit and leaves
-                // the lock held.
+                // until every file is hashed; the finally below releases it also when a file
+                // cannot be opened or read.
                 System.Threading.Monitor.Enter(Reestr.MainForm.tndbLocker);
 
-                SQLiteTransaction mytransaction = Reestr.MainForm.Instance.dm_local.connection_Local.BeginTransaction();
-                int localpartcommit = 0;
-                if ((Reestr.MainForm.Instance.indexingImagesDialogWaiter != null) && (Reestr.MainForm.Instance.indexingImagesDialogWaiter.int_currentvalue > 0))
+                SQLiteTransaction mytransaction = null;
+                FileStream fs = null;
+                try
                 {
-                    Reestr.MainForm.Instance.indexingImagesDialogWaiter.int_maxValue = localtemp.Count;
-                    Reestr.MainForm.Instance.indexingImagesDialogWaiter.init();
-                }
-                for (int i = 0; i < localtemp.Count; i++)
-                {
+                    mytransaction = Reestr.MainForm.Instance.dm_local.connection_Local.BeginTransaction();
+                    int localpartcommit = 0;
                     if ((Reestr.MainForm.Instance.indexingImagesDialogWaiter != null) && (Reestr.MainForm.Instance.indexingImagesDialogWaiter.int_currentvalue > 0))
                     {
-                        Reestr.MainForm.Instance.indexingImagesDialogWaiter.int_currentvalue = i;
+                        Reestr.MainForm.Instance.indexingImagesDialogWaiter.int_maxValue = localtemp.Count;
+                        Reestr.MainForm.Instance.indexingImagesDialogWaiter.init();
                     }
-
-                    localpartcommit++;
-                    OriginalFilesObject ofo = (OriginalFilesObject)localtemp[i];
-                    // Opening fails with an exception if the file was removed or renamed since
-                    // Part0 recorded it.
-                    FileStream fs = new FileStream(ofo.FullName, FileMode.Open, FileAccess.Read);
-                    ofo.IdFolders = iIdFolderNode;
-
-                    ofo.InitParam = 10;
-                    ofo.MD5 = Reestr.MainForm.Instance.GetMD5FromStream(fs);
-                    Reestr.MainForm.Instance.dm_local.UpdateOriginalFilesForTransaction(ofo);
-
-                    // Commits every 101 rows and at the end, so a failure midway loses at most the
-                    // uncommitted batch while earlier hashes stay saved.
-                    if ((localpartcommit > 100) || (i == localtemp.Count - 1))
+                    for (int i = 0; i < localtemp.Count; i++)
                     {
-                        localpartcommit = 0;
-                        mytransaction.Commit();
-                        mytransaction.Dispose();
-                        if (i != (localtemp.Count - 1))
+                        if ((Reestr.MainForm.Instance.indexingImagesDialogWaiter != null) && (Reestr.MainForm.Instance.indexingImagesDialogWaiter.int_currentvalue > 0))
                         {
-                            mytransaction = Reestr.MainForm.Instance.dm_local.connection_Local.BeginTransaction();
+                            Reestr.MainForm.Instance.indexingImagesDialogWaiter.int_currentvalue = i;
                         }
+
+                        localpartcommit++;
+                        OriginalFilesObject ofo = (OriginalFilesObject)localtemp[i];
+                        // Opening fails with an exception if the file was removed or renamed since
+                        // Part0 recorded it.
+                        fs = new FileStream(ofo.FullName, FileMode.Open, FileAccess.Read);
+                        ofo.IdFolders = iIdFolderNode;
+
+                        ofo.InitParam = 10;
+                        ofo.MD5 = Reestr.MainForm.Instance.GetMD5FromStream(fs);
+                        Reestr.MainForm.Instance.dm_local.UpdateOriginalFilesForTransaction(ofo);
+
+                        // Commits every 101 rows and at the end, so a failure midway loses at most the
+                        // uncommitted batch while earlier hashes stay saved.
+                        if ((localpartcommit > 100) || (i == localtemp.Count - 1))
+                        {
+                            localpartcommit = 0;
+                            mytransaction.Commit();
+                            mytransaction.Dispose();
+                            if (i != (localtemp.Count - 1))
+                            {
+                                mytransaction = Reestr.MainForm.Instance.dm_local.connection_Local.BeginTransaction();
+                            }
+                        }
+                        fs.Close();
+                        fs.Dispose();
                     }
-                    fs.Close();
-                    fs.Dispose();
                 }
-                System.Threading.Monitor.Exit(Reestr.MainForm.tndbLocker);
+                finally
+                {
+                    // The stream and the uncommitted batch are released too when a file throws.
+                    if (fs != null) fs.Dispose();
+                    if (mytransaction != null) mytransaction.Dispose();
+                    System.Threading.Monitor.Exit(Reestr.MainForm.tndbLocker);
+                }
             }
 
             string pth = Reestr.MainForm.Instance.strCurrentDirectory;

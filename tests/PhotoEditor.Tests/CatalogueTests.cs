@@ -3,6 +3,8 @@ using System.Collections;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using EasyDigitalPhotoEditor;
 using Reestr;
 using Xunit;
@@ -73,6 +75,42 @@ namespace PhotoEditor.Tests
             Assert.True(vio.Idoi > 0);
             Assert.Equal(2, new System.Collections.Generic.HashSet<object>(form.stackForThumbNails.ToArray()).Count);
             if (!fromStart) Assert.Equal("photos", form.strForWaiterCurrentFolderNameToAdd);
+        }
+
+        [Fact]
+        public void StartingOnAFolderWithoutPhotosLeavesTheLaterChangesSaved()
+        {
+            MainForm form = TestCatalogue.Open();
+            string empty = TestCatalogue.NewFolder("nophotos");
+            form.strCurrentDirectory = empty;
+            form.SaveDirectoryWithImagesToDB("", empty, form.dm_local.GetFolderNodeIdByGuid(RootFolder), false);
+            string folder = TestCatalogue.NewFolder("photos");
+            TestCatalogue.WriteImage(folder, "a.jpg", 20, 20, Color.Red);
+            Catalogue(form, folder, false);
+
+            // A second connection sees only what was committed.
+            form.dm_local = new DataModel_Local1();
+            Assert.Equal(1, form.dm_local.ReadCountOfRows("VirtualImages", "FullPath", DbType.String, folder));
+        }
+
+        [Fact]
+        public void APhotoDeletedBeforeItIsHashedLeavesTheThumbnailStoreFreeForOtherThreads()
+        {
+            MainForm form = TestCatalogue.Open();
+            string folder = TestCatalogue.NewFolder("vanishing");
+            string a = TestCatalogue.WriteImage(folder, "a.jpg", 20, 20, Color.Red);
+            ArrayList files = form.GetAllFilesFromFolder(folder, MainForm.allSuportedExtensions, false);
+            // The start's indexer (MainThreadLoadImages) is internal: its two steps are run here one after the other.
+            Type indexer = typeof(MainForm).Assembly.GetType("EasyDigitalPhotoEditor.MainThreadLoadImages");
+            object loader = Activator.CreateInstance(indexer, files);
+            indexer.GetMethod("Part0").Invoke(loader, new object[] { files });
+            File.Delete(a);
+            Assert.Throws<TargetInvocationException>(() => indexer.GetMethod("Part1").Invoke(loader, new object[] { 1 }));
+
+            Thread later = new Thread(() => form.dm_tn.AddThumbNail(new ThumbNail { data = new byte[] { 1 }, width = 1, height = 1 }));
+            later.IsBackground = true;
+            later.Start();
+            Assert.True(later.Join(10000), "the thumbnail store stayed locked");
         }
 
         [Fact]
