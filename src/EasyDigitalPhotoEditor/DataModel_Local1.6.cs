@@ -250,12 +250,14 @@ FROM VirtualImages WHERE
 IdVirtualImages_Global = @IdVirtualImages_Global
  ;";
 
+                connection_Local.Close();
+                connection_Local.Dispose();
                     // Open the connection.
                 connection_Local = new SQLiteConnection(connectionString_Local);
 
                 // This assigns a new, opened connection to the shared connection_Local field while
                 // holding local1dbLocker. Every other method in this class then runs on this
-                // connection, and the one it replaces is not closed here.
+                // connection, and the one it replaces is closed just above.
                 connection_Local.Open();
 
                     Finisar.SQLite.SQLiteCommand cmd = new Finisar.SQLite.SQLiteCommand(sql, connection_Local);

@@ -105,9 +105,8 @@ namespace EasyDigitalPhotoEditor
                                 days.intMonth = (int)monthsOfTheYear[j];
                                 days.intDay = (int)daysOfMonthsOfTheYear[k];
 
-                                days.NumberOfImages = 776;
-                                // The day label uses the live count query, not NumberOfImages.
-                                string msg_days = this.GetCOUNTDaysIfImages((int)yearsAL[i], (int)monthsOfTheYear[j], (int)daysOfMonthsOfTheYear[k]).ToString();
+                                days.NumberOfImages = this.GetCOUNTDaysIfImages((int)yearsAL[i], (int)monthsOfTheYear[j], (int)daysOfMonthsOfTheYear[k]);
+                                string msg_days = days.NumberOfImages.ToString();
                                 days.Text = days.RealName + " (" + msg_days + ")";
                                 days.ImageKey = "DAY";
                                 days.SelectedImageKey = "DAY";

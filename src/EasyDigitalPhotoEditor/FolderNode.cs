@@ -89,7 +89,7 @@ namespace EasyDigitalPhotoEditor
             this.FullFolderPath = strFullPath;
             this.RealName = strFullPath;
             this.Text = strVirtualName;
-            this.NodeType = FolderNodeTypes.FOLDERNODE;
+            this.NodeType = fnt;
             InitColorAndFonts();
             this.Type = "";
             this.opened = 1;
