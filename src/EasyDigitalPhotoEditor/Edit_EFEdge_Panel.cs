@@ -111,11 +111,15 @@ namespace EasyDigitalPhotoEditor
 			Rectangle rectDest = myImageControl1.DrawingBoard1.DestRect;
 	
 			/*------ First we'll resize image what must be shown to size of DrawingBoard------ */
+			imgBeforeProc.Dispose();
 			imgBeforeProc = Reestr.MainForm.Instance.GetResizedImage_EasyMethod(im_, rectDest.Width, rectDest.Height, Reestr.ENUM_SPEED_MODES.NORMAL);
 			/*--------------------------------------------------------------------------------*/
 
 			float koef = (float)im_.Width / (float)myImageControl1.DrawingBoard1.Width;			
+			im_.Dispose();
 
+			// The preview shown until now, let go once the new one is shown.
+			System.Drawing.Image imPrevious = im;
 			im = new System.Drawing.Bitmap(1, 1);			
 			// The radius is kept in source pixels and scaled down to preview pixels. Example: a
 			// visible region 1200 px wide on a 300 px board gives koef 4, so radius 8 becomes 2.
@@ -125,6 +129,7 @@ namespace EasyDigitalPhotoEditor
 
 			if (quality == Reestr.ENUM_SPEED_MODES.FAST)
 			{
+				im.Dispose();
 				im = Reestr.MainForm.Instance.GetEdgeImageFromEnotherImage(imgBeforeProc, radius_real);
 			}
 			else if (quality == Reestr.ENUM_SPEED_MODES.BESTQUALITYANDSLOW)
@@ -133,13 +138,17 @@ namespace EasyDigitalPhotoEditor
 				// Otherwise the preview receives the 1x1 bitmap assigned above.
 				if (!lowThreadIsBisy)
 				{					
+					im.Dispose();
 					im = Reestr.MainForm.Instance.GetEdgeImageFromEnotherImage(imgBeforeProc, radius_real);
 				}
 			}
+			imgBeforeProc.Dispose();
 
 			// im is also the thumbnail that ApplyForOneFunction saves, so it holds whatever
 			// preview was last shown when Apply is pressed.
 			myImageControl2.Image = im;
+			// Before the first preview im is board 1's copy of the photo, which board 1 keeps.
+			if (imPrevious != myImageControl1.Image) imPrevious.Dispose();
 			// The image was already resized to board 1's DestRect, so showing it at 1:1 lines it
 			// up with the before view.
 			myImageControl2.DrawingBoard1.ZoomFactor = 1;
@@ -493,6 +502,7 @@ namespace EasyDigitalPhotoEditor
 			g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
 					
 			g.DrawImage(myImageControl1.DrawingBoard1.m_OriginalImage, new System.Drawing.Rectangle(0, 0, srcRect.Width, srcRect.Height), srcRect, GraphicsUnit.Pixel);
+			g.Dispose();
 
             return imPreRendered;
 		}

@@ -42,6 +42,7 @@ namespace EasyDigitalPhotoEditor
             g.DrawImage( this.myImageControl1.DrawingBoard1.m_OriginalImage
                         ,new Rectangle(0, 0, ImageRect.Width, ImageRect.Height)
                         ,ImageRect, GraphicsUnit.Pixel);
+            g.Dispose();
 
             return returnrefreshedimage;
         }
@@ -915,10 +916,14 @@ namespace EasyDigitalPhotoEditor
             Rectangle ScreenRect = this.myImageControl1.DrawingBoard1.DestRect;
 
 
+            imgworkout.Dispose();
             imgworkout = MainForm.Instance.GetResizedImage_EasyMethod(imgworkedin, ScreenRect.Width, ScreenRect.Height, ENUM_SPEED_MODES.NORMAL);
 
             float ratio = (float)imgworkedin.Width / (float)this.myImageControl1.DrawingBoard1.Width;
+            imgworkedin.Dispose();
 
+            // The preview shown until now, let go once the new one is shown.
+            Image imPrevious = this.im;
             this.im = new Bitmap(1, 1);
 
             // ======================================сама магия=============================================
@@ -936,17 +941,22 @@ namespace EasyDigitalPhotoEditor
             switch (quality)
             {
                 case ENUM_SPEED_MODES.FAST:
+                    im.Dispose();
                     im = factory.CreateImageAfterSoftLightFilter1((Bitmap)imgworkout);
                     break;
                 case ENUM_SPEED_MODES.BESTQUALITYANDSLOW:
                     if (!this.lowThreadIsBisy)
                     {
+                        im.Dispose();
                         im = factory.CreateImageAfterSoftLightFilter1((Bitmap)imgworkout);
                     }
                     break;
             }
+            imgworkout.Dispose();
             //=============================================================================================
             this.myImageControl2.Image = im;
+            // Before the first preview im is board 1's copy of the photo, which board 1 keeps.
+            if (imPrevious != this.myImageControl1.Image) imPrevious.Dispose();
             myImageControl2.DrawingBoard1.ZoomFactor = 1f;
 
             this.isShowWaiting = false;

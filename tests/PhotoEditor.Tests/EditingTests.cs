@@ -53,12 +53,9 @@ namespace PhotoEditor.Tests
             Assert.Equal(new Size(3, 2), form.GetLastImageAfterAllEditingHistory(new VirtualImagesObject { FullName = path, Ext = ".png" }).Size);
         }
 
-        // Apply in the Edge panel of the effects window: one history row with the kernel size in
-        // its XML, the photo waits for its render, the panel's picture is the step's preview.
-        [Fact]
-        public void EdgePanelApplyRecordsOneHistoryRowWithItsXml()
+        /// <summary>A new catalogue in Edit mode with one red 40 × 30 photo loaded as the current one.</summary>
+        static VirtualImagesObject OpenAPhotoForEditing(MainForm form)
         {
-            MainForm form = TestCatalogue.Open();
             form.ML = new MultiLanguage(Path.Combine(MultiLanguage.GetLanguagesFolder(), "English.xml"));
             form.stackForVIOWichMustRender = new Stack();
             string folder = TestCatalogue.NewFolder("edge");
@@ -72,6 +69,16 @@ namespace PhotoEditor.Tests
             form.allFilesListFrame.imageFrameCurrent.imageobject = vio;
             form.allFilesListFrame.imageFrameCurrent.imgOriginal = new Bitmap(path);
             form.allFilesListFrame.imageFrameCurrent.imgStatus = ENUM_IMAGE_STATUS.ORIGINAL;
+            return vio;
+        }
+
+        // Apply in the Edge panel of the effects window: one history row with the kernel size in
+        // its XML, the photo waits for its render, the panel's picture is the step's preview.
+        [Fact]
+        public void EdgePanelApplyRecordsOneHistoryRowWithItsXml()
+        {
+            MainForm form = TestCatalogue.Open();
+            VirtualImagesObject vio = OpenAPhotoForEditing(form);
             EffectsEditWindow window = new EffectsEditWindow();
 
             window.ShowPanel(ENUM_PROGRAM_Active_Panels.Edit_EFEdge_Panel);
@@ -92,6 +99,30 @@ namespace PhotoEditor.Tests
             Assert.Equal(1, form.dm_local.GetVirtualImageById(vio.IdVirtualImages).Reserved1);
             Assert.Equal(vio.IdVirtualImages, form.stackForVIOWichMustRender.Pop());
             Assert.True(form.IsCashOfCurrentImageExistHistoryEdition(step));
+        }
+
+        // Each preview redraw of an effect panel lets go of the preview it replaces, but not of
+        // board 1's copy of the photo, which im holds until the first preview.
+        [Theory]
+        [InlineData(ENUM_PROGRAM_Active_Panels.Edit_EFEdge_Panel)]
+        [InlineData(ENUM_PROGRAM_Active_Panels.Edit_EFSoftLight_Panel)]
+        public void EffectPanelRedrawLetsGoOfTheLastPreview(ENUM_PROGRAM_Active_Panels type)
+        {
+            OpenAPhotoForEditing(TestCatalogue.Open());
+            EffectsEditWindow window = new EffectsEditWindow();
+            window.ClientSize = new Size(1000, 700);
+            window.ShowPanel(type);
+            UserControl panel = window.currentPanel;
+            MethodInfo redraw = panel.GetType().GetMethod("UpdateCurrentWorkedImage");
+            Func<string, Image> board = name => ((MyImageControl)panel.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel)).Image;
+
+            redraw.Invoke(panel, new object[] { ENUM_SPEED_MODES.FAST });
+            Image first = board("myImageControl2");
+            redraw.Invoke(panel, new object[] { ENUM_SPEED_MODES.FAST });
+
+            Assert.Equal(40, board("myImageControl1").Width);
+            Assert.Throws<ArgumentException>(() => first.Width);
+            Assert.NotEqual(0, board("myImageControl2").Width);
         }
 
         // The basic window's undo items: the last step of the selected photos, all steps of the
