@@ -76,6 +76,9 @@ namespace EasyDigitalPhotoEditor
 			System.Drawing.Image im_ = Reestr.MainForm.Instance.allFilesListFrame.GetCurrentImage_new();            
 			
             Rectangle cloneRect = new Rectangle(0, 0, im_.Width, im_.Height);
+            // The copy, preview and worked image of the last call are let go; before the first call
+            // board 1 holds the frame's own picture, which is not the panel's.
+            if (imgWorkedImage != null) { myImageControl1.Image.Dispose(); im.Dispose(); imgWorkedImage.Dispose(); }
             // Cloning with an explicit pixel format gives a separate 32bppPArgb copy. im_ must be
             // a Bitmap for this cast.
             im = ((Bitmap)im_).Clone(cloneRect, System.Drawing.Imaging.PixelFormat.Format32bppPArgb);
@@ -790,6 +793,8 @@ namespace EasyDigitalPhotoEditor
 				{
 					components.Dispose();
 				}
+				// As in initImage: board 1 shows the panel's own copy once imgWorkedImage is set.
+				if (imgWorkedImage != null) { myImageControl1.Image.Dispose(); im.Dispose(); imgWorkedImage.Dispose(); }
 			}
 			base.Dispose( disposing );
 		}

@@ -58,6 +58,13 @@ namespace EasyDigitalPhotoEditor
             {
                 components.Dispose();
             }
+            // As in initImage: board 1 shows the panel's own copy once imgWorkedImage is set.
+            if (disposing && (imgWorkedImage != null))
+            {
+                this.myImageControl1.Image.Dispose();
+                this.im.Dispose();
+                this.imgWorkedImage.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -1835,6 +1842,9 @@ namespace EasyDigitalPhotoEditor
             
             System.Drawing.Image currentImage = MainForm.Instance.allFilesListFrame.GetCurrentImage_new();
 
+            // The copy, preview and worked image of the last call are let go; before the first call
+            // board 1 holds the frame's own picture, which is not the panel's.
+            if (this.imgWorkedImage != null) { this.myImageControl1.Image.Dispose(); this.im.Dispose(); this.imgWorkedImage.Dispose(); }
             // Иначе будет ругаться что индексы вышли за границы массива при монтировании изображения в окно
             Rectangle rect = new Rectangle(0, 0, currentImage.Width, currentImage.Height);
             this.im = ((Bitmap)currentImage).Clone(rect, PixelFormat.Format32bppPArgb);

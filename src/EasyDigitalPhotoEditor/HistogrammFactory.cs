@@ -228,7 +228,10 @@ namespace EasyDigitalPhotoEditor
                     prey1 = prey2;
             }
             
+            redPen.Dispose(); greenPen.Dispose(); bluePen.Dispose(); gryPen.Dispose();
+            redPen01.Dispose(); greenPen01.Dispose(); bluePen01.Dispose(); gryPen01.Dispose();
             }
+            gr.Dispose();
             return  img;
         }
 
