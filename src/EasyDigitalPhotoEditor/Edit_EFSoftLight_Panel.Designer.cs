@@ -42,6 +42,7 @@ namespace EasyDigitalPhotoEditor
             g.DrawImage( this.myImageControl1.DrawingBoard1.m_OriginalImage
                         ,new Rectangle(0, 0, ImageRect.Width, ImageRect.Height)
                         ,ImageRect, GraphicsUnit.Pixel);
+            g.Dispose();
 
             return returnrefreshedimage;
         }
@@ -56,6 +57,13 @@ namespace EasyDigitalPhotoEditor
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            // As in initImage: board 1 shows the panel's own copy once imgWorkedImage is set.
+            if (disposing && (imgWorkedImage != null))
+            {
+                this.myImageControl1.Image.Dispose();
+                this.im.Dispose();
+                this.imgWorkedImage.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -915,10 +923,14 @@ namespace EasyDigitalPhotoEditor
             Rectangle ScreenRect = this.myImageControl1.DrawingBoard1.DestRect;
 
 
+            imgworkout.Dispose();
             imgworkout = MainForm.Instance.GetResizedImage_EasyMethod(imgworkedin, ScreenRect.Width, ScreenRect.Height, ENUM_SPEED_MODES.NORMAL);
 
             float ratio = (float)imgworkedin.Width / (float)this.myImageControl1.DrawingBoard1.Width;
+            imgworkedin.Dispose();
 
+            // The preview shown until now, let go once the new one is shown.
+            Image imPrevious = this.im;
             this.im = new Bitmap(1, 1);
 
             // ======================================сама магия=============================================
@@ -936,17 +948,22 @@ namespace EasyDigitalPhotoEditor
             switch (quality)
             {
                 case ENUM_SPEED_MODES.FAST:
+                    im.Dispose();
                     im = factory.CreateImageAfterSoftLightFilter1((Bitmap)imgworkout);
                     break;
                 case ENUM_SPEED_MODES.BESTQUALITYANDSLOW:
                     if (!this.lowThreadIsBisy)
                     {
+                        im.Dispose();
                         im = factory.CreateImageAfterSoftLightFilter1((Bitmap)imgworkout);
                     }
                     break;
             }
+            imgworkout.Dispose();
             //=============================================================================================
             this.myImageControl2.Image = im;
+            // Before the first preview im is board 1's copy of the photo, which board 1 keeps.
+            if (imPrevious != this.myImageControl1.Image) imPrevious.Dispose();
             myImageControl2.DrawingBoard1.ZoomFactor = 1f;
 
             this.isShowWaiting = false;
@@ -1825,6 +1842,9 @@ namespace EasyDigitalPhotoEditor
             
             System.Drawing.Image currentImage = MainForm.Instance.allFilesListFrame.GetCurrentImage_new();
 
+            // The copy, preview and worked image of the last call are let go; before the first call
+            // board 1 holds the frame's own picture, which is not the panel's.
+            if (this.imgWorkedImage != null) { this.myImageControl1.Image.Dispose(); this.im.Dispose(); this.imgWorkedImage.Dispose(); }
             // Иначе будет ругаться что индексы вышли за границы массива при монтировании изображения в окно
             Rectangle rect = new Rectangle(0, 0, currentImage.Width, currentImage.Height);
             this.im = ((Bitmap)currentImage).Clone(rect, PixelFormat.Format32bppPArgb);
