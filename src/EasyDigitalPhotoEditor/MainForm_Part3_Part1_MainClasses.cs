@@ -166,14 +166,24 @@ namespace EasyDigitalPhotoEditor
 
                         localpartcommit++;
                         OriginalFilesObject ofo = (OriginalFilesObject)localtemp[i];
-                        // Opening fails with an exception if the file was removed or renamed since
-                        // Part0 recorded it.
-                        fs = new FileStream(ofo.FullName, FileMode.Open, FileAccess.Read);
-                        ofo.IdFolders = iIdFolderNode;
+                        // A file removed, renamed or locked since Part0 recorded it is not hashed: its
+                        // row keeps InitParam 1 and the other files go on.
+                        fs = null;
+                        try
+                        {
+                            fs = new FileStream(ofo.FullName, FileMode.Open, FileAccess.Read);
+                        }
+                        catch (IOException)
+                        {
+                        }
+                        if (fs != null)
+                        {
+                            ofo.IdFolders = iIdFolderNode;
 
-                        ofo.InitParam = 10;
-                        ofo.MD5 = Reestr.MainForm.Instance.GetMD5FromStream(fs);
-                        Reestr.MainForm.Instance.dm_local.UpdateOriginalFilesForTransaction(ofo);
+                            ofo.InitParam = 10;
+                            ofo.MD5 = Reestr.MainForm.Instance.GetMD5FromStream(fs);
+                            Reestr.MainForm.Instance.dm_local.UpdateOriginalFilesForTransaction(ofo);
+                        }
 
                         // Commits every 101 rows and at the end, so a failure midway loses at most the
                         // uncommitted batch while earlier hashes stay saved.
@@ -187,8 +197,11 @@ namespace EasyDigitalPhotoEditor
                                 mytransaction = Reestr.MainForm.Instance.dm_local.connection_Local.BeginTransaction();
                             }
                         }
-                        fs.Close();
-                        fs.Dispose();
+                        if (fs != null)
+                        {
+                            fs.Close();
+                            fs.Dispose();
+                        }
                     }
                 }
                 finally

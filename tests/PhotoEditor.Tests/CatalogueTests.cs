@@ -113,18 +113,21 @@ namespace PhotoEditor.Tests
         }
 
         [Fact]
-        public void APhotoDeletedBeforeItIsHashedLeavesTheThumbnailStoreFreeForOtherThreads()
+        public void APhotoDeletedBeforeItIsHashedIsSkippedAndLeavesTheThumbnailStoreFreeForOtherThreads()
         {
             MainForm form = TestCatalogue.Open();
             string folder = TestCatalogue.NewFolder("vanishing");
             string a = TestCatalogue.WriteImage(folder, "a.jpg", 20, 20, Color.Red);
+            TestCatalogue.WriteImage(folder, "b.jpg", 20, 20, Color.Blue);
             ArrayList files = form.GetAllFilesFromFolder(folder, MainForm.allSuportedExtensions, false);
             // The start's indexer (MainThreadLoadImages) is internal: its two steps are run here one after the other.
             Type indexer = typeof(MainForm).Assembly.GetType("EasyDigitalPhotoEditor.MainThreadLoadImages");
             object loader = Activator.CreateInstance(indexer, files);
             indexer.GetMethod("Part0").Invoke(loader, new object[] { files });
             File.Delete(a);
-            Assert.Throws<TargetInvocationException>(() => indexer.GetMethod("Part1").Invoke(loader, new object[] { 1 }));
+            indexer.GetMethod("Part1").Invoke(loader, new object[] { 1 });
+            Assert.Equal(1, form.dm_local.GetImagesByInitParamFromOriginalFiles(1).Count);
+            Assert.Equal(1, form.dm_local.ReadCountOfRows("OriginalFiles", "InitParam", DbType.Int32, 10));
 
             Thread later = new Thread(() => form.dm_tn.AddThumbNail(new ThumbNail { data = new byte[] { 1 }, width = 1, height = 1 }));
             later.IsBackground = true;
