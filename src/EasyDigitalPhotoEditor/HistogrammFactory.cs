@@ -45,7 +45,9 @@ namespace EasyDigitalPhotoEditor
            int begin1=(int)(((float)width/(float)255)*(float)begin);
            int end1=(int)(((float)width/(float)255)*(float)end);
                  
-            gr.FillRectangle(new SolidBrush(Color.FromArgb(250,250,250)), 0,0,width, height );
+            SolidBrush backBrush = new SolidBrush(Color.FromArgb(250,250,250));
+            gr.FillRectangle(backBrush, 0,0,width, height );
+            backBrush.Dispose();
           
             if (ready)
             {           
@@ -78,22 +80,26 @@ namespace EasyDigitalPhotoEditor
             
             
             // Grid every 16 levels, giving 16 vertical and 16 horizontal lines.
+            Pen gridPen = new Pen(Color.FromArgb(210,235,255),1.0f);
             for (int i = 0; i < 256; i+=16)
             {
-            gr.DrawLine(new Pen(Color.FromArgb(210,235,255),1.0f), i*xm, 0,i*xm, height);
-            gr.DrawLine(new Pen(Color.FromArgb(210,235,255),1.0f), 0,(float)i*(float)height/(float)256, width,(float)i*(float)height/(float)256);
+            gr.DrawLine(gridPen, i*xm, 0,i*xm, height);
+            gr.DrawLine(gridPen, 0,(float)i*(float)height/(float)256, width,(float)i*(float)height/(float)256);
 
             }      
+            gridPen.Dispose();
                       
             // Range markers are drawn only when the range is narrower than the full 0..255.
+            Pen markerPen = new Pen(Color.FromArgb(60,50,50),1.0f);
             if (end !=255)
                     { 
-                     gr.DrawLine(new Pen(Color.FromArgb(60,50,50),1.0f), end1,0, end1,height);
+                     gr.DrawLine(markerPen, end1,0, end1,height);
                     }
             if (begin!=0)
                     {                        
-                     gr.DrawLine(new Pen(Color.FromArgb(60,50,50),1.0f), begin1,0, begin1,height);                     
+                     gr.DrawLine(markerPen, begin1,0, begin1,height);                     
                     }            
+            markerPen.Dispose();
             
             
             gr.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
