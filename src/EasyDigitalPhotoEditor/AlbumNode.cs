@@ -99,8 +99,8 @@ namespace EasyDigitalPhotoEditor
         public int intMonth = -1;
         public int intDay = -1;
         public int intYear = -1;
-        private Font fontGroupFoldeNode = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-        private Font fontFoldeNode = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+        private static Font fontGroupFoldeNode = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+        private static Font fontFoldeNode = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
         public AlbumNode(string strVirtualName,AlbumNodeTypes fnt)
         {
             this.RealName = strVirtualName;

@@ -31,10 +31,10 @@ namespace EasyDigitalPhotoEditor
 
         /// <summary>
         /// Field initializers run before any constructor body, so these fonts and colours already
-        /// exist when InitColorAndFonts assigns them.
+        /// exist when InitColorAndFonts assigns them. All nodes share the same two fonts.
         /// </summary>
-        Font fontGroupFoldeNode = new Font("Tahoma", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-        Font fontFoldeNode = new Font("Tahoma", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+        static Font fontGroupFoldeNode = new Font("Tahoma", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+        static Font fontFoldeNode = new Font("Tahoma", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
 
 
 

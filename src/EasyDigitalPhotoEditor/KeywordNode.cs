@@ -38,9 +38,9 @@ namespace EasyDigitalPhotoEditor
             colorForeColorNode = Color.FromArgb(60, 60, 70);
         /// <summary>
         /// Both fonts are built with the same settings, so groups and keywords differ only by
-        /// colour. Each node creates its own two Font objects.
+        /// colour. All nodes share the same two Font objects.
         /// </summary>
-        Font
+        static Font
             fontGroupFoldeNode = new System.Drawing.Font("Tahoma",
                 8.25F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204))),
             fontFoldeNode = new System.Drawing.Font("Tahoma",
