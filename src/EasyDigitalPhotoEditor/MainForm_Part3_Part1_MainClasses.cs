@@ -92,7 +92,7 @@ namespace EasyDigitalPhotoEditor
                     ofo.TypeOfOriginalImage = Path.GetExtension(fd.Name); //Может быть не совпадает с Ext
 
                     FileInfo fi = new FileInfo(fd.FullName);
-                    ofo.DateOfModification = fi.CreationTime;
+                    ofo.DateOfModification = fi.LastWriteTime;
 
                     // A file already in the table by FullName is updated rather than inserted, so
                     // rerunning on the same folder does not duplicate rows.

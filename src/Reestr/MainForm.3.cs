@@ -411,7 +411,7 @@ namespace Reestr
 
 			//DateTime
 			fi = new FileInfo(file.FullName);
-			oiriginalfilesobject.DateOfModification = fi.CreationTime;
+			oiriginalfilesobject.DateOfModification = fi.LastWriteTime;
 
 			// With this variant, a file already present under the same path is updated rather than
 			// added again.
@@ -541,7 +541,7 @@ namespace Reestr
 
 			//DateTime
 			fi = new FileInfo(file.FullName);
-			oiriginalfilesobject.DateOfModification = fi.CreationTime;
+			oiriginalfilesobject.DateOfModification = fi.LastWriteTime;
 
 			//-----------------------------
 			//Add Or Update OriginalFiles and get oiriginalfilesobject with Id
@@ -816,7 +816,7 @@ namespace Reestr
 
 			//DateTime
 			fi5 = new FileInfo(viowithid.filedata.FullName);
-			oiriginalFilesObject.DateOfModification = fi5.CreationTime;
+			oiriginalFilesObject.DateOfModification = fi5.LastWriteTime;
 			//-----------------------------
 
 
