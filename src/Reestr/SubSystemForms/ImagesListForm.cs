@@ -1170,14 +1170,6 @@ namespace Reestr.SubSystemForms
                     foreach (Control tn3 in panelOfThambnails.Controls)
                     {
                         ThumbnailImageViewer tn = (EasyDigitalPhotoEditor.ThumbnailImageViewer)tn3;
-                        //не являющиеся потомками от VirtualImage (источник изображения: Имя файла) - не имеют Idtn 
-                        if (tn.virtualimageObject.Idtn <= 0 && itemThumbNailItem[i].virtualimageobject.Idtn <= 0)
-                        {
-                            MainForm.Instance.stackForThumbNails2.Enqueue(tn.virtualimageObject.IdVirtualImages_Global);
-                            MainForm.Instance.intCountOfStackForStackForThumbNails = MainForm.Instance.stackForThumbNails.Count + MainForm.Instance.stackForThumbNails2.Count;
-
-                        }
-
                         if (itemThumbNailItem[i].mustbeset == true && tn.boolCanMoveFromCurrentPosition == true)
                         {
                             int pozition_i = tn.pozition;//резервируем позицию элемента
@@ -1200,6 +1192,16 @@ namespace Reestr.SubSystemForms
                             itemThumbNailItem[i].inzone = true;
                             itemThumbNailItem[i].mustbeset = false;
                             itemThumbNailItem[i].setted = true;
+                        }
+
+                        // Asked for once the viewer shows its new image, as ShowImagesList does, so
+                        // the queue holds every shown image.
+                        //не являющиеся потомками от VirtualImage (источник изображения: Имя файла) - не имеют Idtn 
+                        if (tn.virtualimageObject.Idtn <= 0)
+                        {
+                            MainForm.Instance.stackForThumbNails2.Enqueue(tn.virtualimageObject.IdVirtualImages_Global);
+                            MainForm.Instance.intCountOfStackForStackForThumbNails = MainForm.Instance.stackForThumbNails.Count + MainForm.Instance.stackForThumbNails2.Count;
+
                         }
                     }
 
