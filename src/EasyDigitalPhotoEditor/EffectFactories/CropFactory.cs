@@ -5,7 +5,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
 {
     /// <summary>
     /// Crop of EPCrop. left, top, right and bottom are edge coordinates in source pixels, as the
-    /// native crop took them (MainForm_file.cs): the result is (right - left) x (bottom - top),
+    /// native crop took them (MainForm.Declarations.cs): the result is (right - left) x (bottom - top),
     /// right and bottom excluded. The rectangle is limited to the picture; an empty one leaves
     /// the picture whole.
     /// </summary>

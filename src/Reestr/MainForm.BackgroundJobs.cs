@@ -11,7 +11,9 @@ using WeifenLuo.WinFormsUI.Docking;
 namespace Reestr
 {
 	/// <summary>
-	/// MainForm.
+	/// MainForm: the main timer that starts the background jobs (import, thumbnails, render of
+	/// edits, reading hashes, export, navigator preview), the jobs themselves and their progress in
+	/// the status bar.
 	/// </summary>
 	public partial class MainForm : System.Windows.Forms.Form
 	{

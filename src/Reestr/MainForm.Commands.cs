@@ -10,7 +10,9 @@ using RecyclerProject;
 namespace Reestr
 {
 	/// <summary>
-	/// Summary description for MainForm.
+	/// MainForm: rotate, auto levels, auto contrast and colour enhance on the current or the
+	/// selected photos, removing photos from disk, catalogue, album or keyword, and the main menu's
+	/// commands.
 	/// </summary>
 	public partial class MainForm : System.Windows.Forms.Form
 	{
