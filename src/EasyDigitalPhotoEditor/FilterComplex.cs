@@ -8,7 +8,7 @@ namespace EasyDigitalPhotoEditor
     public class FilterComplex
     {
         /// <summary>
-        /// The kind of the last selection; MainForm.ShowThubnailsOfSelectedAlbumNode2 reads the
+        /// The kind of the last selection; MainForm.ShowThubnailsOfSelectedAlbumNode reads the
         /// list of it.
         /// </summary>
         public Reestr.ENUM_LAST_SELECT_TYPE currentType = Reestr.ENUM_LAST_SELECT_TYPE.FOLDER;

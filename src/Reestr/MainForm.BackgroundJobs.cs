@@ -157,7 +157,7 @@ namespace Reestr
 					waitingcounter = 1;
 				}
 
-				SetToolStripStatusLabelText2(toolStripStatusLabel_prev, strMessage);
+				SetToolStripStatusLabelText(toolStripStatusLabel_prev, strMessage);
 
 				tempDljaSlejenijazaobnuleniem=strMessage;
 				SetToolStripStatusLabelImageText(toolStripStatusLabel_prev, GetCurrentWaitingImage(waitingcounter));
@@ -355,7 +355,7 @@ namespace Reestr
 				{
 					Instance.navigatortool_form.navigatorBoard1.CloneTheImageForNavigator(img);
 
-					Instance.navigatortool_form.navigatorBoard1.CreateEskiz2(virtualImagesObject);
+					Instance.navigatortool_form.navigatorBoard1.CreateEskiz(virtualImagesObject);
 
 				}
 				catch

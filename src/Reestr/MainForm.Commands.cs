@@ -554,7 +554,7 @@ namespace Reestr
 			// Thumbnails are rebuilt only when the program mode is not 0.
 			if (currentProgramMode != 0)
 			{
-				Instance.ShowThubnailsOfSelectedAlbumNode2();
+				Instance.ShowThubnailsOfSelectedAlbumNode();
 			}
 		}
 
@@ -563,7 +563,7 @@ namespace Reestr
 			Instance.dm_local.RemoveAlbumAttachingFromPhotos(arraylist, idAlbum);
 			if (currentProgramMode != 0)
 			{
-				Instance.ShowThubnailsOfSelectedAlbumNode2();
+				Instance.ShowThubnailsOfSelectedAlbumNode();
 			}
 		}
 
@@ -572,23 +572,23 @@ namespace Reestr
 			Instance.dm_local.RemoveKeywordAttachingFromPhotos(arraylist, idKeyWord);
 			if (currentProgramMode != 0)
 			{
-				Instance.ShowThubnailsOfSelectedAlbumNode2();
+				Instance.ShowThubnailsOfSelectedAlbumNode();
 			}
 		}
 
 		private void toolStripButton5_Click(object sender, EventArgs e)
 		{
-			RunViewConfiguration_StartingOfCURRENTImageInitialisation2("c:\\!!!!!!!Фотографии!!!!!!!!!\\DSC_7226.jpg");
+			RunViewConfiguration_StartingOfCURRENTImageInitialisation("c:\\!!!!!!!Фотографии!!!!!!!!!\\DSC_7226.jpg");
 		}
 
 		private void toolStripButton4_Click(object sender, EventArgs e)
 		{
-			RunViewConfiguration_StartingOfCURRENTImageInitialisation2("C:\\Русская живопись часть6 (HQ)\\Илья РЕПИН\\Илья РЕПИН (1844-1930). Какой простор!. Холст, масло\\0repin_Kakoy_prostor1.jpg");
+			RunViewConfiguration_StartingOfCURRENTImageInitialisation("C:\\Русская живопись часть6 (HQ)\\Илья РЕПИН\\Илья РЕПИН (1844-1930). Какой простор!. Холст, масло\\0repin_Kakoy_prostor1.jpg");
 		}
 
 		private void toolStripButton7_Click(object sender, EventArgs e)
 		{
-			RunViewConfiguration_StartingOfCURRENTImageInitialisation2("c:\\1234\\Кисель????.JPG");
+			RunViewConfiguration_StartingOfCURRENTImageInitialisation("c:\\1234\\Кисель????.JPG");
 		}
 
 		/// <summary>
@@ -693,15 +693,15 @@ namespace Reestr
 			// The zoom mode is set before the refresh so the redraw uses it.
 			case "FIT":
 				Instance.SetCurrentZoomType(ENUM_ZOOM_MODES.ZOOM_MODES_FIT);
-				Instance.RefreshCurrentImage2();
+				Instance.ApplyCurrentZoomType();
 				break;
 			case "FILL":
 				Instance.SetCurrentZoomType(ENUM_ZOOM_MODES.ZOOM_MODES_FILL);
-				Instance.RefreshCurrentImage2();
+				Instance.ApplyCurrentZoomType();
 				break;
 			case "ACTUALSIZE":
 				Instance.SetCurrentZoomType(ENUM_ZOOM_MODES.ZOOM_MODES_AS_IS);
-				Instance.RefreshCurrentImage2();
+				Instance.ApplyCurrentZoomType();
 				break;
 			case "NEXT":
 				Instance.ListToNextImage();

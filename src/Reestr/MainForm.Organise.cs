@@ -25,11 +25,11 @@ namespace Reestr
         /// the images list into arrayCurrentListOfVirtualImages, fills the images list with them
         /// and shows the first one. Callable from any thread; the work runs on the window's.
         /// </summary>
-        public void ShowThubnailsOfSelectedAlbumNode2()
+        public void ShowThubnailsOfSelectedAlbumNode()
         {
             if (InvokeRequired)
             {
-                Invoke(new MethodInvoker(ShowThubnailsOfSelectedAlbumNode2));
+                Invoke(new MethodInvoker(ShowThubnailsOfSelectedAlbumNode));
                 return;
             }
             ArrayList list = GetArrayListOfSelectedAlbumNode();
@@ -124,7 +124,7 @@ namespace Reestr
                 }
             }
             int_numberOfSelectedImages = count;
-            SetToolStripStatusLabelText2(toolStripStatusLabel_selectedphotos, count.ToString() + " selected");
+            SetToolStripStatusLabelText(toolStripStatusLabel_selectedphotos, count.ToString() + " selected");
         }
 
         /// <summary>

@@ -199,7 +199,7 @@ namespace Reestr
             if (boolIsNeedToRefresh || WaitingForRefresh)
             {
                 boolIsNeedToRefresh = false;
-                SetImageToFormView2();
+                SetImageToFormView();
             }
         }
 
@@ -586,7 +586,7 @@ namespace Reestr
             statusLabel.Value = (int)Math.Round(percent);
         }
 
-        public void SetToolStripStatusLabelText2(ToolStripStatusLabel label, string text)
+        public void SetToolStripStatusLabelText(ToolStripStatusLabel label, string text)
         {
             if (InvokeRequired) BeginInvoke(ulSetToolStripStatusLabelDelegate, label, text, true, null);
             else ulSetToolStripStatusLabelDelegate(label, text, true, null);

@@ -82,7 +82,7 @@ namespace Reestr
         /// Applies CurrentZoomType to the main view: fit, fill, actual size, or the zoom factor
         /// last chosen with zoom in/out.
         /// </summary>
-        public void RefreshCurrentImage2()
+        public void ApplyCurrentZoomType()
         {
             DrawingBoard board = main_photo_privew.myImageControl1.DrawingBoard1;
             switch (CurrentZoomType)
@@ -149,11 +149,11 @@ namespace Reestr
         /// Shows the best picture the current frame holds (original, cached preview or thumbnail)
         /// in the main view with the current zoom. Callable from any thread.
         /// </summary>
-        public void SetImageToFormView2()
+        public void SetImageToFormView()
         {
             if (InvokeRequired)
             {
-                BeginInvoke(new MethodInvoker(SetImageToFormView2));
+                BeginInvoke(new MethodInvoker(SetImageToFormView));
                 return;
             }
             if (allFilesListFrame == null) return;
@@ -161,7 +161,7 @@ namespace Reestr
             if (img != null && img != main_photo_privew.myImageControl1.Image)
             {
                 main_photo_privew.myImageControl1.Image = img;
-                RefreshCurrentImage2();
+                ApplyCurrentZoomType();
             }
             if (LastCurrentSatatus == ENUM_IMAGE_STATUS.ORIGINAL)
             {
@@ -226,7 +226,7 @@ namespace Reestr
             tempAll.localimageobject = currentImageObject;
             allFilesListFrame = tempAll;
             tempAll.RunPrepareCurrentImage_new();
-            SetImageToFormView2();
+            SetImageToFormView();
         }
 
         #endregion Showing the current photo
@@ -260,15 +260,15 @@ namespace Reestr
                     break;
                 case "FIT":
                     SetCurrentZoomType(ENUM_ZOOM_MODES.ZOOM_MODES_FIT);
-                    RefreshCurrentImage2();
+                    ApplyCurrentZoomType();
                     break;
                 case "FILL":
                     SetCurrentZoomType(ENUM_ZOOM_MODES.ZOOM_MODES_FILL);
-                    RefreshCurrentImage2();
+                    ApplyCurrentZoomType();
                     break;
                 case "1TO1":
                     SetCurrentZoomType(ENUM_ZOOM_MODES.ZOOM_MODES_AS_IS);
-                    RefreshCurrentImage2();
+                    ApplyCurrentZoomType();
                     break;
                 case "NOTE":
                     RunNotesWritingShow();

@@ -55,7 +55,7 @@ namespace Reestr
                 Instance.filtercomplex.currentType = ENUM_LAST_SELECT_TYPE.FOLDER;
                 Instance.filtercomplex.lastSelectedFolder = s_dir;
 
-                ShowThubnailsOfSelectedAlbumNode2();  
+                ShowThubnailsOfSelectedAlbumNode();  
 
                 EasyDigitalPhotoEditor.VirtualImagesObject tempVIO = new EasyDigitalPhotoEditor.VirtualImagesObject();
                 // The record is looked up by content hash, so it reflects what the catalogue
@@ -89,7 +89,7 @@ namespace Reestr
                 allFilesListFrame = tempAll;
 
                 tempAll.RunPrepareCurrentImage_new();
-                SetImageToFormView2();
+                SetImageToFormView();
 
                 while (!allFilesListFrame.imageFrameCurrent.IsFileReady) Thread.Sleep(100);
                 
@@ -156,7 +156,7 @@ namespace Reestr
                 
 
                 tempAll.RunPrepareCurrentImage_new();
-                SetImageToFormView2();
+                SetImageToFormView();
             }
         }
 
@@ -303,7 +303,7 @@ namespace Reestr
         /// list for moving forward and back. A directory is handed to AddDirectoryToDb_New; any
         /// other path is reported and cleared.
         /// </summary>
-        public void RunViewConfiguration_StartingOfCURRENTImageInitialisation2(string newFileNameOrDir)
+        public void RunViewConfiguration_StartingOfCURRENTImageInitialisation(string newFileNameOrDir)
         {
             // Wildcard characters are replaced before the existence checks, so a path holding ? or
             // * is tested under its altered name.
@@ -352,7 +352,7 @@ namespace Reestr
                     currentImageObject.GetCurrentArrayOfEditingHistory();
                     CurrentRetingsAndOthersToCorrentView(currentImageObject);
                     allFilesListFrame.imageFrameCurrent.thisStatusedImageIsShowed =EasyDigitalPhotoEditor.ENUM_IMAGE_STATUS.UNKNOWN;
-                    SetImageToFormView2();
+                    SetImageToFormView();
                 }
                 else
                 {
@@ -502,7 +502,7 @@ namespace Reestr
                         }
                     }        
                     CurrentRetingsAndOthersToCorrentView(currentImageObject);
-                    SetImageToFormView2();
+                    SetImageToFormView();
                 }
 
             }
@@ -556,7 +556,7 @@ namespace Reestr
                         }
                     }               
                     CurrentRetingsAndOthersToCorrentView(currentImageObject);
-                    SetImageToFormView2();
+                    SetImageToFormView();
                 }
             }
         }

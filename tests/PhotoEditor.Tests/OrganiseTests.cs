@@ -109,7 +109,7 @@ namespace PhotoEditor.Tests
                     break;
             }
             if (filters != null) filters(fc);
-            return Program.Get(() => { Form.ShowThubnailsOfSelectedAlbumNode2(); return Names(); });
+            return Program.Get(() => { Form.ShowThubnailsOfSelectedAlbumNode(); return Names(); });
         }
 
         /// <summary>The status bar's count of the photos selected in the strip.</summary>

@@ -411,7 +411,7 @@ namespace Reestr.SubSystemForms
             nodeShown = fn;
             MainForm.Instance.filtercomplex.currentType = ENUM_LAST_SELECT_TYPE.FOLDER;
             MainForm.Instance.filtercomplex.lastSelectedFolder = fn.FullFolderPath;
-            MainForm.Instance.ShowThubnailsOfSelectedAlbumNode2();
+            MainForm.Instance.ShowThubnailsOfSelectedAlbumNode();
         }
 
         private void treeView_Albums_AfterSelect(object sender, TreeViewEventArgs e)
@@ -444,7 +444,7 @@ namespace Reestr.SubSystemForms
                     break;
             }
             fc.lastSelectedAlbum = an;
-            MainForm.Instance.ShowThubnailsOfSelectedAlbumNode2();
+            MainForm.Instance.ShowThubnailsOfSelectedAlbumNode();
         }
 
         private void treeView_Keywords_AfterSelect(object sender, TreeViewEventArgs e)
@@ -459,7 +459,7 @@ namespace Reestr.SubSystemForms
             MainForm.Instance.filtercomplex.currentType = ENUM_LAST_SELECT_TYPE.KEYWORD;
             MainForm.Instance.filtercomplex.lastSelectedKeywordId = kn.IdKeywords;
             MainForm.Instance.filtercomplex.lastSelectedKeyword = kn;
-            MainForm.Instance.ShowThubnailsOfSelectedAlbumNode2();
+            MainForm.Instance.ShowThubnailsOfSelectedAlbumNode();
         }
 
         #endregion
@@ -584,7 +584,7 @@ namespace Reestr.SubSystemForms
             RefreshTrees();
             if (MainForm.Instance.filtercomplex.currentType == ENUM_LAST_SELECT_TYPE.KEYWORD)
             {
-                MainForm.Instance.ShowThubnailsOfSelectedAlbumNode2();
+                MainForm.Instance.ShowThubnailsOfSelectedAlbumNode();
             }
         }
 
@@ -624,7 +624,7 @@ namespace Reestr.SubSystemForms
             if (MainForm.Instance.filtercomplex.currentType == ENUM_LAST_SELECT_TYPE.KEYWORD && MainForm.Instance.filtercomplex.lastSelectedKeywordId == kn.IdKeywords)
             {
                 // Later, as the tile the photos were dragged from is still in its drag.
-                BeginInvoke(new MethodInvoker(MainForm.Instance.ShowThubnailsOfSelectedAlbumNode2));
+                BeginInvoke(new MethodInvoker(MainForm.Instance.ShowThubnailsOfSelectedAlbumNode));
             }
         }
 

@@ -563,7 +563,7 @@ namespace Reestr.SubSystemForms
 
             if (MainForm.Instance.filtercomplex.isFiltersSetted)
             {
-                MainForm.Instance.ShowThubnailsOfSelectedAlbumNode2();
+                MainForm.Instance.ShowThubnailsOfSelectedAlbumNode();
             }
         }
 
@@ -751,7 +751,7 @@ namespace Reestr.SubSystemForms
             }
             if (MainForm.Instance.filtercomplex.isFiltersSetted)
             {
-                MainForm.Instance.ShowThubnailsOfSelectedAlbumNode2();
+                MainForm.Instance.ShowThubnailsOfSelectedAlbumNode();
             }
         }
 
@@ -1329,7 +1329,7 @@ namespace Reestr.SubSystemForms
             {
                 MainForm.Instance.filtercomplex.isFiltersSetted = false;
                 updateChangeFilterControls();
-                MainForm.Instance.ShowThubnailsOfSelectedAlbumNode2();
+                MainForm.Instance.ShowThubnailsOfSelectedAlbumNode();
             }
 
         }
@@ -1340,7 +1340,7 @@ namespace Reestr.SubSystemForms
             {
                 MainForm.Instance.filtercomplex.isFiltersSetted = true;
                 updateChangeFilterControls();
-                MainForm.Instance.ShowThubnailsOfSelectedAlbumNode2();
+                MainForm.Instance.ShowThubnailsOfSelectedAlbumNode();
             }
         }
 
@@ -1362,7 +1362,7 @@ namespace Reestr.SubSystemForms
             pictureBox_compare.Update();
             if (MainForm.Instance.filtercomplex.isFiltersSetted)
             {
-                MainForm.Instance.ShowThubnailsOfSelectedAlbumNode2();
+                MainForm.Instance.ShowThubnailsOfSelectedAlbumNode();
             }
 
         }
@@ -1380,7 +1380,7 @@ namespace Reestr.SubSystemForms
 
         private void ImagesListForm_Load(object sender, EventArgs e)
         {
-            MainForm.Instance.ShowThubnailsOfSelectedAlbumNode2();
+            MainForm.Instance.ShowThubnailsOfSelectedAlbumNode();
         }
     }
 }

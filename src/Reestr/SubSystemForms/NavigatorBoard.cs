@@ -10,7 +10,7 @@ namespace Reestr.SubSystemForms
     /// view shows. Dragging the rectangle (or clicking beside it) moves the main view to that part;
     /// the wheel zooms the main view while ZoomOnMouseWheel.
     /// MainForm.methodNavigatorImageRunning feeds it on a worker thread: CloneTheImageForNavigator
-    /// with the stored thumbnail, then CreateEskiz2.
+    /// with the stored thumbnail, then CreateEskiz.
     /// </summary>
     public class NavigatorBoard : UserControl
     {
@@ -57,7 +57,7 @@ namespace Reestr.SubSystemForms
         /// <summary>
         /// Builds the sketch of vio from the image kept by CloneTheImageForNavigator and shows it.
         /// </summary>
-        public void CreateEskiz2(VirtualImagesObject vio)
+        public void CreateEskiz(VirtualImagesObject vio)
         {
             BuildEskiz();
             bool_Mustredraw = false;
