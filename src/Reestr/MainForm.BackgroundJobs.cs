@@ -63,7 +63,7 @@ namespace Reestr
 						}
 						else
 						{
-							if (stackForThumbNails2.Count != 0)
+							if (queueForShownThumbNails.Count != 0)
 							{
 								// The second thumbnail queue has no progress function of its own;
 								// the shared one subtracts both queues from one total.
@@ -113,7 +113,7 @@ namespace Reestr
 			if (int_forstatus_N_stackForThumbNails > 0)
 			{
 				boolIsHaveMessage = true;
-				strMessage = strMessage + GS("other_Thumbnailscreationinprocess") + " (" + (stackForThumbNails.Count + stackForThumbNails2.Count).ToString() + " " + GS("other_remains") + "); ";
+				strMessage = strMessage + GS("other_Thumbnailscreationinprocess") + " (" + (stackForThumbNails.Count + queueForShownThumbNails.Count).ToString() + " " + GS("other_remains") + "); ";
 			}
 
 			if (int_forstatus_N_stackForNewAddedFiles > 0)
@@ -167,7 +167,7 @@ namespace Reestr
 
 			// Thumbnails start only when no import is pending and no slide show is running. Import
 			// feeds this queue, so thumbnails wait for the whole batch to finish.
-			if ((stackForThumbNails.Count > 0)||(stackForThumbNails2.Count>0))
+			if ((stackForThumbNails.Count > 0)||(queueForShownThumbNails.Count>0))
 			{
 				// boolThumbNailFactoryRunning limits this worker to one item at a time. The worker
 				// clears the flag itself when it ends.
@@ -184,11 +184,11 @@ namespace Reestr
 					thread2 = new Thread(new ParameterizedThreadStart(methodThumbnailFactory));
 					thread2.IsBackground = true;
 					thread2.Priority = ThreadPriority.Lowest;
-					// Items in stackForThumbNails2 are dequeued in arrival order and take
+					// Items in queueForShownThumbNails are dequeued in arrival order and take
 					// precedence. stackForThumbNails is popped, so the newest import comes first.
-					if (stackForThumbNails2.Count > 0)
+					if (queueForShownThumbNails.Count > 0)
 					{
-						thread2.Start(stackForThumbNails2.Dequeue());
+						thread2.Start(queueForShownThumbNails.Dequeue());
 					}
 					else
 					{
@@ -199,7 +199,7 @@ namespace Reestr
 
 			// A second, independent worker drains the same two queues, so two thumbnails can be
 			// built at once. It has its own running flag.
-			if ((stackForThumbNails.Count > 0) || (stackForThumbNails2.Count > 0))
+			if ((stackForThumbNails.Count > 0) || (queueForShownThumbNails.Count > 0))
 			{
 				if ((!Instance.boolIsSlideShowMode) && (stackForNewAddedFiles.Count == 0) && (boolThumbNailFactoryRunning2 == false))
 				{
@@ -212,9 +212,9 @@ namespace Reestr
 					thread22 = new Thread(new ParameterizedThreadStart(methodThumbnailFactory2));
 					thread22.IsBackground = true;
 					thread22.Priority = ThreadPriority.Lowest;
-					if (stackForThumbNails2.Count > 0)
+					if (queueForShownThumbNails.Count > 0)
 					{
-						thread22.Start(stackForThumbNails2.Dequeue());
+						thread22.Start(queueForShownThumbNails.Dequeue());
 					}
 					else
 					{
@@ -599,7 +599,7 @@ namespace Reestr
 				Instance.stackForThumbNails.Push(virtualImagesObject.IdVirtualImages_Global);
 				// The stored total is the denominator for thumbnail progress. For example, a total
 				// of 10 with 4 still queued shows 6 of 10.
-				Instance.intCountOfStackForStackForThumbNails = Instance.stackForThumbNails.Count + stackForThumbNails2.Count;
+				Instance.intCountOfStackForStackForThumbNails = Instance.stackForThumbNails.Count + queueForShownThumbNails.Count;
 			}
 			else
 			{
@@ -608,7 +608,7 @@ namespace Reestr
 				if (virtualImagesObject.Idtn <= 0)
 				{
 					Instance.stackForThumbNails.Push(virtualImagesObject.IdVirtualImages_Global);
-					Instance.intCountOfStackForStackForThumbNails = Instance.stackForThumbNails.Count + stackForThumbNails2.Count;
+					Instance.intCountOfStackForStackForThumbNails = Instance.stackForThumbNails.Count + queueForShownThumbNails.Count;
 				}
 			}
 			//-----------------------------
@@ -654,7 +654,7 @@ namespace Reestr
 			boolThumbNailFactoryRunning = false;
 			// Only this worker updates the status counter. The second worker leaves it to this
 			// one.
-			int_forstatus_N_stackForThumbNails = stackForThumbNails.Count + stackForThumbNails2.Count;
+			int_forstatus_N_stackForThumbNails = stackForThumbNails.Count + queueForShownThumbNails.Count;
 		}
 		#endregion methodThumbnailFactory
 
@@ -872,7 +872,7 @@ namespace Reestr
 
 				Instance.dm_local.AddVirtualImageObject_new(virtualImagesObject);
 				Instance.stackForThumbNails.Push(virtualImagesObject.IdVirtualImages_Global);
-				Instance.intCountOfStackForStackForThumbNails = Instance.stackForThumbNails.Count + stackForThumbNails2.Count;
+				Instance.intCountOfStackForStackForThumbNails = Instance.stackForThumbNails.Count + queueForShownThumbNails.Count;
 			}
 			else
 			{
@@ -880,7 +880,7 @@ namespace Reestr
 				if (virtualImagesObject.Idtn <= 0)
 				{
 					Instance.stackForThumbNails.Push(virtualImagesObject.IdVirtualImages_Global);
-					Instance.intCountOfStackForStackForThumbNails = Instance.stackForThumbNails.Count + stackForThumbNails2.Count;
+					Instance.intCountOfStackForStackForThumbNails = Instance.stackForThumbNails.Count + queueForShownThumbNails.Count;
 				}
 			}
 
@@ -999,7 +999,7 @@ namespace Reestr
 			int int_hundredpercent = 100;
 
 			// Both thumbnail queues are subtracted, because the total counts both of them.
-			int int_processed = intCountOfStackForStackForThumbNails - stackForThumbNails.Count - stackForThumbNails2.Count;
+			int int_processed = intCountOfStackForStackForThumbNails - stackForThumbNails.Count - queueForShownThumbNails.Count;
 			int int_perssent = (int)(((float)int_processed / (float)intCountOfStackForStackForThumbNails) * 100);
 
 			Instance.SetToolStripStatusLabelWithBarText(Instance.StatusBar_Inprocess, GS("other_Creatingofthumbnails") + ": " + int_processed.ToString() + GS("other_of") + intCountOfStackForStackForThumbNails.ToString(), int_perssent, int_hundredpercent);

@@ -384,12 +384,13 @@ namespace Reestr
         public System.Collections.ArrayList arrayCurrentListOfVirtualImages;
 
         /// <summary>
-        /// The thumbnail work list has both a Stack and a Queue. The Stack gives last-added-first
-        /// order and the Queue gives first-in-first-out order. Neither is synchronized, so the
-        /// threads below must coordinate their access.
+        /// The thumbnail work list has both a Stack and a Queue. The Stack (imported photos) gives
+        /// last-added-first order and the Queue (the photos the images list shows) gives
+        /// first-in-first-out order. Neither is synchronized, so the threads below must coordinate
+        /// their access.
         /// </summary>
         public System.Collections.Stack stackForThumbNails;
-        public System.Collections.Queue stackForThumbNails2;
+        public System.Collections.Queue queueForShownThumbNails;
 
 
         public int int_forstatus_N_stackForThumbNails;

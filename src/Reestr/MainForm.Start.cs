@@ -43,7 +43,7 @@ namespace Reestr
             InitializeComponent();
 
             stackForThumbNails = new Stack();
-            stackForThumbNails2 = new Queue();
+            queueForShownThumbNails = new Queue();
             stackForNewAddedFiles = new Stack();
             stackForVIOWichMustRender = new Stack();
             stackForVIOWithIDSWichMustRender = new Stack();

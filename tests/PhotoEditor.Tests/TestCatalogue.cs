@@ -53,7 +53,7 @@ namespace PhotoEditor.Tests
             form.filtercomplex = new FilterComplex();
             form.arrayCurrentListOfVirtualImages = new ArrayList();
             form.stackForThumbNails = new Stack();
-            form.stackForThumbNails2 = new Queue();
+            form.queueForShownThumbNails = new Queue();
             form.stackForNewAddedFiles = new Stack();
             form.stackForVIOWithIDSWichMustRender = new Stack();
             form.dm_local = new DataModel_Local1();

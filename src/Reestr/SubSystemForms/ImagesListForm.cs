@@ -1010,7 +1010,7 @@ namespace Reestr.SubSystemForms
                 }
                 Control[] ctrls = new Control[lengthOfAllTHNIV];
                 
-                MainForm.Instance.stackForThumbNails2.Clear();
+                MainForm.Instance.queueForShownThumbNails.Clear();
                 for (int i = 0; i < lengthOfAllTHNIV; i++)
                 {
                     ThumbnailImageViewer tn = new ThumbnailImageViewer(i, itemThumbNailItem[i].virtualimageobject.FullName, sizeOfThumbNailBox, sizeOfThumbNailBox);
@@ -1027,8 +1027,8 @@ namespace Reestr.SubSystemForms
 
                     if (tn.virtualimageObject.Idtn <= 0)
                     {
-                        MainForm.Instance.stackForThumbNails2.Enqueue(tn.virtualimageObject.IdVirtualImages_Global);
-                        MainForm.Instance.intCountOfStackForStackForThumbNails = MainForm.Instance.stackForThumbNails.Count + MainForm.Instance.stackForThumbNails2.Count;
+                        MainForm.Instance.queueForShownThumbNails.Enqueue(tn.virtualimageObject.IdVirtualImages_Global);
+                        MainForm.Instance.intCountOfStackForStackForThumbNails = MainForm.Instance.stackForThumbNails.Count + MainForm.Instance.queueForShownThumbNails.Count;
                     }
 
                     tn.boolIsImageChanged = true;
@@ -1165,7 +1165,7 @@ namespace Reestr.SubSystemForms
                 {
                     #region for1
 
-                    MainForm.Instance.stackForThumbNails2.Clear();
+                    MainForm.Instance.queueForShownThumbNails.Clear();
 
                     foreach (Control tn3 in panelOfThambnails.Controls)
                     {
@@ -1199,8 +1199,8 @@ namespace Reestr.SubSystemForms
                         //не являющиеся потомками от VirtualImage (источник изображения: Имя файла) - не имеют Idtn 
                         if (tn.virtualimageObject.Idtn <= 0)
                         {
-                            MainForm.Instance.stackForThumbNails2.Enqueue(tn.virtualimageObject.IdVirtualImages_Global);
-                            MainForm.Instance.intCountOfStackForStackForThumbNails = MainForm.Instance.stackForThumbNails.Count + MainForm.Instance.stackForThumbNails2.Count;
+                            MainForm.Instance.queueForShownThumbNails.Enqueue(tn.virtualimageObject.IdVirtualImages_Global);
+                            MainForm.Instance.intCountOfStackForStackForThumbNails = MainForm.Instance.stackForThumbNails.Count + MainForm.Instance.queueForShownThumbNails.Count;
 
                         }
                     }
