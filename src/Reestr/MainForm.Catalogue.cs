@@ -49,11 +49,11 @@ namespace Reestr
 		public string strForWaiterCurrentFolderNameToAdd = "";
 
 		/// <summary>
-		/// The folder node last added to the catalogue; local_fn1 is the folder of a photo opened on
-		/// its own, whose siblings are catalogued as they are browsed.
+		/// The folder node last added to the catalogue; folderNodeOfOpenedFile is the folder of a
+		/// photo opened on its own, whose siblings are catalogued as they are browsed.
 		/// </summary>
 		public FolderNode local_fn;
-		public FolderNode local_fn1;
+		public FolderNode folderNodeOfOpenedFile;
 
 		/// <summary>
 		/// The MD5 of the stream's content from its current position, as 32 lower-case hex digits.

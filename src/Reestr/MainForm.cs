@@ -379,10 +379,10 @@ namespace Reestr
 
                 int file_Count = arrayListOfFilesFromFolder.Count;
 
-                local_fn1 = new EasyDigitalPhotoEditor.FolderNode(s_dir,
+                folderNodeOfOpenedFile = new EasyDigitalPhotoEditor.FolderNode(s_dir,
                                                                             new DirectoryInfo(s_dir).Name ?? "", EasyDigitalPhotoEditor.FolderNodeTypes.FOLDERNODE);
-                Instance.local_fn = local_fn1;
-                EasyDigitalPhotoEditor.DbQueryResult result = Instance.dm_local.AddNewGroupFolderNode(ref local_fn1, Instance.dm_local.GetFolderNodeIdByGuid(new Guid("00000000-0000-0000-0000-000000000001")));
+                Instance.local_fn = folderNodeOfOpenedFile;
+                EasyDigitalPhotoEditor.DbQueryResult result = Instance.dm_local.AddNewGroupFolderNode(ref folderNodeOfOpenedFile, Instance.dm_local.GetFolderNodeIdByGuid(new Guid("00000000-0000-0000-0000-000000000001")));
                 ArrayList local_ArrayForArrayCurrentListOfVirtualImages = new ArrayList();
                 // Each sibling gets a light record with path fields only and is queued for
                 // rendering with its index i, so the renderer can update the matching slot of the
@@ -398,7 +398,7 @@ namespace Reestr
 
                     EasyDigitalPhotoEditor.VIOWithArrayIdToUpdate localObject = new EasyDigitalPhotoEditor.VIOWithArrayIdToUpdate();
                     localObject.filedata                                      = ((EasyDigitalPhotoEditor.FileData)arrayListOfFilesFromFolder[i]);
-                    localObject.intIdFolderNode                               = local_fn1.IdFolders;
+                    localObject.intIdFolderNode                               = folderNodeOfOpenedFile.IdFolders;
                     localObject.int_AdOfVIOinMainArray                        = i;
                     localObject.localvio                                      = local_VirtualFileObject;
                     AddVIOWithIDSWichMustRenderToStack(localObject, false);
@@ -417,7 +417,7 @@ namespace Reestr
                 allFilesListFrame.InitCurrentPosition2(currentImageObject);
                 EasyDigitalPhotoEditor.VIOWithArrayIdToUpdate localObject2 = new EasyDigitalPhotoEditor.VIOWithArrayIdToUpdate();
                 localObject2.filedata                                      = new EasyDigitalPhotoEditor.FileData(currentImageObject.FullName);
-                localObject2.intIdFolderNode                               = local_fn1.IdFolders;
+                localObject2.intIdFolderNode                               = folderNodeOfOpenedFile.IdFolders;
                 // The frame's index is one-based, so 1 is subtracted to reach the zero-based slot
                 // in the shared list; index 3 updates slot 2.
                 localObject2.int_AdOfVIOinMainArray                        = allFilesListFrame.intCurrentIndexOfFile - 1;
@@ -484,7 +484,7 @@ namespace Reestr
                         {
                             EasyDigitalPhotoEditor.VIOWithArrayIdToUpdate localObject = new EasyDigitalPhotoEditor.VIOWithArrayIdToUpdate();
                             localObject.filedata                                      = new EasyDigitalPhotoEditor.FileData(allFilesListFrame.localimageobject_Next.FullName);
-                            localObject.intIdFolderNode                               = local_fn1.IdFolders;
+                            localObject.intIdFolderNode                               = folderNodeOfOpenedFile.IdFolders;
                             // One-based frame index, so 1 is subtracted for the zero-based slot in
                             // the shared list.
                             localObject.int_AdOfVIOinMainArray                        = allFilesListFrame.intNextIndexOfFile - 1;
@@ -495,7 +495,7 @@ namespace Reestr
                         {
                             EasyDigitalPhotoEditor.VIOWithArrayIdToUpdate localObject = new EasyDigitalPhotoEditor.VIOWithArrayIdToUpdate();
                             localObject.filedata = new EasyDigitalPhotoEditor.FileData(currentImageObject.FullName);
-                            localObject.intIdFolderNode = local_fn1.IdFolders;
+                            localObject.intIdFolderNode = folderNodeOfOpenedFile.IdFolders;
                             localObject.int_AdOfVIOinMainArray = allFilesListFrame.intCurrentIndexOfFile-1;
                             localObject.localvio = currentImageObject;
                             AddVIOWithIDSWichMustRenderToStack(localObject, true);
@@ -538,7 +538,7 @@ namespace Reestr
                         {
                             EasyDigitalPhotoEditor.VIOWithArrayIdToUpdate localObject = new EasyDigitalPhotoEditor.VIOWithArrayIdToUpdate();
                             localObject.filedata = new EasyDigitalPhotoEditor.FileData(allFilesListFrame.localimageobject_Prev.FullName);
-                            localObject.intIdFolderNode = local_fn1.IdFolders;
+                            localObject.intIdFolderNode = folderNodeOfOpenedFile.IdFolders;
                             // One-based frame index, so 1 is subtracted for the zero-based slot in
                             // the shared list.
                             localObject.int_AdOfVIOinMainArray = allFilesListFrame.intPrevIndexOfFile - 1;
@@ -549,7 +549,7 @@ namespace Reestr
                         {
                             EasyDigitalPhotoEditor.VIOWithArrayIdToUpdate localObject = new EasyDigitalPhotoEditor.VIOWithArrayIdToUpdate();
                             localObject.filedata = new EasyDigitalPhotoEditor.FileData(currentImageObject.FullName);
-                            localObject.intIdFolderNode = local_fn1.IdFolders;
+                            localObject.intIdFolderNode = folderNodeOfOpenedFile.IdFolders;
                             localObject.int_AdOfVIOinMainArray = allFilesListFrame.intCurrentIndexOfFile - 1;
                             localObject.localvio = currentImageObject;
                             AddVIOWithIDSWichMustRenderToStack(localObject, true);
