@@ -32,10 +32,10 @@ namespace Reestr
                 // the requested one.
                 if (NumLockState != value)
                 {
-                    // Flags 1 then 3 send an extended-key press followed by its release; together
-                    // they make one toggle.
-                    keybd_event(0x90, 0, 1, IntPtr.Zero);
-                    keybd_event(0x90, 0, 3, IntPtr.Zero);
+                    // An extended-key press followed by its release; together they make one
+                    // toggle.
+                    keybd_event((byte)VirtualKeyStates.VK_NUMLOCK, 0, KEYEVENTF_EXTENDEDKEY, IntPtr.Zero);
+                    keybd_event((byte)VirtualKeyStates.VK_NUMLOCK, 0, KEYEVENTF_EXTENDEDKEY | KEYEVENTF_KEYUP, IntPtr.Zero);
                 }
             }
         }
@@ -55,8 +55,8 @@ namespace Reestr
             {
                 if (ScrollLockState != value)
                 {
-                    keybd_event(0x91, 0, 1, IntPtr.Zero);
-                    keybd_event(0x91, 0, 3, IntPtr.Zero);
+                    keybd_event((byte)VirtualKeyStates.VK_SCROLL, 0, KEYEVENTF_EXTENDEDKEY, IntPtr.Zero);
+                    keybd_event((byte)VirtualKeyStates.VK_SCROLL, 0, KEYEVENTF_EXTENDEDKEY | KEYEVENTF_KEYUP, IntPtr.Zero);
                 }
             }
         }
@@ -76,8 +76,8 @@ namespace Reestr
             {
                 if (CapsLockState != value)
                 {
-                    keybd_event(20, 0, 1, IntPtr.Zero);
-                    keybd_event(20, 0, 3, IntPtr.Zero);
+                    keybd_event((byte)VirtualKeyStates.VK_CAPITAL, 0, KEYEVENTF_EXTENDEDKEY, IntPtr.Zero);
+                    keybd_event((byte)VirtualKeyStates.VK_CAPITAL, 0, KEYEVENTF_EXTENDEDKEY | KEYEVENTF_KEYUP, IntPtr.Zero);
                 }
             }
         }
