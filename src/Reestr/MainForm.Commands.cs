@@ -74,15 +74,14 @@ namespace Reestr
 						// image up by its global id.
 						if (Instance.allFilesListFrame == null || Instance.allFilesListFrame.imageFrameCurrent == null || Instance.allFilesListFrame.imageFrameCurrent.imageobject.IdVirtualImages != ((VirtualImagesObject)arrayList[j]).IdVirtualImages)
 						{
-							int num = ((VirtualImagesObject)arrayList[j]).IdVirtualImages;
-							VirtualImagesObject virtualImagesObject = new VirtualImagesObject();
+							int idVirtualImage = ((VirtualImagesObject)arrayList[j]).IdVirtualImages;
 							// The object is reloaded by id rather than taken from the thumbnail,
 							// so the history appended below starts from the stored state.
-							virtualImagesObject = Instance.dm_local.GetVirtualImageById(num);
+							VirtualImagesObject virtualImagesObject = Instance.dm_local.GetVirtualImageById(idVirtualImage);
 							virtualImagesObject.GetCurrentArrayOfEditingHistory();
 							virtualImagesObject.Reserved1 = 1;
 							Instance.SetReserverdForVIO1(virtualImagesObject, 1);
-							virtualImagesObject.AddEditingHistoryElementToVirtualImage(Instance.PrepareObjectForEditHistory_Rotate(num));
+							virtualImagesObject.AddEditingHistoryElementToVirtualImage(Instance.PrepareObjectForEditHistory_Rotate(idVirtualImage));
 							Instance.dm_local.AddEditingHistoryFromArrayList(virtualImagesObject.arrayOfEditingHistory);
 							Instance.AddVIOWichMustRenderToStack(virtualImagesObject.IdVirtualImages);
 						}
@@ -163,13 +162,12 @@ namespace Reestr
 					{
 						if (Instance.allFilesListFrame == null || Instance.allFilesListFrame.imageFrameCurrent == null || Instance.allFilesListFrame.imageFrameCurrent.imageobject.IdVirtualImages != ((VirtualImagesObject)arrayList[j]).IdVirtualImages)
 						{
-							int num = ((VirtualImagesObject)arrayList[j]).IdVirtualImages;
-							VirtualImagesObject virtualImagesObject = new VirtualImagesObject();
-							virtualImagesObject = Instance.dm_local.GetVirtualImageById(num);
+							int idVirtualImage = ((VirtualImagesObject)arrayList[j]).IdVirtualImages;
+							VirtualImagesObject virtualImagesObject = Instance.dm_local.GetVirtualImageById(idVirtualImage);
 							virtualImagesObject.GetCurrentArrayOfEditingHistory();
 							virtualImagesObject.Reserved1 = 1;
 							Instance.SetReserverdForVIO1(virtualImagesObject, 1);
-							virtualImagesObject.AddEditingHistoryElementToVirtualImage(Instance.PrepareObjectForEditHistory_AutoLevels(num, intPercentLevel));
+							virtualImagesObject.AddEditingHistoryElementToVirtualImage(Instance.PrepareObjectForEditHistory_AutoLevels(idVirtualImage, intPercentLevel));
 							Instance.dm_local.AddEditingHistoryFromArrayList(virtualImagesObject.arrayOfEditingHistory);
 							Instance.AddVIOWichMustRenderToStack(virtualImagesObject.IdVirtualImages);
 						}
@@ -243,13 +241,12 @@ namespace Reestr
 					{
 						if (Instance.allFilesListFrame == null || Instance.allFilesListFrame.imageFrameCurrent == null || Instance.allFilesListFrame.imageFrameCurrent.imageobject.IdVirtualImages != ((VirtualImagesObject)arrayList[j]).IdVirtualImages)
 						{
-							int num = ((VirtualImagesObject)arrayList[j]).IdVirtualImages;
-							VirtualImagesObject virtualImagesObject = new VirtualImagesObject();
-							virtualImagesObject = Instance.dm_local.GetVirtualImageById(num);
+							int idVirtualImage = ((VirtualImagesObject)arrayList[j]).IdVirtualImages;
+							VirtualImagesObject virtualImagesObject = Instance.dm_local.GetVirtualImageById(idVirtualImage);
 							virtualImagesObject.GetCurrentArrayOfEditingHistory();
 							virtualImagesObject.Reserved1 = 1;
 							Instance.SetReserverdForVIO1(virtualImagesObject, 1);
-							virtualImagesObject.AddEditingHistoryElementToVirtualImage(Instance.PrepareObjectForEditHistory_AutoContrast(num, intPercentLevel));
+							virtualImagesObject.AddEditingHistoryElementToVirtualImage(Instance.PrepareObjectForEditHistory_AutoContrast(idVirtualImage, intPercentLevel));
 							Instance.dm_local.AddEditingHistoryFromArrayList(virtualImagesObject.arrayOfEditingHistory);
 							Instance.AddVIOWichMustRenderToStack(virtualImagesObject.IdVirtualImages);
 						}
@@ -322,13 +319,12 @@ namespace Reestr
 					{
 						if (Instance.allFilesListFrame == null || Instance.allFilesListFrame.imageFrameCurrent == null || Instance.allFilesListFrame.imageFrameCurrent.imageobject.IdVirtualImages != ((VirtualImagesObject)arrayList[j]).IdVirtualImages)
 						{
-							int num = ((VirtualImagesObject)arrayList[j]).IdVirtualImages;
-							VirtualImagesObject virtualImagesObject = new VirtualImagesObject();
-							virtualImagesObject = Instance.dm_local.GetVirtualImageById(num);
+							int idVirtualImage = ((VirtualImagesObject)arrayList[j]).IdVirtualImages;
+							VirtualImagesObject virtualImagesObject = Instance.dm_local.GetVirtualImageById(idVirtualImage);
 							virtualImagesObject.GetCurrentArrayOfEditingHistory();
 							virtualImagesObject.Reserved1 = 1;
 							Instance.SetReserverdForVIO1(virtualImagesObject, 1);
-							virtualImagesObject.AddEditingHistoryElementToVirtualImage(Instance.PrepareObjectForEditHistory_AutoColorEnhance(num, intPercentLevel));
+							virtualImagesObject.AddEditingHistoryElementToVirtualImage(Instance.PrepareObjectForEditHistory_AutoColorEnhance(idVirtualImage, intPercentLevel));
 							Instance.dm_local.AddEditingHistoryFromArrayList(virtualImagesObject.arrayOfEditingHistory);
 							Instance.AddVIOWichMustRenderToStack(virtualImagesObject.IdVirtualImages);
 						}
@@ -340,13 +336,13 @@ namespace Reestr
 
 		/// <summary>
 		/// Removes the deleted images from the current list by global id and moves the view to a
-		/// neighbour. num ends as the index of the last removal. The new current image is the one
-		/// just before that index, or the first one when num is 0. Example: with 5 images, removing
-		/// index 3 leaves 4 and shows the new item at index 2.
+		/// neighbour. indexOfLastRemoved ends as the index of the last removal. The new current
+		/// image is the one just before that index, or the first one when indexOfLastRemoved is 0.
+		/// Example: with 5 images, removing index 3 leaves 4 and shows the new item at index 2.
 		/// </summary>
 		public void RemoveCorrectFromListAndChangeView(ArrayList SelectedVIOs)
 		{
-			int num = -1;
+			int indexOfLastRemoved = -1;
 			for (int i = 0; i < SelectedVIOs.Count; i++)
 			{
 				for (int j = 0; j < Instance.arrayCurrentListOfVirtualImages.Count; j++)
@@ -356,11 +352,11 @@ namespace Reestr
 					if (virtualImagesObject.IdVirtualImages_Global == virtualImagesObject2.IdVirtualImages_Global)
 					{
 						arrayCurrentListOfVirtualImages.RemoveAt(j);
-						num = j;
+						indexOfLastRemoved = j;
 					}
 				}
 			}
-			if (num >= 0)
+			if (indexOfLastRemoved >= 0)
 			{
 				VirtualImagesObject virtualImagesObject3 = new VirtualImagesObject();
 				// When the list becomes empty, SetCurrentImageObjectAndRefreshMainView is not
@@ -369,15 +365,15 @@ namespace Reestr
 				{
 					virtualImagesObject3 = new VirtualImagesObject();
 				}
-				else if (num <= arrayCurrentListOfVirtualImages.Count)
+				else if (indexOfLastRemoved <= arrayCurrentListOfVirtualImages.Count)
 				{
-					if (num == 0)
+					if (indexOfLastRemoved == 0)
 					{
 						virtualImagesObject3 = (VirtualImagesObject)arrayCurrentListOfVirtualImages[0];
 					}
-					else if (num > 0)
+					else if (indexOfLastRemoved > 0)
 					{
-						virtualImagesObject3 = (VirtualImagesObject)arrayCurrentListOfVirtualImages[num - 1];
+						virtualImagesObject3 = (VirtualImagesObject)arrayCurrentListOfVirtualImages[indexOfLastRemoved - 1];
 					}
 					SetCurrentImageObjectAndRefreshMainView(virtualImagesObject3);
 				}
@@ -551,8 +547,8 @@ namespace Reestr
 		public void DeletePhotoFromDatabase(ArrayList arraylist)
 		{
 			Instance.dm_local.DeleteAllPhotosFromDataBase(arraylist);
-			// Thumbnails are rebuilt only when the program mode is not 0.
-			if (currentProgramMode != 0)
+			// Thumbnails are rebuilt only when the program mode is not VIEW.
+			if (currentProgramMode != ENUM_PROGRAM_MODES.VIEW)
 			{
 				Instance.ShowThubnailsOfSelectedAlbumNode();
 			}
@@ -561,7 +557,7 @@ namespace Reestr
 		public void DeletePhotoFromAlbum(ArrayList arraylist, int idAlbum)
 		{
 			Instance.dm_local.RemoveAlbumAttachingFromPhotos(arraylist, idAlbum);
-			if (currentProgramMode != 0)
+			if (currentProgramMode != ENUM_PROGRAM_MODES.VIEW)
 			{
 				Instance.ShowThubnailsOfSelectedAlbumNode();
 			}
@@ -570,7 +566,7 @@ namespace Reestr
 		public void DeletePhotoFromKeyword(ArrayList arraylist, int idKeyWord)
 		{
 			Instance.dm_local.RemoveKeywordAttachingFromPhotos(arraylist, idKeyWord);
-			if (currentProgramMode != 0)
+			if (currentProgramMode != ENUM_PROGRAM_MODES.VIEW)
 			{
 				Instance.ShowThubnailsOfSelectedAlbumNode();
 			}

@@ -57,10 +57,9 @@ namespace Reestr
 
                 ShowThubnailsOfSelectedAlbumNode();  
 
-                EasyDigitalPhotoEditor.VirtualImagesObject tempVIO = new EasyDigitalPhotoEditor.VirtualImagesObject();
                 // The record is looked up by content hash, so it reflects what the catalogue
                 // stored for this file's bytes, not its path.
-                tempVIO = dm_local.GetVirtualImageByMD5(currentMd5);
+                EasyDigitalPhotoEditor.VirtualImagesObject tempVIO = dm_local.GetVirtualImageByMD5(currentMd5);
                 currentImageObject = new EasyDigitalPhotoEditor.VirtualImagesObject();
                 currentImageObject = tempVIO;
                 currentImageObject.GetCurrentArrayOfEditingHistory();
@@ -135,8 +134,7 @@ namespace Reestr
         {
             if (arrayCurrentListOfVirtualImages.Count > 0)
             {
-                EasyDigitalPhotoEditor.VirtualImagesObject LocalVIO = new EasyDigitalPhotoEditor.VirtualImagesObject();
-                LocalVIO = (EasyDigitalPhotoEditor.VirtualImagesObject)arrayCurrentListOfVirtualImages[0];
+                EasyDigitalPhotoEditor.VirtualImagesObject LocalVIO = (EasyDigitalPhotoEditor.VirtualImagesObject)arrayCurrentListOfVirtualImages[0];
                 currentImageObject = new EasyDigitalPhotoEditor.VirtualImagesObject();
                 currentImageObject = LocalVIO;
                 currentImageObject.GetCurrentArrayOfEditingHistory();
@@ -163,9 +161,7 @@ namespace Reestr
 
         public void PutFolderToStack(string strFullFolder, int intIdFolderNode)
         {
-            ArrayList arrayListOfFilesFromFolder = new ArrayList();
-            
-            arrayListOfFilesFromFolder = GetAllFilesFromFolder(strFullFolder, allSuportedExtensions, false);
+            ArrayList arrayListOfFilesFromFolder = GetAllFilesFromFolder(strFullFolder, allSuportedExtensions, false);
 
             PutArrayListWithNewFilesToStackFactory(arrayListOfFilesFromFolder, intIdFolderNode);
             
@@ -193,8 +189,7 @@ namespace Reestr
         /// </summary>
         public bool SaveDirectoryWithImagesToDB(string strCurrentMD5, string str_currentDir, int int_destinationFolder, bool bool_ShowWaiterWindow)
         {
-            ArrayList arrayListOfFilesFromFolder = new ArrayList();
-            arrayListOfFilesFromFolder = GetAllFilesFromFolder(str_currentDir, allSuportedExtensions, false);
+            ArrayList arrayListOfFilesFromFolder = GetAllFilesFromFolder(str_currentDir, allSuportedExtensions, false);
             int iCount = arrayListOfFilesFromFolder.Count;
             boolWaiterStop = false;
             int id_parent = int_destinationFolder;
@@ -204,8 +199,7 @@ namespace Reestr
             EasyDigitalPhotoEditor.DbQueryResult result = Instance.dm_local.AddNewGroupFolderNode(ref tempNode, id_parent);
             if (result == EasyDigitalPhotoEditor.DbQueryResult.ALRADYPRESENT)
             {
-                EasyDigitalPhotoEditor.VirtualImagesObject tempVirtualImage = new EasyDigitalPhotoEditor.VirtualImagesObject();
-                tempVirtualImage = dm_local.GetVirtualImageByMD5(strCurrentMD5);
+                EasyDigitalPhotoEditor.VirtualImagesObject tempVirtualImage = dm_local.GetVirtualImageByMD5(strCurrentMD5);
 
                 // All three ids must be positive: a record that is present but lacks a thumbnail
                 // or folder link is indexed again.
@@ -329,9 +323,7 @@ namespace Reestr
                 }
 
                 string localMD5       = GetMD5FromFileName(newFileNameOrDir);
-                EasyDigitalPhotoEditor.VirtualImagesObject tempVIO = new EasyDigitalPhotoEditor.VirtualImagesObject();
-                
-                tempVIO = dm_local.GetVirtualImageByMD5(localMD5);
+                EasyDigitalPhotoEditor.VirtualImagesObject tempVIO = dm_local.GetVirtualImageByMD5(localMD5);
                 tempVIO.FullName = newFileNameOrDir;
 
 
@@ -373,9 +365,7 @@ namespace Reestr
                 Instance.filtercomplex.currentType = ENUM_LAST_SELECT_TYPE.NEWCURRENTFILE;
                 Instance.filtercomplex.lastSelectedFolder = s_dir;
 
-                ArrayList arrayListOfFilesFromFolder = new ArrayList();
-
-                arrayListOfFilesFromFolder = GetAllFilesFromFolder(s_dir, allSuportedExtensions, false);
+                ArrayList arrayListOfFilesFromFolder = GetAllFilesFromFolder(s_dir, allSuportedExtensions, false);
 
                 int file_Count = arrayListOfFilesFromFolder.Count;
 

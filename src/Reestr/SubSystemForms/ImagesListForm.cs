@@ -171,8 +171,7 @@ namespace Reestr.SubSystemForms
                         for (int j = 0; j < arr.Count; j++)
                         {
                             int id = ((VirtualImagesObject)arr[j]).IdVirtualImages;
-                            VirtualImagesObject vio = new VirtualImagesObject();
-                            vio = MainForm.Instance.dm_local.GetVirtualImageById(id);
+                            VirtualImagesObject vio = MainForm.Instance.dm_local.GetVirtualImageById(id);
                             vio.GetCurrentArrayOfEditingHistory();
                             if (vio.arrayOfEditingHistory.Count > 0)
                             {
@@ -218,8 +217,7 @@ namespace Reestr.SubSystemForms
                         for (int j = 0; j < arr.Count; j++)
                         {
                             int id = ((VirtualImagesObject)arr[j]).IdVirtualImages;
-                            VirtualImagesObject vio = new VirtualImagesObject();
-                            vio = MainForm.Instance.dm_local.GetVirtualImageById(id);
+                            VirtualImagesObject vio = MainForm.Instance.dm_local.GetVirtualImageById(id);
                             vio.GetCurrentArrayOfEditingHistory();
                             if (vio.arrayOfEditingHistory.Count > 0)
                             {
