@@ -637,19 +637,13 @@ namespace Reestr
 			// queued twice.
 			if (virtualImagesObject.Idtn < 1)
 			{
-				bool boolIsProsessOK = false;
-				boolIsProsessOK = true;
+				// EXIF is saved before the thumbnail, and the object is reloaded afterwards,
+				// so the refresh sees the new Idtn.
+				Instance.CreateAndSaveExifFromImageToDB(virtualImagesObject);
+				Instance.CreateAndSaveThumbNailANDCashFromImageToDB(virtualImagesObject);
+				virtualImagesObject = Instance.dm_local.UpdateVirtualImageObjectFromDb_new(virtualImagesObject.IdVirtualImages_Global);
 
-				if (boolIsProsessOK)
-				{
-					// EXIF is saved before the thumbnail, and the object is reloaded afterwards,
-					// so the refresh sees the new Idtn.
-					Instance.CreateAndSaveExifFromImageToDB(virtualImagesObject);
-					Instance.CreateAndSaveThumbNailANDCashFromImageToDB(virtualImagesObject);
-					virtualImagesObject = Instance.dm_local.UpdateVirtualImageObjectFromDb_new(virtualImagesObject.IdVirtualImages_Global);
-
-					Instance.RefreshThumbnailsById_new(virtualImagesObject);
-				}
+				Instance.RefreshThumbnailsById_new(virtualImagesObject);
 			}
 			boolThumbNailFactoryRunning = false;
 			// Only this worker updates the status counter. The second worker leaves it to this
@@ -667,23 +661,17 @@ namespace Reestr
 
 			if (virtualImagesObject.Idtn < 1)
 			{
-				bool boolIsProsessOK = false;
-				boolIsProsessOK = true;
+				Instance.CreateAndSaveExifFromImageToDB(virtualImagesObject);
 
-				if (boolIsProsessOK)
-				{
-					Instance.CreateAndSaveExifFromImageToDB(virtualImagesObject);
+				Instance.CreateAndSaveThumbNailANDCashFromImageToDB(virtualImagesObject);
 
-					Instance.CreateAndSaveThumbNailANDCashFromImageToDB(virtualImagesObject);
+				virtualImagesObject = Instance.dm_local.UpdateVirtualImageObjectFromDb_new(virtualImagesObject.IdVirtualImages_Global);
 
-					virtualImagesObject = Instance.dm_local.UpdateVirtualImageObjectFromDb_new(virtualImagesObject.IdVirtualImages_Global);
-
-					Instance.RefreshThumbnailsById_new(virtualImagesObject);
-				}
+				Instance.RefreshThumbnailsById_new(virtualImagesObject);
 			}
 			boolThumbNailFactoryRunning2 = false;
 		}
-		#endregion methodThumbnailFactory
+		#endregion methodThumbnailFactory2
 
 		#region methodVIORenderFactory
 		//Optimization 2.0.54 v2 Not Edit Now
