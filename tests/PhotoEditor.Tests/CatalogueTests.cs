@@ -123,9 +123,9 @@ namespace PhotoEditor.Tests
             // The start's indexer (MainThreadLoadImages) is internal: its two steps are run here one after the other.
             Type indexer = typeof(MainForm).Assembly.GetType("EasyDigitalPhotoEditor.MainThreadLoadImages");
             object loader = Activator.CreateInstance(indexer, files);
-            indexer.GetMethod("Part0").Invoke(loader, new object[] { files });
+            indexer.GetMethod("AddFilesToCatalogue").Invoke(loader, new object[] { files });
             File.Delete(a);
-            indexer.GetMethod("Part1").Invoke(loader, new object[] { 1 });
+            indexer.GetMethod("HashFilesAndAddVirtualImages").Invoke(loader, new object[] { 1 });
             Assert.Equal(1, form.dm_local.GetImagesByInitParamFromOriginalFiles(1).Count);
             Assert.Equal(1, form.dm_local.ReadCountOfRows("OriginalFiles", "InitParam", DbType.Int32, 10));
 

@@ -35,7 +35,7 @@ namespace EasyDigitalPhotoEditor
         public void DoMainWork(object obj)
         {
             //Сначала добавляем в базу информацию о новых файлах и папках
-            ParameterizedThreadStart pst0 = new ParameterizedThreadStart(Part0);
+            ParameterizedThreadStart pst0 = new ParameterizedThreadStart(AddFilesToCatalogue);
             System.Threading.Thread t0 = new Thread(pst0);
             t0.IsBackground = true;
             t0.Priority = ThreadPriority.Lowest;
@@ -43,7 +43,7 @@ namespace EasyDigitalPhotoEditor
             t0.IsBackground = true;
             t0.Join();
 
-            ParameterizedThreadStart pst1 = new ParameterizedThreadStart(Part1);
+            ParameterizedThreadStart pst1 = new ParameterizedThreadStart(HashFilesAndAddVirtualImages);
             System.Threading.Thread t1 = new Thread(pst1);
             t1.IsBackground = true;
             t1.Priority = ThreadPriority.Lowest;
@@ -54,7 +54,7 @@ namespace EasyDigitalPhotoEditor
             System.Threading.Thread.Sleep(1000);
         }
 
-        public void Part0(object obj)
+        public void AddFilesToCatalogue(object obj)
         {
             // Replaces the list given to the constructor with the argument, so the argument is
             // what gets indexed.
@@ -69,8 +69,8 @@ namespace EasyDigitalPhotoEditor
                     FileData fd = (FileData)(temp[i]);
                     OriginalFilesObject ofo = new OriginalFilesObject();
 
-                    // Rows are marked with InitParam 1, size and placeholder -1 dimensions; Part1
-                    // later picks rows with InitParam 1 and raises them to 10 once hashed.
+                    // Rows are marked with InitParam 1, size and placeholder -1 dimensions;
+                    // HashFilesAndAddVirtualImages later picks rows with InitParam 1 and raises them to 10 once hashed.
                     ofo.CashMissing = 1;
                     ofo.Name = Path.GetFileNameWithoutExtension(fd.Name);
                     ofo.Ext = Path.GetExtension(fd.Name);
@@ -134,7 +134,7 @@ namespace EasyDigitalPhotoEditor
             }
         }
 
-        public void Part1(object itmp)
+        public void HashFilesAndAddVirtualImages(object itmp)
         {
             ArrayList localtemp = new ArrayList();
             localtemp = Reestr.MainForm.Instance.dm_local.GetImagesByInitParamFromOriginalFiles(1);
@@ -166,8 +166,8 @@ namespace EasyDigitalPhotoEditor
 
                         localpartcommit++;
                         OriginalFilesObject ofo = (OriginalFilesObject)localtemp[i];
-                        // A file removed, renamed or locked since Part0 recorded it is not hashed: its
-                        // row keeps InitParam 1 and the other files go on.
+                        // A file removed, renamed or locked since AddFilesToCatalogue recorded it is not
+                        // hashed: its row keeps InitParam 1 and the other files go on.
                         fs = null;
                         try
                         {
@@ -219,11 +219,6 @@ namespace EasyDigitalPhotoEditor
             Reestr.MainForm.Instance.dm_local.AddOriginalFilesToVirtualImagesByFolder(pth);
             Reestr.MainForm.Instance.boolIsAllHashesReadReady = true;
             local_boolIsAllHashesReadReady = true;
-        }
-
-        public void Part2(object obj)
-        {
-
         }
     }
     #endregion
