@@ -10,9 +10,9 @@ namespace EasyDigitalPhotoEditor
     public class AllFilesListFrame
     {
         /// <summary>
-        /// Direction of the last move. Run_2 preloads the next frame only for MOVING_TO_NEXT and
-        /// the previous frame only for MOVING_TO_PREV, and MoveNext returns early for
-        /// JUST_CURRENT_GOTO.
+        /// Direction of the last move. RunPrepareMissingImages preloads the next frame only for
+        /// MOVING_TO_NEXT and the previous frame only for MOVING_TO_PREV, and MoveNext returns early
+        /// for JUST_CURRENT_GOTO.
         /// </summary>
         public MAINMOVEMENT movement;
         private bool boolIsCanMovePrev;
@@ -97,10 +97,10 @@ namespace EasyDigitalPhotoEditor
         /// objects. It shows an internal error message and changes nothing when the object is not
         /// in the current list.
         /// </summary>
-        public void InitCurrentPosition2(VirtualImagesObject currentImageObjecttomovewich)
+        public void InitCurrentPosition(VirtualImagesObject currentImageObjecttomovewich)
         {
-            GetIndexOfCurrentFile2(currentImageObjecttomovewich);
-            // GetIndexOfCurrentFile2 leaves -1 when there is no match, and also when the list is
+            FindIndexOfCurrentFile(currentImageObjecttomovewich);
+            // FindIndexOfCurrentFile leaves -1 when there is no match, and also when the list is
             // empty.
             if (this.intCurrentIndexOfFile < 0)
             {
@@ -204,7 +204,8 @@ namespace EasyDigitalPhotoEditor
         }
         /// <summary>
         /// Starts the current-image thumbnail load unless one is marked in process or the last
-        /// thread is still alive. The flag is set before Start so Run_2 sees it at once.
+        /// thread is still alive. The flag is set before Start so RunPrepareMissingImages sees it at
+        /// once.
         /// </summary>
         public void RunPrepareCurrentThumbnail()
         {
@@ -322,7 +323,7 @@ namespace EasyDigitalPhotoEditor
         /// ORIGINAL needs nothing, FROMCASH needs only the original, THUNBNAIL needs cache and
         /// original, and UNKNOWN needs all three.
         /// </summary>
-        public void Run_2()
+        public void RunPrepareMissingImages()
         {
             if (this.imageFrameCurrent.imgStatus != ENUM_IMAGE_STATUS.ORIGINAL)
             {
@@ -536,7 +537,7 @@ namespace EasyDigitalPhotoEditor
 
         /// <summary>
         /// Starts each missing stage of the previous frame under lock_RunPreparePrevImage. It does
-        /// this without the status-based ordering of Run_2.
+        /// this without the status-based ordering of RunPrepareMissingImages.
         /// </summary>
         public void RunPrev_old()
         {
@@ -692,8 +693,8 @@ namespace EasyDigitalPhotoEditor
         }
         /// <summary>
         /// Reloads the current file from scratch. It clears the loaded flags, disposes the three
-        /// images and resets the passed flags. Status UNKNOWN then makes Run_2 request all three
-        /// stages.
+        /// images and resets the passed flags. Status UNKNOWN then makes RunPrepareMissingImages
+        /// request all three stages.
         /// </summary>
         public void RunPrepareCurrentImage_new()
         {
@@ -703,8 +704,8 @@ namespace EasyDigitalPhotoEditor
                 Reestr.MainForm.Instance.ImageLoadedO = false;
                 Reestr.MainForm.Instance.ImageLoadedTN = false;
 
-                // The image fields are disposed and set to null, so Run_2 sees them as missing
-                // and restarts those stages for this frame.
+                // The image fields are disposed and set to null, so RunPrepareMissingImages sees them as
+                // missing and restarts those stages for this frame.
                 if (this.imageFrameCurrent.imgFromCash != null)
                 {
                     this.imageFrameCurrent.imgFromCash.Dispose();
@@ -730,7 +731,7 @@ namespace EasyDigitalPhotoEditor
                 this.imageFrameCurrent.imageobject = localimageobject;
                 this.imageFrameCurrent.imgStatus = ENUM_IMAGE_STATUS.UNKNOWN;
 
-                Run_2();
+                RunPrepareMissingImages();
             }
         }
 
@@ -1224,7 +1225,7 @@ namespace EasyDigitalPhotoEditor
         /// is compared with the object's path after FileInfo expands it to a full path, so the
         /// entry must already hold a full path to match.
         /// </summary>
-        private void GetIndexOfCurrentFile2(VirtualImagesObject virtObjectToMoveWich)
+        private void FindIndexOfCurrentFile(VirtualImagesObject virtObjectToMoveWich)
         {
             this.intCurrentIndexOfFile = -1;
             if (Reestr.MainForm.Instance.arrayCurrentListOfVirtualImages.Count > 0)

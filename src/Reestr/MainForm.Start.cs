@@ -188,14 +188,14 @@ namespace Reestr
 
         /// <summary>
         /// Keeps the frames loading what the current photo still lacks and preloading its
-        /// neighbour (Run_2), and shows the refreshed picture on the window's thread: when a frame
+        /// neighbour (RunPrepareMissingImages), and shows the refreshed picture on the window's thread: when a frame
         /// reported a better stage (boolIsNeedToRefresh), and while a move waits for its photo
         /// (WaitingForRefresh).
         /// </summary>
         private void timer_MainRefresher_Tick(object sender, EventArgs e)
         {
             if (allFilesListFrame == null) return;
-            allFilesListFrame.Run_2();
+            allFilesListFrame.RunPrepareMissingImages();
             if (boolIsNeedToRefresh || WaitingForRefresh)
             {
                 boolIsNeedToRefresh = false;

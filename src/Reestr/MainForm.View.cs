@@ -222,7 +222,7 @@ namespace Reestr
             tempAll.imageFrameCurrent.OriginalPassed = false;
             tempAll.imageFrameCurrent.CashPassed = false;
             tempAll.imageFrameCurrent.ThumbnailPassed = false;
-            tempAll.InitCurrentPosition2(currentImageObject);
+            tempAll.InitCurrentPosition(currentImageObject);
             tempAll.localimageobject = currentImageObject;
             allFilesListFrame = tempAll;
             tempAll.RunPrepareCurrentImage_new();

@@ -84,7 +84,7 @@ namespace Reestr
                 tempAll.imageFrameCurrent.ThumbnailPassed    = false;
 
             
-                tempAll.InitCurrentPosition2(currentImageObject);
+                tempAll.InitCurrentPosition(currentImageObject);
                 tempAll.localimageobject = currentImageObject;
                 allFilesListFrame = tempAll;
 
@@ -147,7 +147,7 @@ namespace Reestr
                 tempAll.imageFrameCurrent.OriginalPassed = false;
                 tempAll.imageFrameCurrent.CashPassed = false;
                 tempAll.imageFrameCurrent.ThumbnailPassed = false;
-                tempAll.InitCurrentPosition2(currentImageObject);
+                tempAll.InitCurrentPosition(currentImageObject);
                 tempAll.localimageobject = currentImageObject;
                 allFilesListFrame = tempAll;
                 Instance.form_ImagesList.SelectFirstElement((EasyDigitalPhotoEditor.VirtualImagesObject)arrayCurrentListOfVirtualImages[0]);
@@ -414,7 +414,7 @@ namespace Reestr
                 Instance.arrayCurrentListOfVirtualImages = local_ArrayForArrayCurrentListOfVirtualImages;
                 System.Threading.Monitor.Exit(localLockerForArrayList);
 
-                allFilesListFrame.InitCurrentPosition2(currentImageObject);
+                allFilesListFrame.InitCurrentPosition(currentImageObject);
                 EasyDigitalPhotoEditor.VIOWithArrayIdToUpdate localObject2 = new EasyDigitalPhotoEditor.VIOWithArrayIdToUpdate();
                 localObject2.filedata                                      = new EasyDigitalPhotoEditor.FileData(currentImageObject.FullName);
                 localObject2.intIdFolderNode                               = local_fn1.IdFolders;
