@@ -554,7 +554,7 @@ namespace EasyDigitalPhotoEditor
         /// Each call is its own statement outside any explicit transaction, so it suits single
         /// additions rather than whole folders.
         /// </summary>
-        public void AddVirtualImageObject_new(VirtualImagesObject virio)
+        public void AddVirtualImageObject(VirtualImagesObject virio)
         {
             Monitor.Enter(MainForm.local1dbLocker);
             string empty = "INSERT INTO VirtualImages\r\n  (\r\n"

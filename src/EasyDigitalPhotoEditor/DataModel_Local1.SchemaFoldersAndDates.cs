@@ -147,7 +147,7 @@ namespace EasyDigitalPhotoEditor
             command.Dispose();
         }
 
-        public void AddImageObject_(OriginalFilesObject ofo)
+        public void AddImageObject(OriginalFilesObject ofo)
         {
             Monitor.Enter(MainForm.local1dbLocker);
             AddImageObjectForTransaction(ofo);

@@ -419,7 +419,7 @@ namespace Reestr
 
 			if (count2 <= 0)
 			{
-				Instance.dm_local.AddImageObject_(oiriginalfilesobject);
+				Instance.dm_local.AddImageObject(oiriginalfilesobject);
 			}
 			else
 			{
@@ -551,7 +551,7 @@ namespace Reestr
 			// differs.
 			if (count2 <= 0)
 			{
-				Instance.dm_local.AddImageObject_(oiriginalfilesobject);
+				Instance.dm_local.AddImageObject(oiriginalfilesobject);
 				//1.4.1
 				oiriginalfilesobject = Instance.dm_local.GetOriginalImageByGUID(oiriginalfilesobject.IdOriginalFiles_Global);
 			}
@@ -591,7 +591,7 @@ namespace Reestr
 				virtualImagesObject.Idtn_OfRootImage = -1;
 				virtualImagesObject.Time1 = new DateTime(1);
 
-				Instance.dm_local.AddVirtualImageObject_new(virtualImagesObject);
+				Instance.dm_local.AddVirtualImageObject(virtualImagesObject);
 				// The GUID is queued, not the Id; the thumbnail workers cast their argument to
 				// Guid.
 				Instance.stackForThumbNails.Push(virtualImagesObject.IdVirtualImages_Global);
@@ -827,7 +827,7 @@ namespace Reestr
 
 			if (count2 <= 0)
 			{
-				Instance.dm_local.AddImageObject_(oiriginalFilesObject);
+				Instance.dm_local.AddImageObject(oiriginalFilesObject);
 				oiriginalFilesObject = Instance.dm_local.GetOriginalImageByGUID(oiriginalFilesObject.IdOriginalFiles_Global);
 			}
 			else
@@ -868,7 +868,7 @@ namespace Reestr
 				virtualImagesObject.Idtn_OfRootImage = -1;
 				virtualImagesObject.Time1 = new DateTime(1);
 
-				Instance.dm_local.AddVirtualImageObject_new(virtualImagesObject);
+				Instance.dm_local.AddVirtualImageObject(virtualImagesObject);
 				Instance.stackForThumbNails.Push(virtualImagesObject.IdVirtualImages_Global);
 				Instance.intCountOfStackForStackForThumbNails = Instance.stackForThumbNails.Count + stackForThumbNails2.Count;
 			}
