@@ -725,11 +725,9 @@ namespace EasyDigitalPhotoEditor
             SQLiteTransaction newTransaction = null;
             try
             {
-                System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-                // The first list created on the line above is replaced here and never used. The file
-                // list is read while the lock is already held, so it matches what the transaction then
-                // sees.
-                arrayList = GetArrayListOfOriginalFilesByFolderName(foldername);
+                // The file list is read while the lock is already held, so it matches what the
+                // transaction then sees.
+                System.Collections.ArrayList arrayList = GetArrayListOfOriginalFilesByFolderName(foldername);
 
                 // All inserts for the folder run inside this one transaction. The count check for each
                 // file is read through the transaction, so a checksum inserted earlier in this same

@@ -134,11 +134,11 @@ namespace EasyDigitalPhotoEditor
 
 				SQLiteCommand command_proc = new SQLiteCommand(query_proc, this.connection_TN);
 
-				command_proc.Parameters.Add("@idtn_Global", (object)tn.idtn_Global);
+				command_proc.Parameters.Add("@idtn_Global", tn.idtn_Global);
 				command_proc.Parameters.Add(new SQLiteParameter("@data", DbType.Binary));
 				command_proc.Parameters["@data"].Value =  tn.data;
-				command_proc.Parameters.Add("@width", (object)tn.width);
-				command_proc.Parameters.Add("@height", (object)tn.height);
+				command_proc.Parameters.Add("@width", tn.width);
+				command_proc.Parameters.Add("@height", tn.height);
 				command_proc.ExecuteNonQuery();
 
 
@@ -245,9 +245,7 @@ namespace EasyDigitalPhotoEditor
 
             for (int j = 0; j < IdsOfImages.Count; j++)
             {
-                Image ImageTmp = new Bitmap(1, 1);
-
-                ImageTmp = Resource.shablom_50x50;
+                Image ImageTmp = Resource.shablom_50x50;
                 int ResultIdOfImage = (int)IdsOfImages[j];
                 // Negative ids keep the placeholder image; the result has the same count and order
                 // as the input.
@@ -258,9 +256,7 @@ namespace EasyDigitalPhotoEditor
                 resultImages.Add(ImageTmp);
             }
 
-            ArrayList OUTPUT = new ArrayList();
-            OUTPUT = resultImages;
-            return OUTPUT;
+            return resultImages;
 
         }
 		public byte[] GetThumbNailById(object id)

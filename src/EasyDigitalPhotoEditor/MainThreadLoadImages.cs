@@ -136,8 +136,7 @@ namespace EasyDigitalPhotoEditor
 
         public void HashFilesAndAddVirtualImages(object itmp)
         {
-            ArrayList localtemp = new ArrayList();
-            localtemp = Reestr.MainForm.Instance.dm_local.GetImagesByInitParamFromOriginalFiles(1);
+            ArrayList localtemp = Reestr.MainForm.Instance.dm_local.GetImagesByInitParamFromOriginalFiles(1);
 
             if (localtemp.Count > 0)
             {
