@@ -35,7 +35,7 @@ namespace EasyDigitalPhotoEditor
             SQLiteDataReader localReader = null;
             try
             {
-                string empty = "SELECT\r\n"
+                string sql = "SELECT\r\n"
                     + "IdVirtualImages,\r\n"
                     + "IdVirtualImages_Global,\r\n"
                     + "IdFolders,\r\n"
@@ -86,7 +86,7 @@ namespace EasyDigitalPhotoEditor
 
                 int I = 1;
                 ConnectionState state = connection_Local.State;
-                localreadCommand = new SQLiteCommand(empty, connection_Local);
+                localreadCommand = new SQLiteCommand(sql, connection_Local);
                 // The guid is passed as a parameter object, while the read below expects the column to
                 // hold a string that it turns back into a Guid with new Guid. Stored values must stay
                 // in a form the Guid string constructor accepts.
@@ -176,7 +176,7 @@ namespace EasyDigitalPhotoEditor
             Monitor.Enter(MainForm.local1dbLocker);
             System.Collections.ArrayList filesInDir = new ArrayList();
             filesInDir.Clear();
-            string empty = "SELECT\r\n\r\n"
+            string sql = "SELECT\r\n\r\n"
                 + "IdOriginalFiles,\r\n"
                 + "IdOriginalFiles_Global,\r\n"
                 + "IdFolders,\r\n"
@@ -202,7 +202,7 @@ namespace EasyDigitalPhotoEditor
 
             int i = 1;
             ConnectionState state = connection_Local.State;
-            SQLiteCommand command = new SQLiteCommand(empty, connection_Local);
+            SQLiteCommand command = new SQLiteCommand(sql, connection_Local);
             command.Parameters.Add("@IdOriginalFiles_Global", guidOriginalImages);
             SQLiteDataReader reader = command.ExecuteReader();
             OriginalFilesObject orio = new OriginalFilesObject();
@@ -256,7 +256,7 @@ namespace EasyDigitalPhotoEditor
             SQLiteDataReader localReader = null;
             try
             {
-                string empty = "SELECT\r\n"
+                string sql = "SELECT\r\n"
                     + "IdVirtualImages,\r\n"
                     + "IdVirtualImages_Global,\r\n"
                     + "IdFolders,\r\n"
@@ -307,7 +307,7 @@ namespace EasyDigitalPhotoEditor
 
                 int I = 1;
                 ConnectionState state = connection_Local.State;
-                localreadCommand = new SQLiteCommand(empty, connection_Local);
+                localreadCommand = new SQLiteCommand(sql, connection_Local);
                 localreadCommand.Parameters.Add("@strMD5", strMD5);
 
                 localReader = localreadCommand.ExecuteReader();
@@ -392,7 +392,7 @@ namespace EasyDigitalPhotoEditor
          /// </summary>
          public void AddVirtualImageObjectForTransaction(VirtualImagesObject virio)
             {
-            string empty = "INSERT INTO VirtualImages\r\n  (\r\n"
+            string sql = "INSERT INTO VirtualImages\r\n  (\r\n"
                 + "IdVirtualImages_Global,\r\n"
                 + "IdFolders,\r\n"
                 + "FullName,\r\n"
@@ -487,7 +487,7 @@ namespace EasyDigitalPhotoEditor
             // Parameter names must match the placeholders in the text above. The extra spaces
             // inside the placeholders there are whitespace in the SQL and are not part of the
             // names.
-            SQLiteCommand command = new SQLiteCommand(empty, connection_Local);
+            SQLiteCommand command = new SQLiteCommand(sql, connection_Local);
             command.Parameters.Add("@IdVirtualImages_Global", virio.IdVirtualImages_Global);
             command.Parameters.Add("@IdFolders", virio.IdFolders);
             command.Parameters.Add("@FullName", virio.FullName);
@@ -557,7 +557,7 @@ namespace EasyDigitalPhotoEditor
         public void AddVirtualImageObject(VirtualImagesObject virio)
         {
             Monitor.Enter(MainForm.local1dbLocker);
-            string empty = "INSERT INTO VirtualImages\r\n  (\r\n"
+            string sql = "INSERT INTO VirtualImages\r\n  (\r\n"
                 + "IdVirtualImages_Global,\r\n"
                 + "IdFolders,\r\n"
                 + "FullName,\r\n"
@@ -649,7 +649,7 @@ namespace EasyDigitalPhotoEditor
                 + "@Reserved3\r\n"
                 + ");";
 
-            SQLiteCommand command = new SQLiteCommand(empty, connection_Local);
+            SQLiteCommand command = new SQLiteCommand(sql, connection_Local);
             command.Parameters.Add("@IdVirtualImages_Global", virio.IdVirtualImages_Global);
             command.Parameters.Add("@IdFolders", virio.IdFolders);
             command.Parameters.Add("@FullName", virio.FullName);

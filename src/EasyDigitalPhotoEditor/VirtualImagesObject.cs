@@ -183,9 +183,7 @@ namespace EasyDigitalPhotoEditor
         /// </summary>
         public bool isHasThumbnail()
         {
-            bool returnValue = false;
-            
-            return returnValue;
+            return false;
         }
 
 	}
