@@ -219,6 +219,11 @@ namespace EasyDigitalPhotoEditor
             Reestr.MainForm.Instance.boolIsAllHashesReadReady = true;
             local_boolIsAllHashesReadReady = true;
         }
+
+        public void Part2(object obj)
+        {
+
+        }
     }
     #endregion
 
