@@ -6,7 +6,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
     /// <summary>
     /// Soft light: a copy blurred by int_radius pixels and brightened to int_brightness percent
     /// (100 keeps it) lies under the original, which is laid over it with the constant alpha
-    /// int_intensyty (0..255) through TransparentFilterFactory_last; so 255 shows the original
+    /// int_intensyty (0..255) through TransparentFilterFactory; so 255 shows the original
     /// and 0 only the glow. The panel sets the fields itself (radius scaled to its preview,
     /// int_intensyty = 255 - 2.55 * intensity %); the EPSoftLight constructor does the same from
     /// the stored values.
@@ -36,7 +36,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             for (int i = 0; i < glow.Length; i += 4)
                 for (int c = 0; c < 3; c++) glow[i + c] = PixelTools.Clamp(glow[i + c] * int_brightness / 100.0);
             Bitmap result = PixelTools.WritePixels(glow, width, height);
-            TransparentFilterFactory_last transparent = new TransparentFilterFactory_last();
+            TransparentFilterFactory transparent = new TransparentFilterFactory();
             transparent.int_TransparentLevel = int_intensyty;
             using (Bitmap sharp = PixelTools.WritePixels(px, width, height))
             using (Image over = transparent.CreateImageAfterTransparentFilter1(sharp))

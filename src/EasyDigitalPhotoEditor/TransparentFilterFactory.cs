@@ -4,12 +4,12 @@ using System.Drawing;
 
 namespace EasyDigitalPhotoEditor
 {
-    class TransparentFilterFactory_last
+    class TransparentFilterFactory
     {
         public int int_TransparentLevel;
   
         // Constructor
-        public TransparentFilterFactory_last()
+        public TransparentFilterFactory()
         {
             this.int_TransparentLevel = 0;
             
