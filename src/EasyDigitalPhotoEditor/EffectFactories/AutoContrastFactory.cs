@@ -24,7 +24,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
 
         public Image CreateImageAfterAutoContrastFilter1(Bitmap bmp)
         {
-            return new ContrastFilterFactory(ContrastLevel).CreateImageAfterTransparentFilter1(bmp);
+            return new ContrastFilterFactory(ContrastLevel).CreateImageAfterContrastFilter(bmp);
         }
     }
 }

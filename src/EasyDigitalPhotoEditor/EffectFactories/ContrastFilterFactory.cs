@@ -135,7 +135,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             }
         }
 
-        public Image CreateImageAfterTransparentFilter1(Bitmap bmp11)
+        public Image CreateImageAfterContrastFilter(Bitmap bmp11)
         {
             // Redrawing into a fresh 32bppArgb bitmap fixes the layout the pixel loop expects
             // whatever the input format.
