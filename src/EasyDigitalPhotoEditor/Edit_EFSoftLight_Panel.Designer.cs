@@ -949,13 +949,13 @@ namespace EasyDigitalPhotoEditor
             {
                 case ENUM_SPEED_MODES.FAST:
                     im.Dispose();
-                    im = factory.CreateImageAfterSoftLightFilter1((Bitmap)imgworkout);
+                    im = factory.CreateImageAfterSoftLightFilter((Bitmap)imgworkout);
                     break;
                 case ENUM_SPEED_MODES.BESTQUALITYANDSLOW:
                     if (!this.lowThreadIsBisy)
                     {
                         im.Dispose();
-                        im = factory.CreateImageAfterSoftLightFilter1((Bitmap)imgworkout);
+                        im = factory.CreateImageAfterSoftLightFilter((Bitmap)imgworkout);
                     }
                     break;
             }

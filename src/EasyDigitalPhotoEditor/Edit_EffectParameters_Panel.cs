@@ -337,21 +337,21 @@ namespace EasyDigitalPhotoEditor
         /// </summary>
         public static Image CreateImageAfterEffect(BaseEditingParameterSet ep, Bitmap bmp)
         {
-            if (ep is EPCrop) return new CropFactory((EPCrop)ep).CreateImageAfterCropFilter1(bmp);
-            if (ep is EPStraighten) return new StraightenFactory((EPStraighten)ep).CreateImageAfterStraightenFilter1(bmp);
-            if (ep is EPResample) return new ResampleFactory((EPResample)ep).CreateImageAfterResampleFilter1(bmp);
-            if (ep is EPBrightnessAndContrast) return new BrightnessAndContrastFactory((EPBrightnessAndContrast)ep).CreateImageAfterBrightnessAndContrastFilter1(bmp);
-            if (ep is EPLevels) return new LevelsFactory((EPLevels)ep).CreateImageAfterLevelsFilter1(bmp);
-            if (ep is EPSaturation) return new SaturationFactory((EPSaturation)ep).CreateImageAfterSaturationFilter1(bmp);
-            if (ep is EPColorize) return new ColorizeFactory((EPColorize)ep).CreateImageAfterColorizeFilter1(bmp);
-            if (ep is EPColorBalance) return new ColorBalanceFactory((EPColorBalance)ep).CreateImageAfterColorBalanceFilter1(bmp);
-            if (ep is EPColorStretch) return new ColorStretchFactory((EPColorStretch)ep).CreateImageAfterColorStretchFilter1(bmp);
-            if (ep is EPUnSharpMask) return new UnSharpMaskFactory((EPUnSharpMask)ep).CreateImageAfterUnSharpMaskFilter1(bmp);
-            if (ep is EPSepia) return new SepiaFactory((EPSepia)ep).CreateImageAfterSepiaFilter1(bmp);
-            if (ep is EPGaussianBlur) return new GaussianBlurFactory((EPGaussianBlur)ep).CreateImageAfterGaussianBlurFilter1(bmp);
-            if (ep is EPJitter) return new JitterFactory((EPJitter)ep).CreateImageAfterJitterFilter1(bmp);
-            if (ep is EPAddNoise) return new AddNoiseFactory((EPAddNoise)ep).CreateImageAfterAddNoiseFilter1(bmp);
-            if (ep is EPSoftFocuse) return new SoftFocusFactory((EPSoftFocuse)ep).CreateImageAfterSoftFocusFilter1(bmp);
+            if (ep is EPCrop) return new CropFactory((EPCrop)ep).CreateImageAfterCropFilter(bmp);
+            if (ep is EPStraighten) return new StraightenFactory((EPStraighten)ep).CreateImageAfterStraightenFilter(bmp);
+            if (ep is EPResample) return new ResampleFactory((EPResample)ep).CreateImageAfterResampleFilter(bmp);
+            if (ep is EPBrightnessAndContrast) return new BrightnessAndContrastFactory((EPBrightnessAndContrast)ep).CreateImageAfterBrightnessAndContrastFilter(bmp);
+            if (ep is EPLevels) return new LevelsFactory((EPLevels)ep).CreateImageAfterLevelsFilter(bmp);
+            if (ep is EPSaturation) return new SaturationFactory((EPSaturation)ep).CreateImageAfterSaturationFilter(bmp);
+            if (ep is EPColorize) return new ColorizeFactory((EPColorize)ep).CreateImageAfterColorizeFilter(bmp);
+            if (ep is EPColorBalance) return new ColorBalanceFactory((EPColorBalance)ep).CreateImageAfterColorBalanceFilter(bmp);
+            if (ep is EPColorStretch) return new ColorStretchFactory((EPColorStretch)ep).CreateImageAfterColorStretchFilter(bmp);
+            if (ep is EPUnSharpMask) return new UnSharpMaskFactory((EPUnSharpMask)ep).CreateImageAfterUnSharpMaskFilter(bmp);
+            if (ep is EPSepia) return new SepiaFactory((EPSepia)ep).CreateImageAfterSepiaFilter(bmp);
+            if (ep is EPGaussianBlur) return new GaussianBlurFactory((EPGaussianBlur)ep).CreateImageAfterGaussianBlurFilter(bmp);
+            if (ep is EPJitter) return new JitterFactory((EPJitter)ep).CreateImageAfterJitterFilter(bmp);
+            if (ep is EPAddNoise) return new AddNoiseFactory((EPAddNoise)ep).CreateImageAfterAddNoiseFilter(bmp);
+            if (ep is EPSoftFocuse) return new SoftFocusFactory((EPSoftFocuse)ep).CreateImageAfterSoftFocusFilter(bmp);
             return bmp;
         }
 

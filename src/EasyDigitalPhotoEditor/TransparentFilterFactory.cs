@@ -46,7 +46,7 @@ namespace EasyDigitalPhotoEditor
             }
         }
 
-        public Image CreateImageAfterTransparentFilter1(Bitmap bmp11)
+        public Image CreateImageAfterTransparentFilter(Bitmap bmp11)
         {
             // Drawing the source into a fresh 32bpp ARGB bitmap gives the filter four bytes per
             // pixel whatever the input format was.

@@ -174,7 +174,7 @@ namespace Reestr
         /// </summary>
         public Image GetEdgeImageFromEnotherImage(Image img, int radius)
         {
-            return new EdgeFactory(radius).CreateImageAfterEdgeFilter1((Bitmap)img);
+            return new EdgeFactory(radius).CreateImageAfterEdgeFilter((Bitmap)img);
         }
 
         /// <summary>
@@ -223,47 +223,47 @@ namespace Reestr
             switch (eho.Name)
             {
                 case "EPRotate":
-                    return new RotateFlipFactory(new EPRotate(xml).RotateType).CreateImageAfterRotateFilter1(bmp);
+                    return new RotateFlipFactory(new EPRotate(xml).RotateType).CreateImageAfterRotateFilter(bmp);
                 case "EPAutoLevels":
-                    return new AutoLevelsFactory(new EPAutoLevels(xml)).CreateImageAfterAutoLevelsFilter1(bmp);
+                    return new AutoLevelsFactory(new EPAutoLevels(xml)).CreateImageAfterAutoLevelsFilter(bmp);
                 case "EPAutoContrast":
-                    return new AutoContrastFactory(new EPAutoContrast(xml)).CreateImageAfterAutoContrastFilter1(bmp);
+                    return new AutoContrastFactory(new EPAutoContrast(xml)).CreateImageAfterAutoContrastFilter(bmp);
                 case "EPAutoColorEnhance":
-                    return new AutoColorEnhanceFactory(new EPAutoColorEnhance(xml)).CreateImageAfterAutoColorEnhanceFilter1(bmp);
+                    return new AutoColorEnhanceFactory(new EPAutoColorEnhance(xml)).CreateImageAfterAutoColorEnhanceFilter(bmp);
                 case "EPEdge":
-                    return new EdgeFactory(new EPEdge(xml).radius).CreateImageAfterEdgeFilter1(bmp);
+                    return new EdgeFactory(new EPEdge(xml).radius).CreateImageAfterEdgeFilter(bmp);
                 case "EPSoftLight":
-                    return new SoftLightFactory(new EPSoftLight(xml)).CreateImageAfterSoftLightFilter1(bmp);
+                    return new SoftLightFactory(new EPSoftLight(xml)).CreateImageAfterSoftLightFilter(bmp);
                 case "EPCrop":
-                    return new CropFactory(new EPCrop(xml)).CreateImageAfterCropFilter1(bmp);
+                    return new CropFactory(new EPCrop(xml)).CreateImageAfterCropFilter(bmp);
                 case "EPStraighten":
-                    return new StraightenFactory(new EPStraighten(xml)).CreateImageAfterStraightenFilter1(bmp);
+                    return new StraightenFactory(new EPStraighten(xml)).CreateImageAfterStraightenFilter(bmp);
                 case "EPResample":
-                    return new ResampleFactory(new EPResample(xml)).CreateImageAfterResampleFilter1(bmp);
+                    return new ResampleFactory(new EPResample(xml)).CreateImageAfterResampleFilter(bmp);
                 case "EPBrightnessAndContrast":
-                    return new BrightnessAndContrastFactory(new EPBrightnessAndContrast(xml)).CreateImageAfterBrightnessAndContrastFilter1(bmp);
+                    return new BrightnessAndContrastFactory(new EPBrightnessAndContrast(xml)).CreateImageAfterBrightnessAndContrastFilter(bmp);
                 case "EPLevels":
-                    return new LevelsFactory(new EPLevels(xml)).CreateImageAfterLevelsFilter1(bmp);
+                    return new LevelsFactory(new EPLevels(xml)).CreateImageAfterLevelsFilter(bmp);
                 case "EPSaturation":
-                    return new SaturationFactory(new EPSaturation(xml)).CreateImageAfterSaturationFilter1(bmp);
+                    return new SaturationFactory(new EPSaturation(xml)).CreateImageAfterSaturationFilter(bmp);
                 case "EPColorize":
-                    return new ColorizeFactory(new EPColorize(xml)).CreateImageAfterColorizeFilter1(bmp);
+                    return new ColorizeFactory(new EPColorize(xml)).CreateImageAfterColorizeFilter(bmp);
                 case "EPColorBalance":
-                    return new ColorBalanceFactory(new EPColorBalance(xml)).CreateImageAfterColorBalanceFilter1(bmp);
+                    return new ColorBalanceFactory(new EPColorBalance(xml)).CreateImageAfterColorBalanceFilter(bmp);
                 case "EPColorStretch":
-                    return new ColorStretchFactory(new EPColorStretch(xml)).CreateImageAfterColorStretchFilter1(bmp);
+                    return new ColorStretchFactory(new EPColorStretch(xml)).CreateImageAfterColorStretchFilter(bmp);
                 case "EPUnSharpMask":
-                    return new UnSharpMaskFactory(new EPUnSharpMask(xml)).CreateImageAfterUnSharpMaskFilter1(bmp);
+                    return new UnSharpMaskFactory(new EPUnSharpMask(xml)).CreateImageAfterUnSharpMaskFilter(bmp);
                 case "EPSepia":
-                    return new SepiaFactory(new EPSepia(xml)).CreateImageAfterSepiaFilter1(bmp);
+                    return new SepiaFactory(new EPSepia(xml)).CreateImageAfterSepiaFilter(bmp);
                 case "EPGaussianBlur":
-                    return new GaussianBlurFactory(new EPGaussianBlur(xml)).CreateImageAfterGaussianBlurFilter1(bmp);
+                    return new GaussianBlurFactory(new EPGaussianBlur(xml)).CreateImageAfterGaussianBlurFilter(bmp);
                 case "EPJitter":
-                    return new JitterFactory(new EPJitter(xml)).CreateImageAfterJitterFilter1(bmp);
+                    return new JitterFactory(new EPJitter(xml)).CreateImageAfterJitterFilter(bmp);
                 case "EPAddNoise":
-                    return new AddNoiseFactory(new EPAddNoise(xml)).CreateImageAfterAddNoiseFilter1(bmp);
+                    return new AddNoiseFactory(new EPAddNoise(xml)).CreateImageAfterAddNoiseFilter(bmp);
                 case "EPSoftFocuse":
-                    return new SoftFocusFactory(new EPSoftFocuse(xml)).CreateImageAfterSoftFocusFilter1(bmp);
+                    return new SoftFocusFactory(new EPSoftFocuse(xml)).CreateImageAfterSoftFocusFilter(bmp);
             }
             return null;
         }

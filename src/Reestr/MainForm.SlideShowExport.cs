@@ -449,7 +449,7 @@ namespace Reestr
                         }
                         break;
                 }
-                Bitmap resized = (Bitmap)new ResampleFactory(ep).CreateImageAfterResampleFilter1(bmp);
+                Bitmap resized = (Bitmap)new ResampleFactory(ep).CreateImageAfterResampleFilter(bmp);
                 bmp.Dispose();
                 bmp = resized;
                 if (box)
@@ -470,7 +470,7 @@ namespace Reestr
                 ep.float_radius = od.float_Shurper_radius1;
                 ep.float_amount = od.float_Shurper_amount1;
                 ep.int_Thresold_value = od.int_Shurper_Thresold_value1;
-                Bitmap sharpened = (Bitmap)new UnSharpMaskFactory(ep).CreateImageAfterUnSharpMaskFilter1(bmp);
+                Bitmap sharpened = (Bitmap)new UnSharpMaskFactory(ep).CreateImageAfterUnSharpMaskFilter(bmp);
                 bmp.Dispose();
                 bmp = sharpened;
             }

@@ -17,7 +17,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             ep = parameters;
         }
 
-        public Image CreateImageAfterAddNoiseFilter1(Bitmap bmp)
+        public Image CreateImageAfterAddNoiseFilter(Bitmap bmp)
         {
             byte[] px = PixelTools.ReadPixels(bmp);
             Random random = new Random(1);

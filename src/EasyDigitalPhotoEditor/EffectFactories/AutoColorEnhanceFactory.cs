@@ -19,7 +19,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             ep = parameters;
         }
 
-        public Image CreateImageAfterAutoColorEnhanceFilter1(Bitmap bmp)
+        public Image CreateImageAfterAutoColorEnhanceFilter(Bitmap bmp)
         {
             byte[] px = PixelTools.ReadPixels(bmp);
             double sum = 0, h, s, l;
@@ -33,7 +33,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             EPSaturation saturation = new EPSaturation(ep.ProgVer, "EPSaturation", "Base Params", "1.0");
             saturation.type = 1;
             saturation.Saturate = (int)Math.Round((gain - 1) * ep.intLevel);
-            return new SaturationFactory(saturation).CreateImageAfterSaturationFilter1(bmp);
+            return new SaturationFactory(saturation).CreateImageAfterSaturationFilter(bmp);
         }
     }
 }

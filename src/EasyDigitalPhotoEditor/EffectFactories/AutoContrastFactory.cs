@@ -22,7 +22,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             get { return ep.intLevel * 128 / 100; }
         }
 
-        public Image CreateImageAfterAutoContrastFilter1(Bitmap bmp)
+        public Image CreateImageAfterAutoContrastFilter(Bitmap bmp)
         {
             return new ContrastFilterFactory(ContrastLevel).CreateImageAfterContrastFilter(bmp);
         }

@@ -18,7 +18,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             ep = parameters;
         }
 
-        public Image CreateImageAfterAutoLevelsFilter1(Bitmap bmp)
+        public Image CreateImageAfterAutoLevelsFilter(Bitmap bmp)
         {
             long[][] hist = PixelTools.Histograms(PixelTools.ReadPixels(bmp));
             byte[][] luts = new byte[3][];

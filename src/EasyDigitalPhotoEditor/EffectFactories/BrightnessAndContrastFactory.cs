@@ -15,7 +15,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             ep = parameters;
         }
 
-        public Image CreateImageAfterBrightnessAndContrastFilter1(Bitmap bmp)
+        public Image CreateImageAfterBrightnessAndContrastFilter(Bitmap bmp)
         {
             double k = (100 + ep.intc) / 100.0;
             byte[] lut = new byte[256];

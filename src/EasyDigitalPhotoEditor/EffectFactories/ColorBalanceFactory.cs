@@ -24,7 +24,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             return lut;
         }
 
-        public Image CreateImageAfterColorBalanceFilter1(Bitmap bmp)
+        public Image CreateImageAfterColorBalanceFilter(Bitmap bmp)
         {
             if (ep.Type == "IND")
                 return PixelTools.ApplyLuts(bmp, GammaLut(ep.float_IND_Red), GammaLut(ep.float_IND_Green), GammaLut(ep.float_IND_Blue));

@@ -18,7 +18,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             ep = parameters;
         }
 
-        public Image CreateImageAfterColorStretchFilter1(Bitmap bmp)
+        public Image CreateImageAfterColorStretchFilter(Bitmap bmp)
         {
             long[][] hist = PixelTools.Histograms(PixelTools.ReadPixels(bmp));
             byte[][] luts = new byte[3][];

@@ -21,7 +21,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             ep = parameters;
         }
 
-        public Image CreateImageAfterColorizeFilter1(Bitmap bmp)
+        public Image CreateImageAfterColorizeFilter(Bitmap bmp)
         {
             byte[] px = PixelTools.ReadPixels(bmp);
             double hue = ep.int_HSL_hue / 255.0, sat = Math.Max(0, Math.Min(1, ep.int_HSL_Saturation / 255.0));

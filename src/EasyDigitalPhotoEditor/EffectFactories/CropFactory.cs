@@ -18,7 +18,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             ep = parameters;
         }
 
-        public Image CreateImageAfterCropFilter1(Bitmap bmp)
+        public Image CreateImageAfterCropFilter(Bitmap bmp)
         {
             int left = Math.Max(0, ep.left), top = Math.Max(0, ep.top);
             int right = Math.Min(bmp.Width, ep.right), bottom = Math.Min(bmp.Height, ep.bottom);

@@ -18,7 +18,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             this.kSize = kSize;
         }
 
-        public Image CreateImageAfterEdgeFilter1(Bitmap bmp)
+        public Image CreateImageAfterEdgeFilter(Bitmap bmp)
         {
             int width = bmp.Width, height = bmp.Height;
             int k = (int)Math.Max(1, Math.Min(kSize, Math.Max(width, height)));

@@ -14,7 +14,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             ep = parameters;
         }
 
-        public Image CreateImageAfterGaussianBlurFilter1(Bitmap bmp)
+        public Image CreateImageAfterGaussianBlurFilter(Bitmap bmp)
         {
             return PixelTools.WritePixels(PixelTools.GaussianBlur(PixelTools.ReadPixels(bmp), bmp.Width, bmp.Height, ep.radius), bmp.Width, bmp.Height);
         }

@@ -17,7 +17,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             ep = parameters;
         }
 
-        public Image CreateImageAfterJitterFilter1(Bitmap bmp)
+        public Image CreateImageAfterJitterFilter(Bitmap bmp)
         {
             int width = bmp.Width, height = bmp.Height, r = Math.Max(0, ep.radius);
             byte[] px = PixelTools.ReadPixels(bmp);

@@ -16,7 +16,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             ep = parameters;
         }
 
-        public Image CreateImageAfterLevelsFilter1(Bitmap bmp)
+        public Image CreateImageAfterLevelsFilter(Bitmap bmp)
         {
             byte[] lut = PixelTools.StretchLut(ep.in_left, ep.in_right, 1);
             byte[] same = PixelTools.StretchLut(0, 255, 1);

@@ -30,7 +30,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             return InterpolationMode.HighQualityBilinear;
         }
 
-        public Image CreateImageAfterResampleFilter1(Bitmap bmp)
+        public Image CreateImageAfterResampleFilter(Bitmap bmp)
         {
             int w0 = bmp.Width, h0 = bmp.Height;
             int w = ep.intNewWidth, h = ep.intNewHeight;

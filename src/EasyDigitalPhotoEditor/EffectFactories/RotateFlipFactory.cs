@@ -16,7 +16,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             RotateType = rotateType;
         }
 
-        public Image CreateImageAfterRotateFilter1(Bitmap bmp)
+        public Image CreateImageAfterRotateFilter(Bitmap bmp)
         {
             // RotateFlip works in place, so it is done on a copy.
             Bitmap copy = PixelTools.Copy(bmp);

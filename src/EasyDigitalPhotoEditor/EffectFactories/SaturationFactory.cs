@@ -17,7 +17,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             ep = parameters;
         }
 
-        public Image CreateImageAfterSaturationFilter1(Bitmap bmp)
+        public Image CreateImageAfterSaturationFilter(Bitmap bmp)
         {
             double k = Math.Max(0, (100 + ep.Saturate) / 100.0);
             byte[] px = PixelTools.ReadPixels(bmp);

@@ -15,7 +15,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             ep = parameters;
         }
 
-        public Image CreateImageAfterSepiaFilter1(Bitmap bmp)
+        public Image CreateImageAfterSepiaFilter(Bitmap bmp)
         {
             double d = 0.3 * ep.int_sepia_tone;
             byte[] px = PixelTools.ReadPixels(bmp);

@@ -18,7 +18,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             ep = parameters;
         }
 
-        public Image CreateImageAfterSoftFocusFilter1(Bitmap bmp)
+        public Image CreateImageAfterSoftFocusFilter(Bitmap bmp)
         {
             int width = bmp.Width, height = bmp.Height;
             byte[] px = PixelTools.ReadPixels(bmp);

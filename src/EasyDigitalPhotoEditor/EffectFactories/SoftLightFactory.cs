@@ -28,7 +28,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             int_intensyty = Math.Max(0, Math.Min(255, 255 - (int)(2.55f * parameters.int_intensity)));
         }
 
-        public Bitmap CreateImageAfterSoftLightFilter1(Bitmap bmp)
+        public Bitmap CreateImageAfterSoftLightFilter(Bitmap bmp)
         {
             int width = bmp.Width, height = bmp.Height;
             byte[] px = PixelTools.ReadPixels(bmp);
@@ -39,7 +39,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             TransparentFilterFactory transparent = new TransparentFilterFactory();
             transparent.int_TransparentLevel = int_intensyty;
             using (Bitmap sharp = PixelTools.WritePixels(px, width, height))
-            using (Image over = transparent.CreateImageAfterTransparentFilter1(sharp))
+            using (Image over = transparent.CreateImageAfterTransparentFilter(sharp))
             using (Graphics g = Graphics.FromImage(result))
             {
                 g.DrawImage(over, 0, 0, width, height);

@@ -20,7 +20,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             ep = parameters;
         }
 
-        public Image CreateImageAfterStraightenFilter1(Bitmap bmp)
+        public Image CreateImageAfterStraightenFilter(Bitmap bmp)
         {
             Bitmap src = PixelTools.Copy(bmp);
             double a = ep.angle * Math.PI / 180;

@@ -17,7 +17,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             ep = parameters;
         }
 
-        public Image CreateImageAfterUnSharpMaskFilter1(Bitmap bmp)
+        public Image CreateImageAfterUnSharpMaskFilter(Bitmap bmp)
         {
             byte[] px = PixelTools.ReadPixels(bmp);
             byte[] blurred = PixelTools.GaussianBlur(px, bmp.Width, bmp.Height, ep.float_radius);
