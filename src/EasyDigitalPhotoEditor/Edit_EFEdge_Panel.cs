@@ -726,22 +726,22 @@ namespace EasyDigitalPhotoEditor
         private void myShadowActiveLabel_fill_Click(object sender, EventArgs e)
         {
             SetCurrentZoomType(Reestr.ENUM_ZOOM_MODES.ZOOM_MODES_FILL);
-            RefreshCurrentImage234();
+            RefreshCurrentImage();
         }
 
         private void myShadowActiveLabel_asis_Click(object sender, EventArgs e)
         {
             SetCurrentZoomType(Reestr.ENUM_ZOOM_MODES.ZOOM_MODES_AS_IS);
-            RefreshCurrentImage234();
+            RefreshCurrentImage();
         }
 
         private void myShadowActiveLabel_fit_Click(object sender, EventArgs e)
         {
             SetCurrentZoomType(Reestr.ENUM_ZOOM_MODES.ZOOM_MODES_FIT);
-            RefreshCurrentImage234();
+            RefreshCurrentImage();
         }
 
-        public void RefreshCurrentImage234()
+        public void RefreshCurrentImage()
         {
             switch (GetCurrentZoomType())
             {

@@ -1228,7 +1228,7 @@ namespace EasyDigitalPhotoEditor
         {
             
             this.SetCurrentZoomType(ENUM_ZOOM_MODES.ZOOM_MODES_FILL);
-            this.RefreshCurrentImage234();
+            this.RefreshCurrentImage();
 
 
 
@@ -1242,7 +1242,7 @@ namespace EasyDigitalPhotoEditor
         private void myShadowActiveLabel_asis_Click(object sender, EventArgs e)
         {
             this.SetCurrentZoomType(ENUM_ZOOM_MODES.ZOOM_MODES_AS_IS);
-            this.RefreshCurrentImage234();
+            this.RefreshCurrentImage();
            
            
 
@@ -1258,7 +1258,7 @@ namespace EasyDigitalPhotoEditor
         private void myShadowActiveLabel_fit_Click(object sender, EventArgs e)
         {
             this.SetCurrentZoomType(ENUM_ZOOM_MODES.ZOOM_MODES_FIT);
-            this.RefreshCurrentImage234();
+            this.RefreshCurrentImage();
             
 
 
@@ -1271,7 +1271,7 @@ namespace EasyDigitalPhotoEditor
         /// <summary>
         /// Метод обновляет текущее изображение в окне фильра для текущего ZoomFactor
         /// </summary>
-        public void RefreshCurrentImage234()
+        public void RefreshCurrentImage()
         {
             switch (this.GetCurrentZoomType())
             {
