@@ -329,7 +329,7 @@ namespace EasyDigitalPhotoEditor
 			ResetAllParametersToDefault();
 		}
 
-		public void initImage1()
+		public void initControls()
 		{
             TestEnableStatusForAllControlsOfForm();
 			boolFirstTime = true;

@@ -1517,7 +1517,7 @@ namespace EasyDigitalPhotoEditor
         /// <summary>
         /// Инициализирует изображение и загружает его в нужные контролы в соответствии со спецификой фильтра
         /// </summary>
-        public void initImage1()
+        public void initControls()
         {
             TestEnableStatusForAllControlsOfForm();
             this.boolFirstTime = true;

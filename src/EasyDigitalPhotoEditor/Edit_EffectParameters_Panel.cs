@@ -661,7 +661,7 @@ namespace EasyDigitalPhotoEditor
 
         #region enable, reset, apply
 
-        public void initImage1()
+        public void initControls()
         {
             TestEnableStatusForAllControlsOfForm();
             button_Apply.Enabled = false;

@@ -33,7 +33,7 @@ namespace PhotoEditor.Tests
             form.allFilesListFrame.imageFrameCurrent.imgOriginal = new Bitmap(photo);
             Edit_EffectParameters_Panel panel = new Edit_EffectParameters_Panel(type);
             // As the edit windows initialise their panels.
-            panel.initImage1();
+            panel.initControls();
             panel.initImage();
             return panel;
         }

@@ -75,7 +75,7 @@ namespace EasyDigitalPhotoEditor.EditWindows
         }
 
         /// <summary>
-        /// Shows the panel of the type with the current photo: initImage1, then initImage once the
+        /// Shows the panel of the type with the current photo: initControls, then initImage once the
         /// panel has its size. While the current photo's picture is not loaded, or the window has
         /// no panel for the type, the window stays empty.
         /// </summary>
@@ -139,7 +139,7 @@ namespace EasyDigitalPhotoEditor.EditWindows
             Edit_EffectParameters_Panel parametersPanel = panel as Edit_EffectParameters_Panel;
             if (parametersPanel != null)
             {
-                parametersPanel.initImage1();
+                parametersPanel.initControls();
                 parametersPanel.initImage();
             }
         }

@@ -50,12 +50,12 @@ namespace EasyDigitalPhotoEditor.EditWindows
         {
             if (panel == edgePanel)
             {
-                edgePanel.initImage1();
+                edgePanel.initControls();
                 edgePanel.initImage();
             }
             else if (panel == softLightPanel)
             {
-                softLightPanel.initImage1();
+                softLightPanel.initControls();
                 softLightPanel.initImage();
             }
             else base.InitPanel(panel);
