@@ -1748,7 +1748,7 @@ namespace EasyDigitalPhotoEditor
 
         #region ZoomTypes
 
-        private void InitZoomValuesArray()
+        private void InitRadiusValuesArray()
         {
             RadiusValuesArray = new System.Collections.ArrayList();
 
@@ -1943,7 +1943,7 @@ namespace EasyDigitalPhotoEditor
             this.button_Apply.Text = MainForm.Instance.GS("ep_Apply");
             
 
-            InitZoomValuesArray();
+            InitRadiusValuesArray();
             this.colorSlider_radius.Maximum = this.RadiusValuesArray.Count-1;
             
             this.myImageControl1.Image = MainForm.Instance.allFilesListFrame.GetCurrentImage_new();
