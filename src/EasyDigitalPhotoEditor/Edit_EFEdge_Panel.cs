@@ -36,7 +36,7 @@ namespace EasyDigitalPhotoEditor
 		public int intVIOId = 0;
 		private System.Drawing.Image imgWorkedImage;
 		int intCounterOfTicksAfterChanges = 0   ;
-		int int_radius1;	
+		int int_radius;	
 		public EPEdge parametesSet ;
 		Graphics g;
 		/*--------------------------------------------------------*/
@@ -127,7 +127,7 @@ namespace EasyDigitalPhotoEditor
 			// The radius is kept in source pixels and scaled down to preview pixels. Example: a
 			// visible region 1200 px wide on a 300 px board gives koef 4, so radius 8 becomes 2.
 			// The cast truncates toward zero.
-			int radius_real = (int)(((float)int_radius1) / koef);
+			int radius_real = (int)(((float)int_radius) / koef);
 			
 
 			if (quality == Reestr.ENUM_SPEED_MODES.FAST)
@@ -201,8 +201,8 @@ namespace EasyDigitalPhotoEditor
 			// into the text box; with 1 the text box is parsed into the slider.
 			if (typeLastEditedControl == 2)
 			{
-				this.int_radius1 = colorSlider_Radius.Value;
-				textBox_radius.Text = this.int_radius1.ToString();
+				this.int_radius = colorSlider_Radius.Value;
+				textBox_radius.Text = this.int_radius.ToString();
 			}
 			else if (typeLastEditedControl == 1)
 			{
@@ -211,11 +211,11 @@ namespace EasyDigitalPhotoEditor
 				// kept within the slider's range, as the Soft light panel does. The box allows one
 				// decimal place; the kernel size is its whole part.
 				if (strAmount == "") strAmount = "2"; 
-				this.int_radius1 = (int)float.Parse(strAmount);
-				int iv = int_radius1;
+				this.int_radius = (int)float.Parse(strAmount);
+				int iv = int_radius;
 				if (iv > colorSlider_Radius.Maximum) iv = colorSlider_Radius.Maximum;
 				if (iv < colorSlider_Radius.Minimum) iv = colorSlider_Radius.Minimum;
-				this.int_radius1 = iv;
+				this.int_radius = iv;
 				colorSlider_Radius.Value = iv;
 			}
 			
@@ -237,7 +237,7 @@ namespace EasyDigitalPhotoEditor
 			flag = false;
 			bool_flag_textBox = false;
 			// Written with the flags off, so the slider handler only records typeLastEditedControl
-			// = 2. The sync below then copies 4 into the text box and int_radius1.
+			// = 2. The sync below then copies 4 into the text box and int_radius.
 			colorSlider_Radius.Value = 4;
 
 
@@ -257,10 +257,10 @@ namespace EasyDigitalPhotoEditor
 
 			Reestr.MainForm.Instance.strWaitingStatusMessage = "Сохранение в БД";
 
-			// The stored radius is int_radius1 in source pixels, not the radius scaled for the
+			// The stored radius is int_radius in source pixels, not the radius scaled for the
 			// preview.
 			parametesSet = new EPEdge(Reestr.MainForm.Instance.strOfficialProgramVersion, "EPEdge", "Base Params", "1.0");
-			parametesSet.radius = int_radius1;
+			parametesSet.radius = int_radius;
 			ehoLight.IdEditingHistory = 0;
 			ehoLight.IdVirtualPhoto = localIdOfEditedImage;			
 			ehoLight.Order = -1;
