@@ -65,8 +65,8 @@ namespace EasyDigitalPhotoEditor
                 {
                     XmlElement el = (XmlElement)xmlNodeList.Item(i);
 
-                    intautocrop = int.Parse(el.GetAttribute("boolAutoCrop").ToString());
-                    value2 = int.Parse(el.GetAttribute("value2").ToString());
+                    intautocrop = int.Parse(el.GetAttribute("boolAutoCrop"));
+                    value2 = int.Parse(el.GetAttribute("value2"));
                 }
             }
         }

@@ -127,7 +127,7 @@ namespace EasyDigitalPhotoEditor
 			// The radius is kept in source pixels and scaled down to preview pixels. Example: a
 			// visible region 1200 px wide on a 300 px board gives koef 4, so radius 8 becomes 2.
 			// The cast truncates toward zero.
-			int radius_real = (int)(((float)int_radius) / koef);
+			int radius_real = (int)(int_radius / koef);
 			
 
 			if (quality == Reestr.ENUM_SPEED_MODES.FAST)
@@ -664,7 +664,7 @@ namespace EasyDigitalPhotoEditor
 
         public Reestr.ENUM_ZOOM_MODES GetCurrentZoomType()
         {
-            return ((Reestr.ENUM_ZOOM_MODES)CurrentZoomType);
+            return CurrentZoomType;
         }
         public void SetCurrentZoomType(Reestr.ENUM_ZOOM_MODES zt)
         {
@@ -766,7 +766,7 @@ namespace EasyDigitalPhotoEditor
 
         public double GetZoomFactor()
         {
-            return (double)doubleZoomFactor;
+            return doubleZoomFactor;
         }
         #endregion ZOOM BUTTONS EVENTS
 

@@ -1022,13 +1022,13 @@ namespace EasyDigitalPhotoEditor
         private void colorSlider_Zoom_ValueChanged2(object sender, EventArgs e)
         {
 
-            if (((System.Windows.Forms.Control)this.colorSlider_Zoom).Tag.Equals("BUSY"))
+            if (this.colorSlider_Zoom.Tag.Equals("BUSY"))
             {
                 return;
             }
 
             this.SetZoomFactor((double)Reestr.MainForm.Instance.ZoomValuesArray[this.colorSlider_Zoom.Value]);
-            ((System.Windows.Forms.Control)this.colorSlider_Zoom).Update();
+            this.colorSlider_Zoom.Update();
 
 
 
@@ -1059,12 +1059,12 @@ namespace EasyDigitalPhotoEditor
 
 
             doubleZoomFactor = zf;
-            if (((System.Windows.Forms.Control)this.colorSlider_Zoom).Tag.Equals("OPEN"))
+            if (this.colorSlider_Zoom.Tag.Equals("OPEN"))
             {
-                ((System.Windows.Forms.Control)this.colorSlider_Zoom).Tag = "BUSY";
+                this.colorSlider_Zoom.Tag = "BUSY";
                 this.colorSlider_Zoom.Value = Reestr.MainForm.Instance.GetIndexOfCurrentValueFROMZoomValuesArray(zf);
                 this.label_ZoomValue.Text = Reestr.MainForm.Instance.GetStringOfZoom(zf);
-                ((System.Windows.Forms.Control)this.colorSlider_Zoom).Tag = "OPEN";
+                this.colorSlider_Zoom.Tag = "OPEN";
             }
 
 
@@ -1769,7 +1769,7 @@ namespace EasyDigitalPhotoEditor
             while (radius <= 300.0f)
             {
                 radius = radius * 1.1f;
-                RadiusValuesArray.Add((float)radius);
+                RadiusValuesArray.Add(radius);
                 counter++;
             }
 

@@ -271,9 +271,9 @@ namespace EasyDigitalPhotoEditor
         {
             for (int x = 0; x < width; x++, src += 3)
             {
-                Red[(int)((byte)src[2])]++;
-                Green[(int)((byte)src[1])]++;
-                Blue[(int)((byte)src[0])]++;
+                Red[src[2]]++;
+                Green[src[1]]++;
+                Blue[src[0]]++;
                 // Weighted grey level with weights summing to 1024, so the result stays in 0..255,
                 // e.g. pure white gives 255*1024/1024 = 255.
                 Grey[(int)(byte)((src[0] * 117 + src[1] * 601 + src[2] * 306) / 1024)]++;

@@ -126,7 +126,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
                     red[1] = (byte)this.m_LUT[src[1]];
                     red[0] = (byte)this.m_LUT[src[0]];
                     // Alpha is forced opaque, discarding source transparency.
-                    red[3] = (byte)255;
+                    red[3] = 255;
                     src += 4;
                     red += 4;
                 }
