@@ -43,7 +43,6 @@ namespace EasyDigitalPhotoEditor
 
 
             el.AppendChild(ee);
-            ee = null;
 
             ee = doc.CreateElement("EPCrop_Additions");
             // value2 is always written as "0", whatever the field holds, so its value does not
@@ -51,7 +50,6 @@ namespace EasyDigitalPhotoEditor
             ee.SetAttribute("value2", "0");
 
             el.AppendChild(ee);
-            ee = null;
 
 
         }

@@ -110,12 +110,10 @@ namespace EasyDigitalPhotoEditor
 			
 			System.Drawing.Image im_ = RefreshWorkedImage();
 
-			System.Drawing.Image imgBeforeProc = new System.Drawing.Bitmap(1, 1);
 			Rectangle rectDest = myImageControl1.DrawingBoard1.DestRect;
 	
 			/*------ First we'll resize image what must be shown to size of DrawingBoard------ */
-			imgBeforeProc.Dispose();
-			imgBeforeProc = Reestr.MainForm.Instance.GetResizedImage_EasyMethod(im_, rectDest.Width, rectDest.Height, Reestr.ENUM_SPEED_MODES.NORMAL);
+			System.Drawing.Image imgBeforeProc = Reestr.MainForm.Instance.GetResizedImage_EasyMethod(im_, rectDest.Width, rectDest.Height, Reestr.ENUM_SPEED_MODES.NORMAL);
 			/*--------------------------------------------------------------------------------*/
 
 			float koef = (float)im_.Width / (float)myImageControl1.DrawingBoard1.Width;			
@@ -368,9 +366,7 @@ namespace EasyDigitalPhotoEditor
 			int localIdOfEditedImage = Reestr.MainForm.Instance.allFilesListFrame.imageFrameCurrent.imageobject.IdVirtualImages;
 			
 		
-			VirtualImagesObject vioLight = new VirtualImagesObject();
-
-			vioLight =Reestr.MainForm.Instance.dm_local.GetVirtualImageById(localIdOfEditedImage);	
+			VirtualImagesObject vioLight = Reestr.MainForm.Instance.dm_local.GetVirtualImageById(localIdOfEditedImage);	
 			// Existing history is loaded first, so the new entry is appended to it and the whole
 			// list is passed to AddEditingHistoryFromArrayList.
 			vioLight.GetCurrentArrayOfEditingHistory();			
@@ -424,9 +420,7 @@ namespace EasyDigitalPhotoEditor
 						{
 							int localIdOfEditedImage = ((VirtualImagesObject)arrayCheked[i]).IdVirtualImages;
 													
-							VirtualImagesObject vioLight = new VirtualImagesObject();
-
-							vioLight =Reestr.MainForm.Instance.dm_local.GetVirtualImageById(localIdOfEditedImage);	
+							VirtualImagesObject vioLight = Reestr.MainForm.Instance.dm_local.GetVirtualImageById(localIdOfEditedImage);	
 							vioLight.GetCurrentArrayOfEditingHistory();
 							vioLight.Reserved1 = 1; // its a signal orders at start of rendering
 							Reestr.MainForm.Instance.SetReserverdForVIO1(vioLight, 1);

@@ -918,13 +918,10 @@ namespace EasyDigitalPhotoEditor
         {
             Image imgworkedin = this.RefreshWorkedImage();
 
-            System.Drawing.Image imgworkout = new Bitmap(1, 1);
-
             Rectangle ScreenRect = this.myImageControl1.DrawingBoard1.DestRect;
 
 
-            imgworkout.Dispose();
-            imgworkout = MainForm.Instance.GetResizedImage_EasyMethod(imgworkedin, ScreenRect.Width, ScreenRect.Height, ENUM_SPEED_MODES.NORMAL);
+            System.Drawing.Image imgworkout = MainForm.Instance.GetResizedImage_EasyMethod(imgworkedin, ScreenRect.Width, ScreenRect.Height, ENUM_SPEED_MODES.NORMAL);
 
             float ratio = (float)imgworkedin.Width / (float)this.myImageControl1.DrawingBoard1.Width;
             imgworkedin.Dispose();
@@ -1345,8 +1342,7 @@ namespace EasyDigitalPhotoEditor
                         this.float_radius = (float)this.RadiusValuesArray[RadiusValuesArray.Count - 1];
                     }
 
-                    int temprindex = GetIndexOfCurrentValueFROMRadiusValuesArray(float_radius);
-                    colorSlider_radius.Value = temprindex;
+                    colorSlider_radius.Value = GetIndexOfCurrentValueFROMRadiusValuesArray(float_radius);
 
 
                     this.int_intensity = int.Parse(str_intensity);
@@ -1572,8 +1568,7 @@ namespace EasyDigitalPhotoEditor
 
             int localIdOfEditedImage = MainForm.Instance.allFilesListFrame.imageFrameCurrent.imageobject.IdVirtualImages;
 
-            VirtualImagesObject virtualImage1 = new VirtualImagesObject();
-            virtualImage1 = MainForm.Instance.dm_local.GetVirtualImageById(localIdOfEditedImage);
+            VirtualImagesObject virtualImage1 = MainForm.Instance.dm_local.GetVirtualImageById(localIdOfEditedImage);
 
             virtualImage1.GetCurrentArrayOfEditingHistory();
             virtualImage1.Reserved1 = 1;
@@ -1628,8 +1623,7 @@ namespace EasyDigitalPhotoEditor
                         {
                             int localIdOfEditedImage = ((VirtualImagesObject)arrayOfVirtualImageObjectsToBeEdit[i]).IdVirtualImages;
 
-                            VirtualImagesObject virtualImage1 = new VirtualImagesObject();
-                            virtualImage1 = MainForm.Instance.dm_local.GetVirtualImageById(localIdOfEditedImage);
+                            VirtualImagesObject virtualImage1 = MainForm.Instance.dm_local.GetVirtualImageById(localIdOfEditedImage);
 
                             virtualImage1.GetCurrentArrayOfEditingHistory();
                             virtualImage1.Reserved1 = 1;
@@ -1780,8 +1774,6 @@ namespace EasyDigitalPhotoEditor
 
         private int GetIndexOfCurrentValueFROMRadiusValuesArray(float currentvalue)
         {
-            int Index = 0;
-
             float minDifference = 9990;
             int minIndex = 0;
 
@@ -1798,10 +1790,7 @@ namespace EasyDigitalPhotoEditor
 
             }
 
-            Index = minIndex;
-
-
-            return Index;
+            return minIndex;
         }
         #endregion
         

@@ -58,7 +58,6 @@ namespace EasyDigitalPhotoEditor.EffectFactories
         /// </summary>
         public ContrastFilterFactory(int bright)
         {
-            intMaxValue = intMaxValue;
             m_LUT = new int[256];
             this.m_nLevel = bright;
             for (int i = 0; i <= 255; i++)
