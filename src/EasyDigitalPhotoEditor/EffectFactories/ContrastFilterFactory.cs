@@ -113,24 +113,24 @@ namespace EasyDigitalPhotoEditor.EffectFactories
                     PixelFormat.Format8bppIndexed ? width : width * 4);
             int outputOffset = outputdata.Stride - (outputdata.PixelFormat ==
                     PixelFormat.Format8bppIndexed ? width : width * 4);
-            byte* src, red;
+            byte* src, dst;
 
             src = (byte*)imageData.Scan0.ToPointer();
-            red = (byte*)outputdata.Scan0.ToPointer();
+            dst = (byte*)outputdata.Scan0.ToPointer();
             for (int y = 0; y < height; y++)
             {
                 for (int x = 0; x < width; x++)
                 {
-                    red[2] = (byte)this.m_LUT[src[2]];
-                    red[1] = (byte)this.m_LUT[src[1]];
-                    red[0] = (byte)this.m_LUT[src[0]];
+                    dst[2] = (byte)this.m_LUT[src[2]];
+                    dst[1] = (byte)this.m_LUT[src[1]];
+                    dst[0] = (byte)this.m_LUT[src[0]];
                     // Alpha is forced opaque, discarding source transparency.
-                    red[3] = 255;
+                    dst[3] = 255;
                     src += 4;
-                    red += 4;
+                    dst += 4;
                 }
                 src += imageOffset;
-                red += outputOffset;
+                dst += outputOffset;
             }
         }
 
