@@ -27,41 +27,41 @@ namespace EasyDigitalPhotoEditor
             int inOffset = inimage.Stride - ((inimage.PixelFormat == PixelFormat.Format8bppIndexed) ? width : width * 4);
             int maskOffset = transparentMask.Stride - ((transparentMask.PixelFormat == PixelFormat.Format8bppIndexed) ? width : width * 4);
            
-            byte* src1;
-            byte* src2;
-            byte* src3;
+            byte* dst;
+            byte* src;
+            byte* srcMask;
             int x;
             int y;
             int Mask;
 
 
-            src1 = (byte*)data_outbmp.Scan0.ToPointer();
-            src2 = (byte*)inimage.Scan0.ToPointer();
-            src3 = (byte*)transparentMask.Scan0.ToPointer();
+            dst = (byte*)data_outbmp.Scan0.ToPointer();
+            src = (byte*)inimage.Scan0.ToPointer();
+            srcMask = (byte*)transparentMask.Scan0.ToPointer();
 
             
                 for (y = 0; y < height; y++)
                 {
                     for (x = 0; x < width; x++)
                     {
-                        src1[2] = src2[2];
-                        src1[1] = src2[1];
-                        src1[0] = src2[0];
+                        dst[2] = src[2];
+                        dst[1] = src[1];
+                        dst[0] = src[0];
                       
 
                         // Output alpha is source alpha minus the mask's green byte, clamped at 0,
                         // e.g. 255 - 200 = 55, and 100 - 200 becomes 0.
-                        Mask = src2[3] - src3[1];
+                        Mask = src[3] - srcMask[1];
                         if (Mask < 0) Mask = 0;
-                        src1[3] = (byte)Mask;
+                        dst[3] = (byte)Mask;
 
-                        src1 += 4;
-                        src2 += 4;
-                        src3 += 4;
+                        dst += 4;
+                        src += 4;
+                        srcMask += 4;
                     }
-                    src1 += outOffset;
-                    src2 += inOffset;
-                    src3 += maskOffset;
+                    dst += outOffset;
+                    src += inOffset;
+                    srcMask += maskOffset;
                 }
 
 
