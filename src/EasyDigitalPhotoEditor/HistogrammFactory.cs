@@ -13,11 +13,11 @@ namespace EasyDigitalPhotoEditor
        public long[] Blue;        
        public long[] Grey;
 
-       public void CreateBaseForHistogramm(Bitmap bmp1)
+       public void CreateBaseForHistogramm(Bitmap bmp)
        {
            // The bitmap is locked as 24bpp RGB whatever its own format, so GDI+ converts it and
            // every pixel below is three bytes in blue, green, red order.
-           System.Drawing.Imaging.BitmapData pic32Data = bmp1.LockBits(new Rectangle(0, 0, bmp1.Width, bmp1.Height),
+           System.Drawing.Imaging.BitmapData pic32Data = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height),
                                   System.Drawing.Imaging.ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
            if (pic32Data.PixelFormat != PixelFormat.Format24bppRgb)
@@ -28,7 +28,7 @@ namespace EasyDigitalPhotoEditor
            // If GetHistogramm throws, the bits stay locked and ready keeps its old value.
            GetHistogramm(pic32Data);
 
-           bmp1.UnlockBits(pic32Data);
+           bmp.UnlockBits(pic32Data);
 
            // Only after all four tables are filled may PrepareImageHistogramm draw curves; before
            // that it returns a blank background.

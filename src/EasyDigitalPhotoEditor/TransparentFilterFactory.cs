@@ -46,15 +46,15 @@ namespace EasyDigitalPhotoEditor
             }
         }
 
-        public Image CreateImageAfterTransparentFilter(Bitmap bmp11)
+        public Image CreateImageAfterTransparentFilter(Bitmap bmp)
         {
             // Drawing the source into a fresh 32bpp ARGB bitmap gives the filter four bytes per
             // pixel whatever the input format was.
-            Bitmap bitmap = new Bitmap(bmp11.Width , bmp11.Height, PixelFormat.Format32bppArgb);
+            Bitmap bitmap = new Bitmap(bmp.Width , bmp.Height, PixelFormat.Format32bppArgb);
 
             Graphics g = Graphics.FromImage(bitmap);
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
-            g.DrawImage(bmp11, 0, 0, bmp11.Width, bmp11.Height);
+            g.DrawImage(bmp, 0, 0, bmp.Width, bmp.Height);
             g.Dispose();
 
             BitmapData bitmapData = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
@@ -64,14 +64,14 @@ namespace EasyDigitalPhotoEditor
 
             // create new image of the required size
             Bitmap resultBitmap = new Bitmap(bitmap.Width, bitmap.Height, PixelFormat.Format32bppArgb);
-            BitmapData resultData1 = resultBitmap.LockBits(new Rectangle(0, 0, resultBitmap.Width, resultBitmap.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
+            BitmapData resultData = resultBitmap.LockBits(new Rectangle(0, 0, resultBitmap.Width, resultBitmap.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 
             // do the job
-            ProcessTransparentFilter(bitmapData, resultData1);
+            ProcessTransparentFilter(bitmapData, resultData);
 
             bitmap.UnlockBits(bitmapData);
             bitmap.Dispose();
-            resultBitmap.UnlockBits(resultData1);
+            resultBitmap.UnlockBits(resultData);
             return resultBitmap;
         }
     }

@@ -134,14 +134,14 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             }
         }
 
-        public Image CreateImageAfterContrastFilter(Bitmap bmp11)
+        public Image CreateImageAfterContrastFilter(Bitmap bmp)
         {
             // Redrawing into a fresh 32bppArgb bitmap fixes the layout the pixel loop expects
             // whatever the input format.
-            Bitmap softmask = new Bitmap(bmp11.Width, bmp11.Height,
+            Bitmap softmask = new Bitmap(bmp.Width, bmp.Height,
                                         System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             Graphics gr = Graphics.FromImage(softmask);
-            gr.DrawImage(bmp11, 0, 0, bmp11.Width, bmp11.Height);
+            gr.DrawImage(bmp, 0, 0, bmp.Width, bmp.Height);
             gr.Dispose();
             System.Drawing.Imaging.BitmapData bm_src = softmask.LockBits(new Rectangle(0, 0, softmask.Width, softmask.Height),
                                                     System.Drawing.Imaging.ImageLockMode.ReadWrite, softmask.PixelFormat);
