@@ -36,7 +36,7 @@ namespace EasyDigitalPhotoEditor
 		public int intVIOId = 0;
 		private System.Drawing.Image imgWorkedImage;
 		int intCounterOfTicksAfterChanges = 0   ;
-		int int_radius1;	
+		int int_radius;	
 		public EPEdge parametesSet ;
 		Graphics g;
 		/*--------------------------------------------------------*/
@@ -110,12 +110,10 @@ namespace EasyDigitalPhotoEditor
 			
 			System.Drawing.Image im_ = RefreshWorkedImage();
 
-			System.Drawing.Image imgBeforeProc = new System.Drawing.Bitmap(1, 1);
 			Rectangle rectDest = myImageControl1.DrawingBoard1.DestRect;
 	
 			/*------ First we'll resize image what must be shown to size of DrawingBoard------ */
-			imgBeforeProc.Dispose();
-			imgBeforeProc = Reestr.MainForm.Instance.GetResizedImage_EasyMethod(im_, rectDest.Width, rectDest.Height, Reestr.ENUM_SPEED_MODES.NORMAL);
+			System.Drawing.Image imgBeforeProc = Reestr.MainForm.Instance.GetResizedImage_EasyMethod(im_, rectDest.Width, rectDest.Height, Reestr.ENUM_SPEED_MODES.NORMAL);
 			/*--------------------------------------------------------------------------------*/
 
 			float koef = (float)im_.Width / (float)myImageControl1.DrawingBoard1.Width;			
@@ -127,7 +125,7 @@ namespace EasyDigitalPhotoEditor
 			// The radius is kept in source pixels and scaled down to preview pixels. Example: a
 			// visible region 1200 px wide on a 300 px board gives koef 4, so radius 8 becomes 2.
 			// The cast truncates toward zero.
-			int radius_real = (int)(((float)int_radius1) / koef);
+			int radius_real = (int)(int_radius / koef);
 			
 
 			if (quality == Reestr.ENUM_SPEED_MODES.FAST)
@@ -201,8 +199,8 @@ namespace EasyDigitalPhotoEditor
 			// into the text box; with 1 the text box is parsed into the slider.
 			if (typeLastEditedControl == 2)
 			{
-				this.int_radius1 = colorSlider_Radius.Value;
-				textBox_radius.Text = this.int_radius1.ToString();
+				this.int_radius = colorSlider_Radius.Value;
+				textBox_radius.Text = this.int_radius.ToString();
 			}
 			else if (typeLastEditedControl == 1)
 			{
@@ -211,11 +209,11 @@ namespace EasyDigitalPhotoEditor
 				// kept within the slider's range, as the Soft light panel does. The box allows one
 				// decimal place; the kernel size is its whole part.
 				if (strAmount == "") strAmount = "2"; 
-				this.int_radius1 = (int)float.Parse(strAmount);
-				int iv = int_radius1;
+				this.int_radius = (int)float.Parse(strAmount);
+				int iv = int_radius;
 				if (iv > colorSlider_Radius.Maximum) iv = colorSlider_Radius.Maximum;
 				if (iv < colorSlider_Radius.Minimum) iv = colorSlider_Radius.Minimum;
-				this.int_radius1 = iv;
+				this.int_radius = iv;
 				colorSlider_Radius.Value = iv;
 			}
 			
@@ -237,7 +235,7 @@ namespace EasyDigitalPhotoEditor
 			flag = false;
 			bool_flag_textBox = false;
 			// Written with the flags off, so the slider handler only records typeLastEditedControl
-			// = 2. The sync below then copies 4 into the text box and int_radius1.
+			// = 2. The sync below then copies 4 into the text box and int_radius.
 			colorSlider_Radius.Value = 4;
 
 
@@ -257,10 +255,10 @@ namespace EasyDigitalPhotoEditor
 
 			Reestr.MainForm.Instance.strWaitingStatusMessage = "Сохранение в БД";
 
-			// The stored radius is int_radius1 in source pixels, not the radius scaled for the
+			// The stored radius is int_radius in source pixels, not the radius scaled for the
 			// preview.
 			parametesSet = new EPEdge(Reestr.MainForm.Instance.strOfficialProgramVersion, "EPEdge", "Base Params", "1.0");
-			parametesSet.radius = int_radius1;
+			parametesSet.radius = int_radius;
 			ehoLight.IdEditingHistory = 0;
 			ehoLight.IdVirtualPhoto = localIdOfEditedImage;			
 			ehoLight.Order = -1;
@@ -329,7 +327,7 @@ namespace EasyDigitalPhotoEditor
 			ResetAllParametersToDefault();
 		}
 
-		public void initImage1()
+		public void initControls()
 		{
             TestEnableStatusForAllControlsOfForm();
 			boolFirstTime = true;
@@ -368,9 +366,7 @@ namespace EasyDigitalPhotoEditor
 			int localIdOfEditedImage = Reestr.MainForm.Instance.allFilesListFrame.imageFrameCurrent.imageobject.IdVirtualImages;
 			
 		
-			VirtualImagesObject vioLight = new VirtualImagesObject();
-
-			vioLight =Reestr.MainForm.Instance.dm_local.GetVirtualImageById(localIdOfEditedImage);	
+			VirtualImagesObject vioLight = Reestr.MainForm.Instance.dm_local.GetVirtualImageById(localIdOfEditedImage);	
 			// Existing history is loaded first, so the new entry is appended to it and the whole
 			// list is passed to AddEditingHistoryFromArrayList.
 			vioLight.GetCurrentArrayOfEditingHistory();			
@@ -424,9 +420,7 @@ namespace EasyDigitalPhotoEditor
 						{
 							int localIdOfEditedImage = ((VirtualImagesObject)arrayCheked[i]).IdVirtualImages;
 													
-							VirtualImagesObject vioLight = new VirtualImagesObject();
-
-							vioLight =Reestr.MainForm.Instance.dm_local.GetVirtualImageById(localIdOfEditedImage);	
+							VirtualImagesObject vioLight = Reestr.MainForm.Instance.dm_local.GetVirtualImageById(localIdOfEditedImage);	
 							vioLight.GetCurrentArrayOfEditingHistory();
 							vioLight.Reserved1 = 1; // its a signal orders at start of rendering
 							Reestr.MainForm.Instance.SetReserverdForVIO1(vioLight, 1);
@@ -664,7 +658,7 @@ namespace EasyDigitalPhotoEditor
 
         public Reestr.ENUM_ZOOM_MODES GetCurrentZoomType()
         {
-            return ((Reestr.ENUM_ZOOM_MODES)CurrentZoomType);
+            return CurrentZoomType;
         }
         public void SetCurrentZoomType(Reestr.ENUM_ZOOM_MODES zt)
         {
@@ -726,22 +720,22 @@ namespace EasyDigitalPhotoEditor
         private void myShadowActiveLabel_fill_Click(object sender, EventArgs e)
         {
             SetCurrentZoomType(Reestr.ENUM_ZOOM_MODES.ZOOM_MODES_FILL);
-            RefreshCurrentImage234();
+            RefreshCurrentImage();
         }
 
         private void myShadowActiveLabel_asis_Click(object sender, EventArgs e)
         {
             SetCurrentZoomType(Reestr.ENUM_ZOOM_MODES.ZOOM_MODES_AS_IS);
-            RefreshCurrentImage234();
+            RefreshCurrentImage();
         }
 
         private void myShadowActiveLabel_fit_Click(object sender, EventArgs e)
         {
             SetCurrentZoomType(Reestr.ENUM_ZOOM_MODES.ZOOM_MODES_FIT);
-            RefreshCurrentImage234();
+            RefreshCurrentImage();
         }
 
-        public void RefreshCurrentImage234()
+        public void RefreshCurrentImage()
         {
             switch (GetCurrentZoomType())
             {
@@ -766,7 +760,7 @@ namespace EasyDigitalPhotoEditor
 
         public double GetZoomFactor()
         {
-            return (double)doubleZoomFactor;
+            return doubleZoomFactor;
         }
         #endregion ZOOM BUTTONS EVENTS
 

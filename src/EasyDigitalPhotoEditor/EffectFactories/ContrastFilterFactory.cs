@@ -58,7 +58,6 @@ namespace EasyDigitalPhotoEditor.EffectFactories
         /// </summary>
         public ContrastFilterFactory(int bright)
         {
-            intMaxValue = intMaxValue;
             m_LUT = new int[256];
             this.m_nLevel = bright;
             for (int i = 0; i <= 255; i++)
@@ -114,35 +113,35 @@ namespace EasyDigitalPhotoEditor.EffectFactories
                     PixelFormat.Format8bppIndexed ? width : width * 4);
             int outputOffset = outputdata.Stride - (outputdata.PixelFormat ==
                     PixelFormat.Format8bppIndexed ? width : width * 4);
-            byte* src, red;
+            byte* src, dst;
 
             src = (byte*)imageData.Scan0.ToPointer();
-            red = (byte*)outputdata.Scan0.ToPointer();
+            dst = (byte*)outputdata.Scan0.ToPointer();
             for (int y = 0; y < height; y++)
             {
                 for (int x = 0; x < width; x++)
                 {
-                    red[2] = (byte)this.m_LUT[src[2]];
-                    red[1] = (byte)this.m_LUT[src[1]];
-                    red[0] = (byte)this.m_LUT[src[0]];
+                    dst[2] = (byte)this.m_LUT[src[2]];
+                    dst[1] = (byte)this.m_LUT[src[1]];
+                    dst[0] = (byte)this.m_LUT[src[0]];
                     // Alpha is forced opaque, discarding source transparency.
-                    red[3] = (byte)255;
+                    dst[3] = 255;
                     src += 4;
-                    red += 4;
+                    dst += 4;
                 }
                 src += imageOffset;
-                red += outputOffset;
+                dst += outputOffset;
             }
         }
 
-        public Image CreateImageAfterTransparentFilter1(Bitmap bmp11)
+        public Image CreateImageAfterContrastFilter(Bitmap bmp)
         {
             // Redrawing into a fresh 32bppArgb bitmap fixes the layout the pixel loop expects
             // whatever the input format.
-            Bitmap softmask = new Bitmap(bmp11.Width, bmp11.Height,
+            Bitmap softmask = new Bitmap(bmp.Width, bmp.Height,
                                         System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             Graphics gr = Graphics.FromImage(softmask);
-            gr.DrawImage(bmp11, 0, 0, bmp11.Width, bmp11.Height);
+            gr.DrawImage(bmp, 0, 0, bmp.Width, bmp.Height);
             gr.Dispose();
             System.Drawing.Imaging.BitmapData bm_src = softmask.LockBits(new Rectangle(0, 0, softmask.Width, softmask.Height),
                                                     System.Drawing.Imaging.ImageLockMode.ReadWrite, softmask.PixelFormat);

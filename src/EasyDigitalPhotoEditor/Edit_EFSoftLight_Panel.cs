@@ -918,13 +918,10 @@ namespace EasyDigitalPhotoEditor
         {
             Image imgworkedin = this.RefreshWorkedImage();
 
-            System.Drawing.Image imgworkout = new Bitmap(1, 1);
-
             Rectangle ScreenRect = this.myImageControl1.DrawingBoard1.DestRect;
 
 
-            imgworkout.Dispose();
-            imgworkout = MainForm.Instance.GetResizedImage_EasyMethod(imgworkedin, ScreenRect.Width, ScreenRect.Height, ENUM_SPEED_MODES.NORMAL);
+            System.Drawing.Image imgworkout = MainForm.Instance.GetResizedImage_EasyMethod(imgworkedin, ScreenRect.Width, ScreenRect.Height, ENUM_SPEED_MODES.NORMAL);
 
             float ratio = (float)imgworkedin.Width / (float)this.myImageControl1.DrawingBoard1.Width;
             imgworkedin.Dispose();
@@ -949,13 +946,13 @@ namespace EasyDigitalPhotoEditor
             {
                 case ENUM_SPEED_MODES.FAST:
                     im.Dispose();
-                    im = factory.CreateImageAfterSoftLightFilter1((Bitmap)imgworkout);
+                    im = factory.CreateImageAfterSoftLightFilter((Bitmap)imgworkout);
                     break;
                 case ENUM_SPEED_MODES.BESTQUALITYANDSLOW:
                     if (!this.lowThreadIsBisy)
                     {
                         im.Dispose();
-                        im = factory.CreateImageAfterSoftLightFilter1((Bitmap)imgworkout);
+                        im = factory.CreateImageAfterSoftLightFilter((Bitmap)imgworkout);
                     }
                     break;
             }
@@ -1022,13 +1019,13 @@ namespace EasyDigitalPhotoEditor
         private void colorSlider_Zoom_ValueChanged2(object sender, EventArgs e)
         {
 
-            if (((System.Windows.Forms.Control)this.colorSlider_Zoom).Tag.Equals("BUSY"))
+            if (this.colorSlider_Zoom.Tag.Equals("BUSY"))
             {
                 return;
             }
 
             this.SetZoomFactor((double)Reestr.MainForm.Instance.ZoomValuesArray[this.colorSlider_Zoom.Value]);
-            ((System.Windows.Forms.Control)this.colorSlider_Zoom).Update();
+            this.colorSlider_Zoom.Update();
 
 
 
@@ -1059,12 +1056,12 @@ namespace EasyDigitalPhotoEditor
 
 
             doubleZoomFactor = zf;
-            if (((System.Windows.Forms.Control)this.colorSlider_Zoom).Tag.Equals("OPEN"))
+            if (this.colorSlider_Zoom.Tag.Equals("OPEN"))
             {
-                ((System.Windows.Forms.Control)this.colorSlider_Zoom).Tag = "BUSY";
+                this.colorSlider_Zoom.Tag = "BUSY";
                 this.colorSlider_Zoom.Value = Reestr.MainForm.Instance.GetIndexOfCurrentValueFROMZoomValuesArray(zf);
                 this.label_ZoomValue.Text = Reestr.MainForm.Instance.GetStringOfZoom(zf);
-                ((System.Windows.Forms.Control)this.colorSlider_Zoom).Tag = "OPEN";
+                this.colorSlider_Zoom.Tag = "OPEN";
             }
 
 
@@ -1228,7 +1225,7 @@ namespace EasyDigitalPhotoEditor
         {
             
             this.SetCurrentZoomType(ENUM_ZOOM_MODES.ZOOM_MODES_FILL);
-            this.RefreshCurrentImage234();
+            this.RefreshCurrentImage();
 
 
 
@@ -1242,7 +1239,7 @@ namespace EasyDigitalPhotoEditor
         private void myShadowActiveLabel_asis_Click(object sender, EventArgs e)
         {
             this.SetCurrentZoomType(ENUM_ZOOM_MODES.ZOOM_MODES_AS_IS);
-            this.RefreshCurrentImage234();
+            this.RefreshCurrentImage();
            
            
 
@@ -1258,7 +1255,7 @@ namespace EasyDigitalPhotoEditor
         private void myShadowActiveLabel_fit_Click(object sender, EventArgs e)
         {
             this.SetCurrentZoomType(ENUM_ZOOM_MODES.ZOOM_MODES_FIT);
-            this.RefreshCurrentImage234();
+            this.RefreshCurrentImage();
             
 
 
@@ -1271,7 +1268,7 @@ namespace EasyDigitalPhotoEditor
         /// <summary>
         /// Метод обновляет текущее изображение в окне фильра для текущего ZoomFactor
         /// </summary>
-        public void RefreshCurrentImage234()
+        public void RefreshCurrentImage()
         {
             switch (this.GetCurrentZoomType())
             {
@@ -1345,8 +1342,7 @@ namespace EasyDigitalPhotoEditor
                         this.float_radius = (float)this.RadiusValuesArray[RadiusValuesArray.Count - 1];
                     }
 
-                    int temprindex = GetIndexOfCurrentValueFROMRadiusValuesArray(float_radius);
-                    colorSlider_radius.Value = temprindex;
+                    colorSlider_radius.Value = GetIndexOfCurrentValueFROMRadiusValuesArray(float_radius);
 
 
                     this.int_intensity = int.Parse(str_intensity);
@@ -1517,7 +1513,7 @@ namespace EasyDigitalPhotoEditor
         /// <summary>
         /// Инициализирует изображение и загружает его в нужные контролы в соответствии со спецификой фильтра
         /// </summary>
-        public void initImage1()
+        public void initControls()
         {
             TestEnableStatusForAllControlsOfForm();
             this.boolFirstTime = true;
@@ -1572,8 +1568,7 @@ namespace EasyDigitalPhotoEditor
 
             int localIdOfEditedImage = MainForm.Instance.allFilesListFrame.imageFrameCurrent.imageobject.IdVirtualImages;
 
-            VirtualImagesObject virtualImage1 = new VirtualImagesObject();
-            virtualImage1 = MainForm.Instance.dm_local.GetVirtualImageById(localIdOfEditedImage);
+            VirtualImagesObject virtualImage1 = MainForm.Instance.dm_local.GetVirtualImageById(localIdOfEditedImage);
 
             virtualImage1.GetCurrentArrayOfEditingHistory();
             virtualImage1.Reserved1 = 1;
@@ -1628,8 +1623,7 @@ namespace EasyDigitalPhotoEditor
                         {
                             int localIdOfEditedImage = ((VirtualImagesObject)arrayOfVirtualImageObjectsToBeEdit[i]).IdVirtualImages;
 
-                            VirtualImagesObject virtualImage1 = new VirtualImagesObject();
-                            virtualImage1 = MainForm.Instance.dm_local.GetVirtualImageById(localIdOfEditedImage);
+                            VirtualImagesObject virtualImage1 = MainForm.Instance.dm_local.GetVirtualImageById(localIdOfEditedImage);
 
                             virtualImage1.GetCurrentArrayOfEditingHistory();
                             virtualImage1.Reserved1 = 1;
@@ -1748,7 +1742,7 @@ namespace EasyDigitalPhotoEditor
 
         #region ZoomTypes
 
-        private void InitZoomValuesArray()
+        private void InitRadiusValuesArray()
         {
             RadiusValuesArray = new System.Collections.ArrayList();
 
@@ -1769,7 +1763,7 @@ namespace EasyDigitalPhotoEditor
             while (radius <= 300.0f)
             {
                 radius = radius * 1.1f;
-                RadiusValuesArray.Add((float)radius);
+                RadiusValuesArray.Add(radius);
                 counter++;
             }
 
@@ -1780,8 +1774,6 @@ namespace EasyDigitalPhotoEditor
 
         private int GetIndexOfCurrentValueFROMRadiusValuesArray(float currentvalue)
         {
-            int Index = 0;
-
             float minDifference = 9990;
             int minIndex = 0;
 
@@ -1798,10 +1790,7 @@ namespace EasyDigitalPhotoEditor
 
             }
 
-            Index = minIndex;
-
-
-            return Index;
+            return minIndex;
         }
         #endregion
         
@@ -1943,7 +1932,7 @@ namespace EasyDigitalPhotoEditor
             this.button_Apply.Text = MainForm.Instance.GS("ep_Apply");
             
 
-            InitZoomValuesArray();
+            InitRadiusValuesArray();
             this.colorSlider_radius.Maximum = this.RadiusValuesArray.Count-1;
             
             this.myImageControl1.Image = MainForm.Instance.allFilesListFrame.GetCurrentImage_new();
