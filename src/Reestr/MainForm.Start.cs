@@ -188,9 +188,9 @@ namespace Reestr
 
         /// <summary>
         /// Keeps the frames loading what the current photo still lacks and preloading its
-        /// neighbour (RunPrepareMissingImages), and shows the refreshed picture on the window's thread: when a frame
-        /// reported a better stage (boolIsNeedToRefresh), and while a move waits for its photo
-        /// (WaitingForRefresh).
+        /// neighbour (RunPrepareMissingImages), and shows the refreshed picture on the window's
+        /// thread: when a frame reported a better stage (boolIsNeedToRefresh), and while a move
+        /// waits for its photo (WaitingForRefresh).
         /// </summary>
         private void timer_MainRefresher_Tick(object sender, EventArgs e)
         {
